@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Reporting.WinForms;
+using System.Windows.Forms;
+using System.Drawing.Printing;
+
+namespace Hydro_Test_Software
+{
+    public partial class PrintGraphForm : Form
+    {
+        testReportDataSet testReportDataSetObject;
+        PressureTestPage pressureTestPageObject;
+
+        public PrintGraphForm(testReportDataSet inputTestReportDataSetObject, PressureTestPage inputPressureTestPageObject)
+        {
+            InitializeComponent();
+
+            testReportDataSetObject = inputTestReportDataSetObject;
+            pressureTestPageObject = inputPressureTestPageObject;
+
+        }//public PrintGraphForm()
+
+        private void PrintGraphForm_Load(object sender, EventArgs e)
+        {
+            PrintGraphForm_Load_From_PressureTestPage();
+        }
+
+        /// <summary>
+        /// Fills the report from the live test page. WelberenGaugeList must hold at least one gauge,
+        /// since First() is read for the header line.
+        /// </summary>
+        private void PrintGraphForm_Load_From_PressureTestPage()
+        {
+            // Determine the number of sensors and the info for each
+            var makeModelSerialNumberTotalHardwareString = pressureTestPageObject.WelberenGaugeList.First().Make +
+                " " +
+                pressureTestPageObject.WelberenGaugeList.First().Model +
+                " " +
+                pressureTestPageObject.WelberenGaugeList.First().SerialNumber;
+
+            foreach (WelberenGaugeClass welberenGauge in pressureTestPageObject.WelberenGaugeList)
+            {
+                foreach (measurementPanel measurement in welberenGauge.statusPanel.listOfMeasurementPanels)
+                {
+                    // One key row per measurement panel, taken gauge by gauge and panel by panel,
+                    // the same order used for the six key slots below.
+                    var myGraphKeysRow = testReportDataSetObject.GraphKeys.NewGraphKeysRow();
+                    myGraphKeysRow.TraceName = measurement.measurementDescriptionTextBox.Text.Trim();
+                    myGraphKeysRow.SerialNumber = welberenGauge.SerialNumber;
+                    testReportDataSetObject.GraphKeys.AddGraphKeysRow(myGraphKeysRow);
+                }
+            }
+
+            foreach (WelberenGaugeClass welberenGauge in pressureTestPageObject.WelberenGaugeList)
+            {
+                var myLoggersRow = testReportDataSetObject.Loggers.NewLoggersRow();
+                myLoggersRow.Make = welberenGauge.Make;
+                myLoggersRow.Model = welberenGauge.Model;
+                myLoggersRow.SerialNumber = welberenGauge.SerialNumber;
+                testReportDataSetObject.Loggers.AddLoggersRow(myLoggersRow);
+            }
+
+            // Select proper RDLC based on print format selection
+            if (pressureTestPageObject.graphOptionsFormObject.A3RadioButton.Checked == true)
+            {
+                // A3 is used only when its radio button is checked; any other state falls back to
+                // the A4 layout.
+                reportViewer1.LocalReport.ReportEmbeddedResource = "Hydro_Test_Software.GraphA3.rdlc";
+            }
+            else
+            {
+                reportViewer1.LocalReport.ReportEmbeddedResource = "Hydro_Test_Software.GraphA4.rdlc";
+            }
+
+            // Without this, the report will not render images it references from outside the
+            // report itself.
+            reportViewer1.LocalReport.EnableExternalImages = true;
+
+            // Connect data tables to RDLC dataset tables. No other data sources used at this time.
+            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("Charts", testReportDataSetObject.Charts));
+            // The names given to ReportDataSource must match the dataset names inside the RDLC, or
+            // that data does not bind.
+            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("JobInfo", testReportDataSetObject.JobInfo));
+            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("HeaderInfo", testReportDataSetObject.HeaderInfo));
+
+            // Every slot from 0 to 37 must be assigned before SetParameters. Each name must also
+            // exist as a parameter in both the A3 and A4 layouts.
+            ReportParameter[] e = new ReportParameter[38];
+
+            // Setup parameters for RDLC report and load values from app instance (pressureTestPageObject)
+            e[0] = new ReportParameter("clientJobLabel", pressureTestPageObject.jobInfoFormObject.jobTitleComboBox.Text.Trim());
+            e[1] = new ReportParameter("dateOfTestLabel", pressureTestPageObject.dateOfTestLabel.Text.Trim());
+            e[2] = new ReportParameter("makeModelSerialNumberLabel", makeModelSerialNumberTotalHardwareString);
+            e[3] = new ReportParameter("sourceFileLabel", " ");
+            e[4] = new ReportParameter("startOfLogLabel", pressureTestPageObject.startOfLogLabel.Text.Trim());
+            e[5] = new ReportParameter("endOfLogLabel", pressureTestPageObject.recordingIntevalAndEndOfLogLabel.Text.Trim());
+            e[6] = new ReportParameter("totalElapsedTimeLabel", pressureTestPageObject.totalElapsedTimeLabel.Text.Trim());
+            e[7] = new ReportParameter("maxTestPressureLabel", pressureTestPageObject.maxTestPressureLabel.Text.Trim());
+            e[8] = new ReportParameter("minTestPressureLabel", pressureTestPageObject.minTestPressureLabel.Text.Trim());
+            e[9] = new ReportParameter("highAlarmLabel", pressureTestPageObject.highAlarmLabel.Text.Trim());
+            e[10] = new ReportParameter("lowAlarmLabel", pressureTestPageObject.lowAlarmLabel.Text.Trim());
+            e[11] = new ReportParameter("startTimeOfTestLabel", pressureTestPageObject.startTimeOfTestLabel.Text.Trim());
+            e[12] = new ReportParameter("endTimeOfTestLabel", pressureTestPageObject.endTimeOfTestLabel.Text.Trim());
+            e[13] = new ReportParameter("testElapsedTimeLabel", pressureTestPageObject.testElapsedTimeLabel.Text.Trim());
+            e[14] = new ReportParameter("ambientTempLabel", "ambientTempLabel");
+            e[15] = new ReportParameter("RTD_TempLabel", "RTD_TempLabel");
+            e[16] = new ReportParameter("rangeLabel", " ");
+            e[17] = new ReportParameter("PressureAxisLabel", "Pressure (" + pressureTestPageObject.finalpressureunitstring.Trim() + ")");
+            e[18] = new ReportParameter("TemperatureAxisLabel", "Temperature (" + pressureTestPageObject.temperatureUnitsComboBox.Text.Trim() + ")");
+            e[37] = new ReportParameter("recordingInterval", "Reporting Interval: " + pressureTestPageObject.ReportingIntervalTimeValue.ToString() + " Min");
+
+            // Menu text containing "Hide" is taken to mean alarms are currently shown. The report
+            // receives the flag as the string "True" or "False".
+            if (pressureTestPageObject.showAlarmsToolStripMenuItem.Text.Contains("Hide"))
+            {
+                e[19] = new ReportParameter("showAlarms", "True");
+            }
+            else
+            {
+                e[19] = new ReportParameter("showAlarms", "False");
+            }
+
+            if (pressureTestPageObject.showTestWindowToolStripMenuItem.Text.Contains("Hide"))
+            {
+                e[20] = new ReportParameter("showTestWindow", "True");
+            }
+            else
+            {
+                e[20] = new ReportParameter("showTestWindow", "False");
+            }
+
+            List<string> loggerInfoStringList = new List<string>();
+
+            // Single logger
+            if (testReportDataSetObject.Loggers.Count() == 1)
+            {
+                loggerInfoStringList.Add(" ");
+                loggerInfoStringList.Add(pressureTestPageObject.WelberenGaugeList.First().Make +
+                " " +
+                pressureTestPageObject.WelberenGaugeList.First().Model +
+                " " +
+                pressureTestPageObject.WelberenGaugeList.First().SerialNumber);
+            }
+            else
+            {
+                for (int i = 0; i < 4; i++)
+                {
+                    loggerInfoStringList.Add(" ");
+                }
+
+                int countLoggers = 0;
+
+                foreach (var logger in testReportDataSetObject.Loggers)
+                {
+                    loggerInfoStringList[countLoggers] = "Logger" + (countLoggers + 1).ToString() + ": " + logger.Make + "," + logger.Model + "," + logger.SerialNumber;
+                    countLoggers++;
+                }
+            }
+
+            e[21] = new ReportParameter("loggersLine1", loggerInfoStringList[0]);
+            try
+            {
+                e[22] = new ReportParameter("loggersLine2", loggerInfoStringList[1]);
+            }
+            catch
+            {
+                e[22] = new ReportParameter("loggersLine2", " ");
+            }
+            try
+            {
+                e[23] = new ReportParameter("loggersLine3", loggerInfoStringList[2]);
+            }
+            catch
+            {
+                e[23] = new ReportParameter("loggersLine3", " ");
+            }
+            try
+            {
+                e[24] = new ReportParameter("loggersLine4", loggerInfoStringList[3]);
+            }
+            catch
+            {
+                e[24] = new ReportParameter("loggersLine4", " ");
+            }
+
+            List<string> seriesDescriptionList = new List<string>();
+            List<string> seriesLoggerList = new List<string>();
+
+            // Blank out shortened descriptions and hide logger series
+            for (int i = 0; i < 6; i++)
+            {
+                seriesDescriptionList.Add(" ");
+                seriesLoggerList.Add(" ");
+            }
+
+            int countDescriptions = 0;
+
+            foreach (WelberenGaugeClass welberenGauge in pressureTestPageObject.WelberenGaugeList)
+            {
+                foreach (measurementPanel measurement in welberenGauge.statusPanel.listOfMeasurementPanels)
+                {
+                    seriesDescriptionList[countDescriptions] = measurement.measurementDescriptionTextBox.Text.Trim();
+                    seriesLoggerList[countDescriptions] = " ";
+
+                    if (pressureTestPageObject.WelberenGaugeList.Count > 0)
+                    {
+                        seriesLoggerList[countDescriptions] = welberenGauge.SerialNumber;
+                    }
+
+                    countDescriptions++;
+                }
+            }
+
+            e[25] = new ReportParameter("parameterNameForKey1", seriesDescriptionList[0]);
+            e[26] = new ReportParameter("serialNumberForKey1", seriesLoggerList[0]);
+            e[27] = new ReportParameter("parameterNameForKey2", seriesDescriptionList[1]);
+            e[28] = new ReportParameter("serialNumberForKey2", seriesLoggerList[1]);
+            e[29] = new ReportParameter("parameterNameForKey3", seriesDescriptionList[2]);
+            e[30] = new ReportParameter("serialNumberForKey3", seriesLoggerList[2]);
+            e[31] = new ReportParameter("parameterNameForKey4", seriesDescriptionList[3]);
+            e[32] = new ReportParameter("serialNumberForKey4", seriesLoggerList[3]);
+            e[33] = new ReportParameter("parameterNameForKey5", seriesDescriptionList[4]);
+            e[34] = new ReportParameter("serialNumberForKey5", seriesLoggerList[4]);
+            e[35] = new ReportParameter("parameterNameForKey6", seriesDescriptionList[5]);
+            e[36] = new ReportParameter("serialNumberForKey6", seriesLoggerList[5]);
+
+            reportViewer1.LocalReport.SetParameters(e);
+
+            // Parameters and data sources must be in place before RefreshReport, which renders the
+            // report with them.
+            reportViewer1.SetDisplayMode(DisplayMode.PrintLayout);
+            reportViewer1.ZoomMode = ZoomMode.PageWidth;
+            reportViewer1.RefreshReport();
+
+        }//private void PrintGraphForm_Load_From_PressureTestPage()
+
+        /// <summary>
+        /// Supplies the Loggers and GraphKeys tables to a subreport under the dataset names the
+        /// subreport expects.
+        /// </summary>
+        private void LoggersSubreportProcessor(object sender, SubreportProcessingEventArgs e)
+        {
+            e.DataSources.Add(new ReportDataSource("Loggers", testReportDataSetObject.Loggers));
+            e.DataSources.Add(new ReportDataSource("GraphKeys", testReportDataSetObject.GraphKeys));
+        }
+
+        private void GraohKeySubreportProcessor(object sender, SubreportProcessingEventArgs e)
+        {
+            e.DataSources.Add(new ReportDataSource("GraphKeys", testReportDataSetObject.GraphKeys));
+        }
+
+        /// <summary>
+        /// Hides Excel and Word in the export list by setting the renderer's non-public m_isVisible
+        /// field. The match is on LocalizedName, so a differently localised name is not found and
+        /// that format stays listed.
+        /// </summary>
+        private void reportViewerLoad(object sender, EventArgs e)
+        {
+            //Hiding export Word and Excel in the downdown of Report viewer      
+            string exportOption = "Excel";
+            RenderingExtension extension = reportViewer1.LocalReport.ListRenderingExtensions().ToList().Find(x => x.LocalizedName.Equals(exportOption, StringComparison.CurrentCultureIgnoreCase));
+            if (extension != null)
+            {
+                System.Reflection.FieldInfo info;
+                info = extension.GetType().GetField("m_isVisible", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                info.SetValue(extension, false);
+            }
+            exportOption = "Word";
+            extension = reportViewer1.LocalReport.ListRenderingExtensions().ToList().Find(x => x.LocalizedName.Equals(exportOption, StringComparison.CurrentCultureIgnoreCase));
+            if (extension != null)
+            {
+                System.Reflection.FieldInfo info;
+                info = extension.GetType().GetField("m_isVisible", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                info.SetValue(extension, false);
+            }
+        }
+    }
+}
