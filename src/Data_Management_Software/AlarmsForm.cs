@@ -92,8 +92,8 @@ namespace Data_Management_Software
 
                 // The precision comes from the test page. For example, a resolution of 2 and a
                 // value of 12.5 give "Low: 12.50" followed by the unit string.
-                lowAlarmLabel.Text = "Low: " + string.Format("{0:F" + pressureTestPageObject.ResolutionInChosenUnit.ToString() + "}", pressureTestPageObject.AlarmSettingsObject.LoAlarmValue) + " " + pressureTestPageObject.finalpressureunitstring;
-                highAlarmLabel.Text = "High: " + string.Format("{0:F" + pressureTestPageObject.ResolutionInChosenUnit.ToString() + "}", pressureTestPageObject.AlarmSettingsObject.HiAlarmValue) + " " + pressureTestPageObject.finalpressureunitstring;
+                pressureTestPageObject.lowAlarmLabel.Text = "Low: " + string.Format("{0:F" + pressureTestPageObject.ResolutionInChosenUnit.ToString() + "}", pressureTestPageObject.AlarmSettingsObject.LoAlarmValue) + " " + pressureTestPageObject.finalpressureunitstring;
+                pressureTestPageObject.highAlarmLabel.Text = "High: " + string.Format("{0:F" + pressureTestPageObject.ResolutionInChosenUnit.ToString() + "}", pressureTestPageObject.AlarmSettingsObject.HiAlarmValue) + " " + pressureTestPageObject.finalpressureunitstring;
 
                 pressureTestPageObject.showAlarmsToolStripMenuItem.Text = "Hide";
                 pressureTestPageObject.alarmsPanel.Visible = true;

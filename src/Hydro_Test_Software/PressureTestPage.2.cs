@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Microsoft.Reporting.WinForms;
 using System.IO.Ports;
-using Welberen_USB_Level_Sensor;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Drawing;

@@ -19,50 +19,11 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using Microsoft.Win32;
 using System.Security.Permissions;
-using DataVisualization;
 
 namespace Hydro_Test_Software
 {
     public partial class PressureTestPage : Form
     {
-        public PressureTestGraphPanel pressureTestGraphPanel;
-        public SetJobInfoForm jobInfoFormObject;
-        public testReportDataSet testReportDataSetObject;
-        public SetReportOptionsForm reportOptionsFormObject;
-        public DateTime StartOfLogTimeStamp;
-        public DateTime EndOfLogDateTimeStamp;
-        private int graphPageNumber;
-        private ToolStripMenuItem saveToolStripMenuItem1;
-        private ToolStripMenuItem exportToolStripMenuItem1;
-        public ToolStripMenuItem showTestWindowToolStripMenuItem;
-        public ToolStripMenuItem showAlarmsToolStripMenuItem;
-        public Label maxTestPressureLabel;
-        public Label minTestPressureLabel;
-        public Label highAlarmLabel;
-        public Label lowAlarmLabel;
-        public Label startOfLogLabel;
-        public Label recordingIntevalAndEndOfLogLabel;
-        public Label totalElapsedTimeLabel;
-        public Label startTimeOfTestLabel;
-        public Label endTimeOfTestLabel;
-        public Label testElapsedTimeLabel;
-        public ComboBox temperatureUnitsComboBox;
-        public Label dateOfTestLabel;
-        public Microsoft.Reporting.WinForms.ReportViewer reportViewer2;
-        public DateTimePicker startDateTimePicker;
-        private CheckBox armedCheckBox;
-        private ToolStripMenuItem importDataFiledatToolStripMenuItem;
-        private ToolStripMenuItem uploadDataFromDeviceToolStripMenuItem;
-        public bool fileMayHaveChanged;
-        public SetGraphOptionsForm graphOptionsFormObject;
-        public List<DataPoint> listOfAllPressureValues;
-        public List<DataPoint> listOfAllTemperatureValues;
-        public string finalpressureunitstring;
-        public int ReportingIntervalTimeValue;
-        private Timer DisplayUpdateTimer;
-        public List<WelberenGaugeClass> WelberenGaugeList;
-
-        public string graphTempPDF;
         private void createPDF_ForGraph()
         {
             testReportDataSet.ChartsRow newChartsRow = testReportDataSetObject.Charts.NewChartsRow();

@@ -17,11 +17,6 @@ namespace Hydro_Test_Software
     public partial class PressureTestPage : System.Windows.Forms.Form
     {
         public static Color[] colors = {Color.Blue, Color.Green, Color.Purple, Color.Magenta, Color.BlueViolet, Color.LawnGreen };
-        /// <summary>
-        /// Static, so every page shares one count. Importing from a logging run stops adding
-        /// measurements once this reaches 6.
-        /// </summary>
-        public static int numberOfVariablesToRecord = 0;
         public enum RoundingDirection { Up, Down, Nearest };
     }
 }

@@ -113,6 +113,10 @@ namespace Hydro_Test_Software
         private SetTestWindowTimesForm setTestWindowTimesFormObject = null;
 
         private System.Windows.Forms.Button recordButton;
+        /// <summary>
+        /// Static, so every page shares one count. Importing from a logging run stops adding
+        /// measurements once this reaches 6.
+        /// </summary>
         public static int numberOfVariablesToRecord = 0;
         public System.Windows.Forms.MenuStrip menuStrip1;
         public System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;

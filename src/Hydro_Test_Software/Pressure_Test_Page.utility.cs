@@ -397,7 +397,7 @@ namespace Hydro_Test_Software
                 var dateTime = DateTime.Now.ToLongDateString() + " " + DateTime.Now.ToLongTimeString();
                 var bytes = File.ReadAllBytes(fileIn);
 
-                var font = FontFactory.GetFont("Times New Roman", 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+                var font = FontFactory.GetFont("Times New Roman", 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
                 using (var outputBytes = new MemoryStream())
                 {
                     var reader = new PdfReader(bytes);

@@ -77,12 +77,13 @@ namespace Hydro_Test_Software
             // report itself.
             reportViewer1.LocalReport.EnableExternalImages = true;
 
-            // Connect data tables to RDLC dataset tables. No other data sources used at this time.
+            // Connect data tables to RDLC dataset tables.
             reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("Charts", testReportDataSetObject.Charts));
             // The names given to ReportDataSource must match the dataset names inside the RDLC, or
             // that data does not bind.
             reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("JobInfo", testReportDataSetObject.JobInfo));
             reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("HeaderInfo", testReportDataSetObject.HeaderInfo));
+            reportViewer1.LocalReport.SubreportProcessing += new SubreportProcessingEventHandler(LoggersSubreportProcessor);
 
             // Every slot from 0 to 37 must be assigned before SetParameters. Each name must also
             // exist as a parameter in both the A3 and A4 layouts.

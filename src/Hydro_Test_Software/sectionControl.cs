@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Control.Draggable;
 
 namespace Hydro_Test_Software
 {

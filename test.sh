@@ -1,0 +1,8 @@
+#!/bin/sh
+# Build and test command: builds the program, its stand-ins and the ioctl shim, then runs the
+# tests under Xvfb with the shim preloaded (for the simulated gauges the tests start).
+set -e
+root=$(cd "$(dirname "$0")" && pwd)
+cd "$root"
+sh stubs/gauge/build.sh
+MONO_IOMAP=all LD_PRELOAD="$root/stubs/gauge/bin/ptyshim.so" xvfb-run -a dotnet test tests/Hydro_Test_Software.Tests "$@"
