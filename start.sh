@@ -16,11 +16,12 @@ cp src/Hydro_Test_Software/Firmware/*.txt "$fw/"
 ln -sfn .. "run/C:/ProgramData/C:"
 ln -sfn ../../.. "$fw/C:"
 ln -sfn . "$fw/C:\\ProgramData\\HydroApp\\Firmware"
-python3 stubs/gauge/gauge.py --port 7 --memory run/gauge7.json >run/gauge7.log 2>&1 &
+port=${GAUGE_PORT:-7}
+python3 stubs/gauge/gauge.py --port $port --memory run/gauge$port.json >run/gauge$port.log 2>&1 &
 gauge=$!
 trap 'kill $gauge 2>/dev/null || true' EXIT INT TERM
 x=""
 [ -n "$DISPLAY" ] || x="xvfb-run -a"
 cd run
 $x env MONO_IOMAP=all LD_PRELOAD="$root/stubs/gauge/bin/ptyshim.so" \
-    mono "$root/src/bin/Debug/net48/Hydro_Test_Software.exe" "$@"
+    mono "$root/src/bin/Debug/net48/Hydro Test Software.exe" "$@"
