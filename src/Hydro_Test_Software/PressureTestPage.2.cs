@@ -139,10 +139,10 @@ namespace Hydro_Test_Software
             // The saved unit string replaces the "PSI" placeholder set earlier, and that string is
             // what the labels and alarm text use from here on.
             pressureUnitsComboBox.Text = finalpressureunitstring = pressureTestPageSerializableDataObject.pressureUnitString;
-            pressureUnitsComboBox.SelectedItem = pressureUnitsComboBox.Items.IndexOf(pressureUnitsComboBox.Text);
+            pressureUnitsComboBox.SelectedIndex = pressureUnitsComboBox.FindStringExact(pressureUnitsComboBox.Text);
 
             temperatureUnitsComboBox.Text = pressureTestPageSerializableDataObject.temperatureUnitString;
-            temperatureUnitsComboBox.SelectedItem = temperatureUnitsComboBox.Items.IndexOf(temperatureUnitsComboBox.Text);
+            temperatureUnitsComboBox.SelectedIndex = temperatureUnitsComboBox.Items.IndexOf(temperatureUnitsComboBox.Text);
             temperatureUnitsComboBox.Enabled = false;
 
             pressureTestGraphPanel = new PressureTestGraphPanel(this, pressureTestPageSerializableDataObject);

@@ -448,7 +448,8 @@ namespace Hydro_Test_Software
                 try
                 {
                     sourceDocument = new Document();
-                    pdfCopyProvider = new PdfCopy(sourceDocument, new System.IO.FileStream(outMergeFile, System.IO.FileMode.Create));
+                    System.IO.FileStream mergedStream = new System.IO.FileStream(outMergeFile, System.IO.FileMode.Create);
+                    pdfCopyProvider = new PdfCopy(sourceDocument, mergedStream);
                     sourceDocument.Open();
 
                     /*Iterate through all the files in the List, and then merge them*/
@@ -498,6 +499,8 @@ namespace Hydro_Test_Software
                         }
                     }
                     sourceDocument.Close();
+                    // iTextSharp.LGPLv2.Core's Close flushes the file but leaves it open.
+                    mergedStream.Close();
                     // The footer is added after the copy document is closed, because the merged
                     // file has to be complete on disk first. The same path is used as both source
                     // and destination.

@@ -66,7 +66,10 @@ namespace Hydro_Test_Software
                         if (temperatureUnitsComboBox.Text.Contains("°F"))//if the units are supposed to be fahrenheit, convert from celsuis
                         {
                             //this does not need to apply to the welberen, since it only works in fahrenheit
-                            if (!gaugeSupportsThis.supportsAmbientTemperature)
+                            // Only a run whose first variable is a temperature: the import
+                            // (SerializablePointsSeriesClass) has already converted the RTD A/B
+                            // and internal readings of a pressure run.
+                            if (!gaugeSupportsThis.supportsAmbientTemperature && loggingRun.FirstMeasuredQuantityIsTemperature)
                             {
                                 foreach (DataPoint thisDataPoint in thisMeasurementPanel.PointsSeries.Points)
                                 {
@@ -234,7 +237,8 @@ namespace Hydro_Test_Software
             recordButton.Text = "Start Recording";
             recordButton.Visible = false;
 
-            recordingIntevalAndEndOfLogLabel.Text = "End: " + System.DateTime.Now.ToLongTimeString();
+            EndOfLogDateTimeStamp = System.DateTime.Now;
+            recordingIntevalAndEndOfLogLabel.Text = "End: " + EndOfLogDateTimeStamp.ToLongTimeString();
 
             viewDataToolStripMenuItem.Enabled = true;
             appendixToolStripMenuItem.Enabled = true;

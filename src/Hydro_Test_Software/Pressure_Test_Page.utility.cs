@@ -329,7 +329,8 @@ namespace Hydro_Test_Software
             {
                 sourceDocument = new Document();
 
-                pdfCopyProvider = new PdfCopy(sourceDocument, new FileStream(fileName, FileMode.Create));
+                FileStream mergedStream = new FileStream(fileName, FileMode.Create);
+                pdfCopyProvider = new PdfCopy(sourceDocument, mergedStream);
 
                 //output file Open  
                 sourceDocument.Open();
@@ -373,8 +374,9 @@ namespace Hydro_Test_Software
                     catch { }
                 }
                 // The merged file must be closed and flushed before AddFooter reads it back from
-                // disk.
+                // disk. iTextSharp.LGPLv2.Core's Close flushes the file but leaves it open.
                 sourceDocument.Close();
+                mergedStream.Close();
 
                 // Input and output are the same path. This works because AddFooter reads the whole
                 // file into memory before writing.

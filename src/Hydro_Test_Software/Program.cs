@@ -13,7 +13,10 @@ namespace Hydro_Test_Software
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new PressureTestPage());
+            PressureTestPage page = new PressureTestPage();
+            // With an archive argument the page has already shown the archive and closed itself.
+            if (!page.IsDisposed)
+                Application.Run(page);
         }
     }
 }

@@ -1108,6 +1108,9 @@ public void AddMeasurementPanels(string celOrFar)
                 catch (System.Exception ex)
                 {
                     queryResult = "Comms Failure  ";
+                    // Closed so the next try opens the port afresh: a gauge unplugged and plugged
+                    // back in is read again instead of through its lost handle.
+                    try { serialPort.Close(); } catch { }
                     System.Threading.Thread.Sleep(500);
                 }
                 finally
