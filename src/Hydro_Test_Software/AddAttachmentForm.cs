@@ -43,14 +43,14 @@ namespace Hydro_Test_Software
                 attachment.deleteButton.Visible = true;
                 SetReportOptionsFormObject.numberOfAttachments += 1;
                 fileTextBox.Text = "";
-                this.Visible = false;
+                this.Close();
             }
         }
 
         private void cancelButton_Click(object sender, EventArgs e)
         {
             fileTextBox.Text = "";
-            this.Visible = false;
+            this.Close();
         }
     }
 }

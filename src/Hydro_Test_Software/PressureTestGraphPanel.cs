@@ -34,10 +34,13 @@ namespace Hydro_Test_Software
             buildPanel(page, page.pressureUnitsComboBox.Text, page.temperatureUnitsComboBox.Text);
         }
 
-        //archive: the page loads the series, notes, alarms and zoom itself after this
+        //archive: the page loads the series, notes, alarms and zoom itself after this; the saved time
+        //axis is set here, as stopping a recording sets it, since the page's min/max search reads it
         public PressureTestGraphPanel(PressureTestPage page, PressureTestPageSerializableDataClass data)
         {
             buildPanel(page, data.pressureUnitString, data.temperatureUnitString);
+            pressureChart.ChartAreas[0].AxisX.Maximum = data.AxisX_Maximum;
+            pressureChart.ChartAreas[0].AxisX.Minimum = data.AxisX_Minimum;
         }
 
         private void buildPanel(PressureTestPage page, string pressureUnits, string temperatureUnits)
@@ -80,7 +83,8 @@ namespace Hydro_Test_Software
             }
 
             pressureChart.Name = "pressureChart";
-            pressureChart.Dock = DockStyle.Fill;
+            // Sized, not docked: print and export resize the chart to take its picture at the paper size.
+            pressureChart.Size = this.Size;
             Controls.Add(pressureChart);
         }
 

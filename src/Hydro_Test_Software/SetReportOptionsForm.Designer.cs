@@ -65,6 +65,7 @@ namespace Hydro_Test_Software
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Location = global::Hydro_Test_Software.Properties.Settings.Default.ExcludedReportOptions;
             this.Name = "SetReportOptionsForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = global::Hydro_Test_Software.Properties.Settings.Default.ExcludeOptionsText;
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -99,7 +99,9 @@ namespace Hydro_Test_Software
 
         private void doneButton_Click(object sender, EventArgs e)
         {
-            this.Visible = false;
+            // Close, not hide: Mono leaves the page disabled when a modal form is only hidden.
+            // A closed modal form is not disposed, so its rows are kept for the next showing.
+            this.Close();
         }
     }
 }

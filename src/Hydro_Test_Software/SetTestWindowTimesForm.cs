@@ -49,13 +49,22 @@ namespace Hydro_Test_Software
 
                 Series pressureSeries = PressureTestPagObject.WelberenGaugeList.First().statusPanel.listOfMeasurementPanels.First().PointsSeries;
 
-                startDateTimePicker.Value = DateTime.FromOADate(double.IsNaN(startX) ? pressureSeries.Points.First().XValue : startX);
-                endDateTimePicker.Value = DateTime.FromOADate(double.IsNaN(endX) ? pressureSeries.Points.Last().XValue : endX);
+                startDateTimePicker.Value = wholeSecond(double.IsNaN(startX) ? pressureSeries.Points.First().XValue : startX, false);
+                endDateTimePicker.Value = wholeSecond(double.IsNaN(endX) ? pressureSeries.Points.Last().XValue : endX, true);
             }
             catch
             { }
 
         }//public SetTestWindowTimesForm(PressureTestPage inputPressureTestPageObject, bool zoom)
+
+        // The pickers show whole seconds, so a time is taken down (or up, for an end) to one;
+        // a hidden fraction would otherwise show in the elapsed times.
+        private static DateTime wholeSecond(double time, bool up)
+        {
+            DateTime t = DateTime.FromOADate(time);
+            long fraction = t.Ticks % TimeSpan.TicksPerSecond;
+            return t.AddTicks(up && fraction != 0 ? TimeSpan.TicksPerSecond - fraction : -fraction);
+        }
 
         /// <summary>
         /// The zoom form of an archive, preloaded with the saved x-axis limits (OLE Automation dates).

@@ -16,7 +16,8 @@ namespace Hydro_Test_Software
         // variable is a temperature), "Internal", "RTD A" or "RTD B"; the page and the import test
         // it with Contains("Pressure").
         public string measurementDesciptionString;
-        public string units;
+        // The units shown, which the gauge updates as the page's units change; an archive keeps them.
+        public string units { get { return unitsLabel.Text; } set { unitsLabel.Text = value; } }
 
         public Panel keyPanel = new Panel();
         public TextBox measurementDescriptionTextBox = new TextBox();
