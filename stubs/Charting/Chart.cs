@@ -107,7 +107,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            paintedVersion = version;
+            // A partial paint (part of the chart uncovered) leaves the rest stale, so only a whole one counts.
+            if (e.ClipRectangle.Contains(ClientRectangle)) paintedVersion = version;
             Render(e.Graphics, ClientSize);
             base.OnPaint(e);
         }
