@@ -10,7 +10,7 @@ namespace Hydro_Test_Software.Tests
         [Fact]
         public void LivePageShowsTheAssemblyVersionInTheAboutMenu()
         {
-            using (PressureTestPage page = new PressureTestPage())
+            using (PressureTestPage page = Repo.LivePage())
             {
                 ToolStripMenuItem about = (ToolStripMenuItem)page.menuStrip1.Items["aboutToolStripMenuItem"];
                 string version = typeof(PressureTestPage).Assembly.GetName().Version.ToString();

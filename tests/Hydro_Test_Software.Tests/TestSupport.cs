@@ -22,12 +22,24 @@ namespace Hydro_Test_Software.Tests
 
         static string FindRoot()
         {
-            string dir = Path.GetDirectoryName(typeof(Repo).Assembly.Location);
+            // CodeBase, not Location: the runner may shadow-copy the test assembly elsewhere.
+            string dir = Path.GetDirectoryName(new Uri(typeof(Repo).Assembly.CodeBase).LocalPath);
             while (!File.Exists(Path.Combine(dir, "test.sh")))
             {
                 dir = Path.GetDirectoryName(dir);
             }
             return dir;
+        }
+
+        /// <summary>
+        /// A live test page as Main builds it. Disposing a page does not stop its display timer,
+        /// which would go on probing the gauges of later tests, so it is stopped then.
+        /// </summary>
+        public static PressureTestPage LivePage()
+        {
+            PressureTestPage page = new PressureTestPage();
+            page.Disposed += (s, e) => Field<System.Windows.Forms.Timer>(page, "DisplayUpdateTimer").Stop();
+            return page;
         }
 
         /// <summary>A new empty folder under the system temp folder.</summary>

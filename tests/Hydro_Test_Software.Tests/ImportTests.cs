@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using System.Xml.Serialization;
+using Hydro_Test_Software;
+using Xunit;
+
+namespace Hydro_Test_Software.Tests
+{
+    /// <summary>
+    /// File ▸ Import data file: a .dat file holding an XML-serialised Logging_Run (J5), and Show/Hide
+    /// points on the graph it makes (J18).
+    /// </summary>
+    public class ImportTests
+    {
+        static readonly DateTime Start = new DateTime(2024, 3, 15, 10, 0, 0);
+
+        /// <summary>
+        /// A logging run as the data logger uploads it: the 24-byte header (10 s period, start time)
+        /// and the samples. A layout token "p" is one record (pressure 1000 falling by 1 per record, or
+        /// 30 °C when the first variable is a temperature; then 25 and 20 °C), "HH:mm" a 12-byte time
+        /// stamp packet, any other number a record whose second variable (RTD A) reads that value.
+        /// </summary>
+        static Logging_Run MakeRun(int variables, bool firstIsTemperature, string layout)
+        {
+            Logging_Run run = new Logging_Run();
+            run.GaugeIdObject = new GaugeId { Make = "Welberen", Model = "Hydro", SerialNumber = "SIM7", FirmwareRevision = "3.0" };
+            run.DeviceFullScale = 3000;
+            run.DeviceResolution = 1;
+            run.DeviceNumberOfVarariables = variables;
+            run.FirstMeasuredQuantityIsTemperature = firstIsTemperature;
+            BitConverter.GetBytes(-100.1f).CopyTo(run.Header.ByteBuffer, 0);
+            BitConverter.GetBytes(10).CopyTo(run.Header.ByteBuffer, 4);
+            BitConverter.GetBytes((short)0).CopyTo(run.Header.ByteBuffer, 16);
+            TimeBytes(Start).CopyTo(run.Header.ByteBuffer, 18);
+
+            List<byte> data = new List<byte>();
+            float pressure = 1000;
+            foreach (string token in layout.Split(' '))
+            {
+                if (token.Contains(":"))
+                {
+                    data.AddRange(BitConverter.GetBytes(-100.2f));
+                    data.AddRange(TimeBytes(Start.Date + TimeSpan.Parse(token)));
+                    data.AddRange(new byte[] { 0xFF, 0xFF });
+                    continue;
+                }
+                float[] record = { firstIsTemperature ? 30 : pressure--, token == "p" ? 25 : float.Parse(token, CultureInfo.InvariantCulture), 20 };
+                foreach (float value in record.Take(variables)) data.AddRange(BitConverter.GetBytes(value));
+            }
+            data.CopyTo(run.DataByteBuffer);
+            run.SizeOfRunInBytesWithHeaderRemoved = (uint)data.Count;
+            run.SizeOfRunInDoubleWordWithHeaderRemoved = (uint)data.Count / 4;
+            run.TotalSizeOfRunInBytes = (uint)data.Count + Logging_Header.SizeInBytes;
+            return run;
+        }
+
+        static byte[] TimeBytes(DateTime t)
+        {
+            // Day and month count from the header's base of 31 Dec 1999, so the month is written less one.
+            return new byte[] { (byte)t.Second, (byte)t.Minute, (byte)t.Hour, (byte)t.Day, (byte)(t.Month - 1), (byte)(t.Year - 2000) };
+        }
+
+        static string WriteRun(int variables, bool firstIsTemperature, string layout)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "Session1_SNSIM7_" + Guid.NewGuid().ToString("N") + ".dat");
+            using (FileStream file = File.Create(path))
+            {
+                new XmlSerializer(typeof(Logging_Run)).Serialize(file, MakeRun(variables, firstIsTemperature, layout));
+            }
+            return path;
+        }
+
+        static string Times(IEnumerable<double> oaDates)
+        {
+            return string.Join(" ", oaDates.Select(x => DateTime.FromOADate(x).ToString("HH:mm:ss", CultureInfo.InvariantCulture)));
+        }
+
+        [Fact]
+        public void ImportingADataFileGraphsTheChosenVariablesUnderTheGauge()
+        {
+            string file = WriteRun(3, false, "p p p 10:30 p p");
+            List<string> asked = new List<string>();
+            using (PressureTestPage page = Repo.LivePage())
+            using (new DialogAnswerer(form =>
+            {
+                // The user leaves out RTD B.
+                asked.Add(form.Text);
+                ((CheckBox)form.Controls["thirdVariableCheckBox"]).Checked = false;
+                ((Button)form.Controls["okButton"]).PerformClick();
+            }))
+            {
+                Assert.True(page.importDataFile(file));
+
+                Assert.Equal(new[] { "Choose Displayed Variables" }, asked);
+                WelberenGaugeClass gauge = page.WelberenGaugeList.Single();
+                Assert.Equal("Hydro SIM7", gauge.statusPanel.IdLabel.Text);
+                Assert.True(page.devicePanel.Controls.Contains(gauge.statusPanel));
+
+                List<measurementPanel> measurements = gauge.statusPanel.listOfMeasurementPanels;
+                Assert.Equal(new[] { "Pressure", "RTD A" }, measurements.Select(m => m.measurementDesciptionString));
+                Assert.Equal(measurements.Select(m => m.PointsSeries), page.pressureTestGraphPanel.pressureChart.Series.Cast<Series>().Skip(1));
+                Assert.All(measurements, m => Assert.Equal(m.PointsSeries.Color, m.keyPanel.BackColor));
+                Assert.Equal(2, measurements.Select(m => m.PointsSeries.Color).Distinct().Count());
+
+                Series pressure = measurements[0].PointsSeries;
+                Assert.Equal(new double[] { 1000, 999, 998, 997, 996 }, pressure.Points.Select(p => p.YValues[0]));
+                Assert.Equal("10:00:00 10:00:10 10:00:20 10:30:00 10:30:10", Times(pressure.Points.Select(p => p.XValue)));
+
+                Assert.Equal("Start: " + Start.ToLongTimeString(), page.startOfLogLabel.Text);
+                Assert.Equal("End: " + new DateTime(2024, 3, 15, 10, 30, 10).ToLongTimeString(), page.recordingIntevalAndEndOfLogLabel.Text);
+                Assert.Equal("Total Elapsed Time: 0:30:10", page.totalElapsedTimeLabel.Text);
+            }
+        }
+
+        [Fact]
+        public void ShowPointsTogglesTheMarkersOfEverySeries()
+        {
+            using (PressureTestPage page = Repo.LivePage())
+            using (new DialogAnswerer())
+            {
+                Assert.True(page.importDataFile(WriteRun(2, false, "p p p")));
+                IEnumerable<DataPoint> points = page.pressureTestGraphPanel.pressureChart.Series.Cast<Series>().SelectMany(s => s.Points);
+                Assert.Equal(6, points.Count());
+
+                page.showPointsToolStripMenuItem.PerformClick();
+                Assert.Equal("Hide Points", page.showPointsToolStripMenuItem.Text);
+                Assert.All(points, p => Assert.Equal(MarkerStyle.Circle, p.MarkerStyle));
+
+                page.showPointsToolStripMenuItem.PerformClick();
+                Assert.Equal("Show Points", page.showPointsToolStripMenuItem.Text);
+                Assert.All(points, p => Assert.Equal(MarkerStyle.None, p.MarkerStyle));
+            }
+        }
+
+        /// <summary>
+        /// Samples are timed from the run's start until a time stamp packet, then from the last
+        /// packet, one period (10 s) per record.
+        /// </summary>
+        [Theory]
+        [InlineData("p p 10:05 p p", "10:00:00 10:00:10 10:05:00 10:05:10")]
+        [InlineData("10:05 p p", "10:05:00 10:05:10")]
+        [InlineData("p 10:05 10:20 p p", "10:00:00 10:20:00 10:20:10")]
+        [InlineData("p p 10:05", "10:00:00 10:00:10")]
+        public void SamplesAfterATimeStampAreTimedFromIt(string layout, string times)
+        {
+            foreach (bool firstIsTemperature in new[] { false, true })
+            {
+                Logging_Run run = MakeRun(3, firstIsTemperature, layout);
+                run.ProcessByteBufferFromFile(run.DataByteBuffer);
+                SerializablePointsSeriesClass series = new SerializablePointsSeriesClass(run, firstIsTemperature ? "Temp" : "Pressure", null);
+                Assert.Equal(times, Times(series.Points.Select(p => p.X)));
+            }
+        }
+
+        /// <summary>
+        /// A temperature outside (-40, 250) is dropped, and so is every later temperature of the same
+        /// series (its flag stays set); the other series keep all their points.
+        /// </summary>
+        [Theory]
+        [InlineData("-39.9 249.9 25", "-39.9 249.9 25")]
+        [InlineData("25 250 25", "25")]
+        [InlineData("-40 25 25", "")]
+        [InlineData("25 NaN 25", "25")]
+        public void TemperaturesOutOfRangeAreDroppedFromThenOn(string rtdA, string kept)
+        {
+            using (PressureTestPage page = Repo.LivePage())
+            {
+                page.temperatureUnitsComboBox.SelectedItem = "°C";
+                Logging_Run run = MakeRun(3, false, rtdA);
+                run.ProcessByteBufferFromFile(run.DataByteBuffer);
+
+                string Values(string description) =>
+                    string.Join(" ", new SerializablePointsSeriesClass(run, description, page).Points.Select(p => ((float)p.Y).ToString(CultureInfo.InvariantCulture)));
+                Assert.Equal(kept, Values("RTD A"));
+                Assert.Equal("20 20 20", Values("RTD B"));
+                Assert.Equal("1000 999 998", Values("Pressure"));
+            }
+        }
+
+        /// <summary>
+        /// On a °F page every imported temperature is converted once: RTD A/B of a pressure run by the
+        /// import, a run whose first variable is a temperature (all its series read it) by the page.
+        /// </summary>
+        [Theory]
+        [InlineData(false, "°F", "77 68")]
+        [InlineData(true, "°F", "86 86 86")]
+        [InlineData(false, "°C", "25 20")]
+        public void ImportedTemperaturesAreConvertedToFahrenheitOnce(bool firstIsTemperature, string units, string temperatures)
+        {
+            using (PressureTestPage page = Repo.LivePage())
+            using (new DialogAnswerer())
+            {
+                page.temperatureUnitsComboBox.SelectedItem = units;
+                // A pressure already on the page (as after a recording): importDataFile rescales the
+                // pressure axis from it, and a temperature run brings none.
+                page.listOfAllPressureValues.Add(new DataPoint(Start.ToOADate(), 1000));
+                Assert.True(page.importDataFile(WriteRun(3, firstIsTemperature, "p")));
+                Assert.Equal(temperatures, string.Join(" ", page.listOfAllTemperatureValues.Select(p => p.YValues[0].ToString(CultureInfo.InvariantCulture))));
+            }
+        }
+    }
+}
