@@ -1,7 +1,8 @@
 #!/bin/sh
 # Start command: builds the program and the ioctl shim, prepares run/ (the C: tree with the
 # firmware folder), starts one simulated gauge on /dev/ttyACM7 and runs the program under Mono.
-# Arguments go on to the program (e.g. an .arc file to open).
+# Arguments go on to the program (e.g. an .arc file to open). New test restarts the program
+# (Application.Restart), so the gauge and display stay until the restarted one ends too.
 set -e
 root=$(cd "$(dirname "$0")" && pwd)
 cd "$root"
@@ -24,4 +25,6 @@ x=""
 [ -n "$DISPLAY" ] || x="xvfb-run -a"
 cd run
 $x env MONO_IOMAP=all LD_PRELOAD="$root/stubs/gauge/bin/ptyshim.so" \
-    mono "$root/src/bin/Debug/net48/Hydro Test Software.exe" "$@"
+    ALSA_CONFIG_PATH="/usr/share/alsa/alsa.conf:$root/stubs/sound/null.conf" \
+    sh -c 'mono "$@"; while pgrep -f "$1" >/dev/null; do sleep 1; done' start \
+    "$root/src/bin/Debug/net48/Hydro Test Software.exe" "$@"
