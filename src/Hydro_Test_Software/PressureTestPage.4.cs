@@ -733,36 +733,7 @@ namespace Hydro_Test_Software
 
                 testReportDataSetObject.HeaderInfo.AddHeaderInfoRow(headerRow);
 
-                // Clears notes so each load holds only the current note forms, in list order.
-                testReportDataSetObject.Notes.Rows.Clear();
-                foreach (noteEntryForm noteForm in pressureTestGraphPanel.noteEntryFormsList)
-                {
-                    testReportDataSet.NotesRow newNotesRow = testReportDataSetObject.Notes.NewNotesRow();
-                    newNotesRow.noteNumber = noteForm.noteNumber.ToString();
-
-                    DateTime X_AsDateTimeValue;
-
-                    // A NaN X means the note is positioned by its anchor point, so the time comes
-                    // from that point's X value.
-                    if (double.IsNaN(noteForm.note.X))
-                    {
-                        X_AsDateTimeValue = DateTime.FromOADate(noteForm.note.AnchorDataPoint.XValue);
-                    }
-                    else
-                    { X_AsDateTimeValue = DateTime.FromOADate(noteForm.note.X); }
-
-                    // The time stamp is added only when it lies inside the current start and end
-                    // times and the note's check box is ticked.
-                    if (X_AsDateTimeValue >= StartOfLogTimeStamp && X_AsDateTimeValue <= EndOfLogDateTimeStamp && noteForm.includeTimeStampCheckBox.Checked == true)
-                    {
-                        newNotesRow.text = X_AsDateTimeValue.ToLongTimeString() + " " + X_AsDateTimeValue.ToShortDateString() + " " + noteForm.text;
-                    }
-                    else
-                    {
-                        newNotesRow.text = noteForm.text;
-                    }
-                    testReportDataSetObject.Notes.AddNotesRow(newNotesRow);
-                }
+                loadNotesIntoTestReportDataset();
 
                 // Technicians are split on commas with no trimming. An empty field gives one row
                 // with an empty name.
@@ -792,6 +763,44 @@ namespace Hydro_Test_Software
             }
 
 
+        }
+
+        /// <summary>
+        /// Fills the Notes table of the report dataset from the graph's notes; the notes preview
+        /// uses it too.
+        /// </summary>
+        public void loadNotesIntoTestReportDataset()
+        {
+            // Clears notes so each load holds only the current note forms, in list order.
+            testReportDataSetObject.Notes.Rows.Clear();
+            foreach (noteEntryForm noteForm in pressureTestGraphPanel.noteEntryFormsList)
+            {
+                testReportDataSet.NotesRow newNotesRow = testReportDataSetObject.Notes.NewNotesRow();
+                newNotesRow.noteNumber = noteForm.noteNumber.ToString();
+
+                DateTime X_AsDateTimeValue;
+
+                // A NaN X means the note is positioned by its anchor point, so the time comes
+                // from that point's X value.
+                if (double.IsNaN(noteForm.note.X))
+                {
+                    X_AsDateTimeValue = DateTime.FromOADate(noteForm.note.AnchorDataPoint.XValue);
+                }
+                else
+                { X_AsDateTimeValue = DateTime.FromOADate(noteForm.note.X); }
+
+                // The time stamp is added only when it lies inside the current start and end
+                // times and the note's check box is ticked.
+                if (X_AsDateTimeValue >= StartOfLogTimeStamp && X_AsDateTimeValue <= EndOfLogDateTimeStamp && noteForm.includeTimeStampCheckBox.Checked == true)
+                {
+                    newNotesRow.text = X_AsDateTimeValue.ToLongTimeString() + " " + X_AsDateTimeValue.ToShortDateString() + " " + noteForm.text;
+                }
+                else
+                {
+                    newNotesRow.text = noteForm.text;
+                }
+                testReportDataSetObject.Notes.AddNotesRow(newNotesRow);
+            }
         }
 
         private void createPreviewPDFBasedOnReportOptions()

@@ -1,4 +1,3 @@
-using Data_Management_Software;
 using Microsoft.Reporting.WinForms;
 using System;
 using System.Windows.Forms;
@@ -23,31 +22,7 @@ namespace Hydro_Test_Software
         {
             testReportDataSet testReportDataSetObject = pressureTestPageObject.testReportDataSetObject;
 
-            // The Notes rows are made as loadtestReportDataSetObject makes them for the report's notes section.
-            testReportDataSetObject.Notes.Rows.Clear();
-            foreach (noteEntryForm noteForm in pressureTestPageObject.pressureTestGraphPanel.noteEntryFormsList)
-            {
-                testReportDataSet.NotesRow newNotesRow = testReportDataSetObject.Notes.NewNotesRow();
-                newNotesRow.noteNumber = noteForm.noteNumber.ToString();
-
-                DateTime X_AsDateTimeValue;
-                if (double.IsNaN(noteForm.note.X))
-                {
-                    X_AsDateTimeValue = DateTime.FromOADate(noteForm.note.AnchorDataPoint.XValue);
-                }
-                else
-                { X_AsDateTimeValue = DateTime.FromOADate(noteForm.note.X); }
-
-                if (X_AsDateTimeValue >= pressureTestPageObject.StartOfLogTimeStamp && X_AsDateTimeValue <= pressureTestPageObject.EndOfLogDateTimeStamp && noteForm.includeTimeStampCheckBox.Checked == true)
-                {
-                    newNotesRow.text = X_AsDateTimeValue.ToLongTimeString() + " " + X_AsDateTimeValue.ToShortDateString() + " " + noteForm.text;
-                }
-                else
-                {
-                    newNotesRow.text = noteForm.text;
-                }
-                testReportDataSetObject.Notes.AddNotesRow(newNotesRow);
-            }
+            pressureTestPageObject.loadNotesIntoTestReportDataset();
 
             // The same report and data sources as the notes section of the exported report.
             reportViewer1.LocalReport.DataSources.Clear();
