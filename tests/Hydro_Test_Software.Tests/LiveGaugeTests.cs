@@ -21,29 +21,12 @@ namespace Hydro_Test_Software.Tests
     {
         const int Port = 24;
 
-        /// <summary>
-        /// A fresh C: tree laid out as start.sh lays it out (the firmware folder with its links), made
-        /// the current folder: the page reads its alarm settings and firmware files from there.
-        /// </summary>
+        /// <summary>A fresh C: tree, made the current folder: the page reads its alarm settings and firmware files from there.</summary>
         static string MakeDrive()
         {
-            string root = Repo.TempFolder();
-            string firmware = Path.Combine(root, "C:", "ProgramData", "HydroApp", "Firmware");
-            Directory.CreateDirectory(firmware);
-            foreach (string file in Directory.GetFiles(Path.Combine(Repo.Root, "src", "Hydro_Test_Software", "Firmware")))
-                File.Copy(file, Path.Combine(firmware, Path.GetFileName(file)));
-            Link(Path.GetDirectoryName(Path.GetDirectoryName(firmware)), "..", "C:");
-            Link(firmware, "../../..", "C:");
-            Link(firmware, ".", @"C:\ProgramData\HydroApp\Firmware");
+            string root = Repo.MakeDrive();
             Directory.SetCurrentDirectory(root);
             return root;
-        }
-
-        static void Link(string folder, string target, string name)
-        {
-            Process ln = Process.Start(new ProcessStartInfo("ln", "-s " + target + " \"" + name + "\"") { WorkingDirectory = folder, UseShellExecute = false });
-            ln.WaitForExit();
-            Assert.Equal(0, ln.ExitCode);
         }
 
         static void PumpUntil(Func<bool> condition, string what)

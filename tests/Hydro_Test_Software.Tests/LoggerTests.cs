@@ -20,31 +20,11 @@ namespace Hydro_Test_Software.Tests
     /// </summary>
     public class LoggerTests
     {
-        static readonly string Drive = MakeDrive();
-
         /// <summary>
-        /// The C: tree the window reads its firmware folder from (as start.sh lays it out), made once;
-        /// every connect looks there, and fails without it.
+        /// The C: tree the window reads its firmware folder from, made once; every connect looks
+        /// there, and fails without it.
         /// </summary>
-        static string MakeDrive()
-        {
-            string root = Repo.TempFolder();
-            string firmware = Path.Combine(root, "C:", "ProgramData", "HydroApp", "Firmware");
-            Directory.CreateDirectory(firmware);
-            foreach (string file in Directory.GetFiles(Path.Combine(Repo.Root, "src", "Hydro_Test_Software", "Firmware")))
-                File.Copy(file, Path.Combine(firmware, Path.GetFileName(file)));
-            Link(Path.GetDirectoryName(Path.GetDirectoryName(firmware)), "..", "C:");
-            Link(firmware, "../../..", "C:");
-            Link(firmware, ".", @"C:\ProgramData\HydroApp\Firmware");
-            return root;
-        }
-
-        static void Link(string folder, string target, string name)
-        {
-            Process ln = Process.Start(new ProcessStartInfo("ln", "-s " + target + " \"" + name + "\"") { WorkingDirectory = folder, UseShellExecute = false });
-            ln.WaitForExit();
-            Assert.Equal(0, ln.ExitCode);
-        }
+        static readonly string Drive = Repo.MakeDrive();
 
         static T Field<T>(object form, string name) => Repo.Field<T>(form, name);
 

@@ -76,13 +76,7 @@ namespace Hydro_Test_Software.Tests
         /// </summary>
         static string ProgramDataFolder()
         {
-            string root = Repo.TempFolder();
-            string firmware = Path.Combine(root, "C:", "ProgramData", "HydroApp", "Firmware");
-            Directory.CreateDirectory(firmware);
-            foreach (string[] link in new[] { new[] { "..", "C:/ProgramData/C:" }, new[] { "../../..", "C:/ProgramData/HydroApp/Firmware/C:" }, new[] { ".", "C:/ProgramData/HydroApp/Firmware/C:\\ProgramData\\HydroApp\\Firmware" } })
-            {
-                Process.Start(new ProcessStartInfo("ln", "-sfn \"" + link[0] + "\" \"" + Path.Combine(root, link[1]) + "\"") { UseShellExecute = false }).WaitForExit();
-            }
+            string root = Repo.MakeDrive();
             Directory.SetCurrentDirectory(root);
             return Path.Combine(root, "C:", "ProgramData");
         }

@@ -42,6 +42,30 @@ namespace Hydro_Test_Software.Tests
             return page;
         }
 
+        /// <summary>
+        /// A fresh C: tree laid out as start.sh lays it out: the firmware folder with the program's
+        /// firmware files, and the links that keep C:\ paths resolving from inside it.
+        /// </summary>
+        public static string MakeDrive()
+        {
+            string root = TempFolder();
+            string firmware = Path.Combine(root, "C:", "ProgramData", "HydroApp", "Firmware");
+            Directory.CreateDirectory(firmware);
+            foreach (string file in Directory.GetFiles(Path.Combine(Root, "src", "Hydro_Test_Software", "Firmware")))
+                File.Copy(file, Path.Combine(firmware, Path.GetFileName(file)));
+            Link(Path.GetDirectoryName(Path.GetDirectoryName(firmware)), "..", "C:");
+            Link(firmware, "../../..", "C:");
+            Link(firmware, ".", @"C:\ProgramData\HydroApp\Firmware");
+            return root;
+        }
+
+        static void Link(string folder, string target, string name)
+        {
+            Process ln = Process.Start(new ProcessStartInfo("ln", "-s " + target + " \"" + name + "\"") { WorkingDirectory = folder, UseShellExecute = false });
+            ln.WaitForExit();
+            Assert.Equal(0, ln.ExitCode);
+        }
+
         /// <summary>A new empty folder under the system temp folder.</summary>
         public static string TempFolder()
         {
