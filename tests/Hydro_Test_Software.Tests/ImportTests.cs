@@ -85,7 +85,7 @@ namespace Hydro_Test_Software.Tests
         {
             string file = WriteRun(3, false, "p p p 10:30 p p");
             List<string> asked = new List<string>();
-            using (PressureTestPage page = Repo.LivePage())
+            using (PressureTestPage page = Repo.StoppedPage())
             using (new DialogAnswerer(form =>
             {
                 // The user leaves out RTD B.
@@ -120,7 +120,7 @@ namespace Hydro_Test_Software.Tests
         [Fact]
         public void ShowPointsTogglesTheMarkersOfEverySeries()
         {
-            using (PressureTestPage page = Repo.LivePage())
+            using (PressureTestPage page = Repo.StoppedPage())
             using (new DialogAnswerer())
             {
                 Assert.True(page.importDataFile(WriteRun(2, false, "p p p")));
@@ -192,7 +192,7 @@ namespace Hydro_Test_Software.Tests
         [InlineData(false, "°C", "25 20")]
         public void ImportedTemperaturesAreConvertedToFahrenheitOnce(bool firstIsTemperature, string units, string temperatures)
         {
-            using (PressureTestPage page = Repo.LivePage())
+            using (PressureTestPage page = Repo.StoppedPage())
             using (new DialogAnswerer())
             {
                 page.temperatureUnitsComboBox.SelectedItem = units;

@@ -58,11 +58,9 @@ namespace Hydro_Test_Software.Tests
         public void UploadDataFromDeviceImportsTheTickedSessionOntoThePage()
         {
             using (new SimulatedGauge(25))
-            using (PressureTestPage page = Repo.LivePage())
+            using (PressureTestPage page = Repo.StoppedPage())
             {
                 Directory.SetCurrentDirectory(Drive);
-                // The live page would probe the logger's port too; as after a stopped recording, it does not.
-                Field<Timer>(page, "DisplayUpdateTimer").Stop();
                 DataLoggingHomePage logger = null;
                 DateTime started = default(DateTime), stopped = default(DateTime);
                 List<string> messages = new List<string>(), states = new List<string>();

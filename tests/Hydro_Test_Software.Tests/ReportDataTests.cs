@@ -49,7 +49,7 @@ namespace Hydro_Test_Software.Tests
             string path = Path.Combine(Repo.TempFolder(), "Session1_SNSIM7.dat");
             using (FileStream file = File.Create(path))
                 new XmlSerializer(typeof(Logging_Run)).Serialize(file, run);
-            PressureTestPage page = Repo.LivePage();
+            PressureTestPage page = Repo.StoppedPage();
             Assert.True(page.importDataFile(path));
             page.jobInfoFormObject = new SetJobInfoForm();
             page.jobInfoFormObject.jobTitleComboBox.Text = "Job 7";

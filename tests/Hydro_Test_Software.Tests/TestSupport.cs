@@ -43,6 +43,20 @@ namespace Hydro_Test_Software.Tests
         }
 
         /// <summary>
+        /// A live page whose display is left as a stopped recording leaves it, the state in which the user
+        /// reaches File ▸ Import and Upload: stopRecordingMethod stops the display timer and sets
+        /// weAreDoneRecording, so no tick starts it again. A running display would query the imported
+        /// gauges, whose default serial port is the machine's /dev/ttyS0 where it has one.
+        /// </summary>
+        public static PressureTestPage StoppedPage()
+        {
+            PressureTestPage page = LivePage();
+            Field<System.Windows.Forms.Timer>(page, "DisplayUpdateTimer").Stop();
+            page.GetType().GetField("weAreDoneRecording", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, true);
+            return page;
+        }
+
+        /// <summary>
         /// A fresh C: tree laid out as start.sh lays it out: the firmware folder with the program's
         /// firmware files, and the links that keep C:\ paths resolving from inside it.
         /// </summary>
