@@ -42,8 +42,9 @@ namespace Data_Management_Software
 
                 hiAlarm = inputAlarmSettingsObject.HiAlarmValue;
                 hiAlarmNumericUpDown.DecimalPlaces = inputDecimalPlaces;
-                // Value is set while the designer range of -30000 to 30000 still applies. A stored
-                // value outside that range throws and ends up in the catch below.
+                // The designer range of -30000 to 30000 is raised to a stored value above it (for
+                // example a high in psi or kPa), so the value loads and the setup below still runs.
+                hiAlarmNumericUpDown.Maximum = Math.Max(hiAlarmNumericUpDown.Maximum, (decimal)inputAlarmSettingsObject.HiAlarmValue);
                 hiAlarmNumericUpDown.Value = (decimal)inputAlarmSettingsObject.HiAlarmValue;
                 // The step is one unit of the last shown digit. For example, 2 decimal places
                 // gives 10^-2, so each click moves 0.01.
@@ -51,10 +52,11 @@ namespace Data_Management_Software
 
                 loAlarm = inputAlarmSettingsObject.LoAlarmValue;
                 loAlarmNumericUpDown.DecimalPlaces = inputDecimalPlaces;
+                // The low range reaches 50000, or a stored low above that, before its value is loaded.
+                loAlarmNumericUpDown.Maximum = Math.Max(50000, (decimal)inputAlarmSettingsObject.LoAlarmValue);
                 loAlarmNumericUpDown.Value = (decimal)inputAlarmSettingsObject.LoAlarmValue;
-                // The low range is narrowed only after its value is loaded. NumericUpDown pulls
+                // The low minimum is narrowed only after its value is loaded. NumericUpDown pulls
                 // the current Value into the new range, so a stored low of -20 becomes -15.
-                loAlarmNumericUpDown.Maximum = 50000;
                 loAlarmNumericUpDown.Minimum = -15;
                 loAlarmNumericUpDown.Increment = (decimal)Math.Pow(10, -1 * inputDecimalPlaces);
 

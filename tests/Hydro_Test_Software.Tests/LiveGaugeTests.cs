@@ -258,6 +258,36 @@ namespace Hydro_Test_Software.Tests
         }
 
         /// <summary>
+        /// Stored alarms above the dialog's designer range (30000, as a high or low in psi or kPa
+        /// can be) load into the dialog with their mutes and flashes, and Set keeps them all.
+        /// </summary>
+        [Fact]
+        public void StoredAlarmsAboveTheDesignerRangeSurviveSet()
+        {
+            string drive = MakeDrive();
+            Directory.CreateDirectory(Path.Combine(drive, "C:", "ProgramData", "HydroApp"));
+            new AlarmSettingsClass { HiAlarmValue = 40000, LoAlarmValue = 35000, HiAlarmMuted = false, LoAlarmMuted = false, flashHiAlarm = true, flashLoAlarm = true }.SaveSettingsToDisk();
+            PressureTestPage page = Repo.StoppedPage();
+            try
+            {
+                using (DialogAnswerer answerer = new DialogAnswerer())
+                {
+                    Repo.Call(page, "setAlarmsToolStripMenuItem_Click", null, EventArgs.Empty);
+                    AlarmsForm alarms = Repo.Field<AlarmsForm>(page, "alarmsForm");
+                    ((Button)alarms.Controls.Find("setAlarmsButton", true)[0]).PerformClick();
+                    Assert.Empty(answerer.Messages);
+                }
+                AlarmSettingsClass saved = AlarmSettingsClass.DeSerializeAlarmSettingsObject();
+                Assert.Equal(new object[] { 40000.0, 35000.0, false, false, true, true },
+                    new object[] { saved.HiAlarmValue, saved.LoAlarmValue, saved.HiAlarmMuted, saved.LoAlarmMuted, saved.flashHiAlarm, saved.flashLoAlarm });
+            }
+            finally
+            {
+                Close(page);
+            }
+        }
+
+        /// <summary>
         /// A reading in the device's unit goes to psi by the device table and on to the test's unit;
         /// a unit the device table lacks throws (getPrimaryReading reports that as a comms failure).
         /// </summary>
