@@ -141,14 +141,16 @@ namespace Data_Management_Software
             openFileDialog.Filter = "audio files (*.wav) | *.wav";
             openFileDialog.CheckFileExists = true;
             openFileDialog.CheckPathExists = true;
-            openFileDialog.ShowDialog();
+            // A cancelled dialog leaves the sound as it is.
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
+                return;
             try
             {
                 // The chosen file overwrites the existing alarm wave file, so the stored path
                 // never changes and the test panels play the new sound.
                 System.IO.File.Copy(openFileDialog.FileName, pressureTestPageObject.AlarmSettingsObject.loAlarmWaveFile, true);
             }
-            catch (Exception ee) { }
+            catch (Exception ee) { MessageBox.Show(ee.ToString()); }
         }
 
         private void chooseHighAlarmSoundPanel_Click(object sender, EventArgs e)
@@ -160,13 +162,15 @@ namespace Data_Management_Software
             openFileDialog.Filter = "audio files (*.wav) | *.wav";
             openFileDialog.CheckFileExists = true;
             openFileDialog.CheckPathExists = true;
-            openFileDialog.ShowDialog();
+            // A cancelled dialog leaves the sound as it is.
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
+                return;
 
             try
             {
                 System.IO.File.Copy(openFileDialog.FileName, pressureTestPageObject.AlarmSettingsObject.hiAlarmWaveFile, true);
             }
-            catch (Exception ee) { }
+            catch (Exception ee) { MessageBox.Show(ee.ToString()); }
         }
     }
 }

@@ -53,7 +53,7 @@ namespace Data_Management_Software
             note.ToolTip = text;
 
             if(text == "")
-                noteTextBox.Text = "Note " + noteNumber.ToString();
+                noteTextBox.Text = note.ToolTip = text = "Note " + noteNumber.ToString();
 
             if(pressureTestGraphPanel != null)
             {
