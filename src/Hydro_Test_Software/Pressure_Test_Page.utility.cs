@@ -481,15 +481,12 @@ namespace Hydro_Test_Software
 
         private static int TotalPageCount(string file)
         {
-            using (StreamReader sr = new StreamReader(File.OpenRead(file)))
-            {
-                // The [^s] keeps page-tree "/Pages" entries out of the count, so only "/Type
-                // /Page" objects are matched in the raw file text.
-                Regex regex = new Regex(@"/Type\s*/Page[^s]");
-                MatchCollection matches = regex.Matches(sr.ReadToEnd());
-
-                return matches.Count;
-            }
+            // The page tree is read, so pages stored in compressed object streams are counted
+            // too.
+            PdfReader reader = new PdfReader(file);
+            int count = reader.NumberOfPages;
+            reader.Close();
+            return count;
         }
 
         private void createPDF_ForCoverSheet()

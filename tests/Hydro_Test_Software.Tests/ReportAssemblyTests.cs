@@ -46,10 +46,18 @@ namespace Hydro_Test_Software.Tests
         /// <summary>A PDF with one paragraph per page.</summary>
         static string MakePdf(string file, params string[] pages)
         {
+            return MakePdf(false, file, pages);
+        }
+
+        /// <summary>A PDF with one paragraph per page; full compression packs its objects, pages included, in compressed object streams.</summary>
+        static string MakePdf(bool fullCompression, string file, params string[] pages)
+        {
             using (FileStream stream = new FileStream(file, FileMode.Create))
             {
                 PdfDocument document = new PdfDocument();
-                PdfWriter.GetInstance(document, stream);
+                PdfWriter writer = PdfWriter.GetInstance(document, stream);
+                if (fullCompression)
+                    writer.SetFullCompression();
                 document.Open();
                 foreach (string text in pages)
                 {
@@ -158,6 +166,30 @@ namespace Hydro_Test_Software.Tests
             {
                 Directory.SetCurrentDirectory(before);
             }
+        }
+
+        /// <summary>
+        /// An attachment saved with compressed object streams, as most PDF writers now save, is merged
+        /// with all its pages.
+        /// </summary>
+        [Fact]
+        public void PreviewMergesEveryPageOfAnAttachmentWithCompressedObjectStreams()
+        {
+            string folder = Repo.TempFolder();
+            string cover = MakePdf(Path.Combine(folder, "CoverSheetTempFile"), "COVER");
+            string appendix = MakePdf(true, Path.Combine(folder, "appendix.pdf"), "APPENDIX 1", "APPENDIX 2");
+            Assert.Contains("/ObjStm", Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(appendix)));
+            string output = Path.Combine(folder, "Temporary Report.pdf");
+            using (PressureTestPage page = Repo.LivePage())
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            {
+                Repo.Call(page, "SilentPDF_Merge", new List<string> { cover, appendix }, output);
+                Assert.Empty(answerer.Messages);
+            }
+            List<string> merged = Pages(output);
+            Assert.Equal(3, merged.Count);
+            Assert.Contains("(APPENDIX 1)Tj", merged[1]);
+            Assert.Contains("(APPENDIX 2)Tj", merged[2]);
         }
 
         /// <summary>
