@@ -302,10 +302,11 @@ namespace Hydro_Test_Software
         private string getValueAsStringWithProperResolution(double value, int resolution)
         {
             // This truncates toward zero rather than rounding. For example, 12.3456 at resolution
-            // 2 becomes 1234.56, then 1234, then 12.34, and -1.239 becomes -1.23.
+            // 2 becomes 1234.56, then 1234, then 12.34, and -1.239 becomes -1.23. The product is
+            // rounded to six decimals first, so 4.35 (434.99999999999994 in binary) gives 435.
             double p = Math.Pow(10, resolution);
             value *= p;
-            value = (int)value;
+            value = (int)Math.Round(value, 6);
             value = value / p;
             return value.ToString();
         }

@@ -441,9 +441,10 @@ namespace Hydro_Test_Software
         private string getValueAsStringWithProperResolution(double value, int resolution)
         {
             // This truncates toward zero rather than rounding. For example, 12.3456 at resolution
-            // 2 becomes 1234 / 100 = 12.34, and -1.239 becomes -1.23.
+            // 2 becomes 1234 / 100 = 12.34, and -1.239 becomes -1.23. The product is rounded to
+            // six decimals first, so 4.35 (434.99999999999994 in binary) gives 4.35.
             double multiplier = Math.Pow(10.0, resolution);
-            int newValue = (int)(value * multiplier);
+            int newValue = (int)Math.Round(value * multiplier, 6);
             value = newValue / multiplier;
 
             return value.ToString();

@@ -119,6 +119,22 @@ namespace Hydro_Test_Software.Tests
         }
 
         /// <summary>
+        /// A live reading parsed from the gauge's text, such as 4.35 PSI, whose value times 100 falls
+        /// just below the whole number in binary (434.99999999999994), shows as read.
+        /// </summary>
+        [Fact]
+        public void PreviewPointsShowsATwoDecimalReadingAsRead()
+        {
+            using (PressureTestPage page = PageWithRun(31))
+            using (Reading(form => { }))
+            {
+                page.WelberenGaugeList[0].statusPanel.primaryMeasurementPanel.PointsSeries.Points[1].YValues[0] = 4.35;
+                Click(page, "previewPointsDataToolStripMenuItem");
+                Assert.Equal("4.35", page.testReportDataSetObject.Points.First().ColumnOneData);
+            }
+        }
+
+        /// <summary>
         /// Rows run from the start of the log at the reporting interval, or, when data outside a shown
         /// test window is excluded, from the window's start at the first-hour rate for its first hour
         /// (the whole window when it is an hour or less) and then at the interval, the end included.
