@@ -145,7 +145,8 @@ namespace Hydro_Test_Software
             }
             else
             {
-                for (int i = 0; i < 4; i++)
+                // Four lines at least, one per logger beyond that; the report shows the first four.
+                for (int i = 0; i < Math.Max(4, testReportDataSetObject.Loggers.Count()); i++)
                 {
                     loggerInfoStringList.Add(" ");
                 }
@@ -188,8 +189,9 @@ namespace Hydro_Test_Software
             List<string> seriesDescriptionList = new List<string>();
             List<string> seriesLoggerList = new List<string>();
 
-            // Blank out shortened descriptions and hide logger series
-            for (int i = 0; i < 6; i++)
+            // Blank out shortened descriptions and hide logger series: six slots at least, one per
+            // measurement panel beyond that; the report's key shows the first six.
+            for (int i = 0; i < Math.Max(6, testReportDataSetObject.GraphKeys.Count()); i++)
             {
                 seriesDescriptionList.Add(" ");
                 seriesLoggerList.Add(" ");

@@ -26,12 +26,24 @@ namespace Hydro_Test_Software.Tests
         /// <summary>
         /// A page holding one pressure gauge (Welberen Hydro SIM7, 1000 PSI, resolution 2), imported as
         /// File ▸ Import does from a one-variable run logged once a minute from Start: minute i reads
-        /// 500.4567 + i.
+        /// 500.4567 + i. More gauges are imported the same way as SIM8, SIM9 and so on.
         /// </summary>
-        static PressureTestPage PageWithRun(int samples)
+        static PressureTestPage PageWithRun(int samples, int gauges = 1)
+        {
+            PressureTestPage page = Repo.StoppedPage();
+            for (int g = 0; g < gauges; g++)
+                ImportRun(page, samples, "SIM" + (7 + g));
+            page.jobInfoFormObject = new SetJobInfoForm();
+            page.jobInfoFormObject.jobTitleComboBox.Text = "Job 7";
+            page.jobInfoFormObject.PO_TextBox.Text = "PO-7";
+            page.jobInfoFormObject.technicainsComboBox.Text = "Ann,Bob";
+            return page;
+        }
+
+        static void ImportRun(PressureTestPage page, int samples, string serialNumber)
         {
             Logging_Run run = new Logging_Run();
-            run.GaugeIdObject = new GaugeId { Make = "Welberen", Model = "Hydro", SerialNumber = "SIM7", FirmwareRevision = "3.0" };
+            run.GaugeIdObject = new GaugeId { Make = "Welberen", Model = "Hydro", SerialNumber = serialNumber, FirmwareRevision = "3.0" };
             run.DeviceFullScale = 1000;
             run.DeviceResolution = 2;
             run.DeviceNumberOfVarariables = 1;
@@ -46,16 +58,10 @@ namespace Hydro_Test_Software.Tests
             run.SizeOfRunInDoubleWordWithHeaderRemoved = (uint)samples;
             run.TotalSizeOfRunInBytes = (uint)(4 * samples) + Logging_Header.SizeInBytes;
 
-            string path = Path.Combine(Repo.TempFolder(), "Session1_SNSIM7.dat");
+            string path = Path.Combine(Repo.TempFolder(), "Session1_SN" + serialNumber + ".dat");
             using (FileStream file = File.Create(path))
                 new XmlSerializer(typeof(Logging_Run)).Serialize(file, run);
-            PressureTestPage page = Repo.StoppedPage();
             Assert.True(page.importDataFile(path));
-            page.jobInfoFormObject = new SetJobInfoForm();
-            page.jobInfoFormObject.jobTitleComboBox.Text = "Job 7";
-            page.jobInfoFormObject.PO_TextBox.Text = "PO-7";
-            page.jobInfoFormObject.technicainsComboBox.Text = "Ann,Bob";
-            return page;
         }
 
         /// <summary>Runs a menu item's handler (an imported page leaves the viewing menus disabled).</summary>
@@ -246,6 +252,29 @@ namespace Hydro_Test_Software.Tests
                     Click(page, "printToolStripMenuItem");
                     Assert.Equal("Hydro_Test_Software.GraphA3.rdlc", report);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Graph ▸ Print with more gauges than the graph report has logger lines (four) or key slots
+        /// (six): the report opens with the first four loggers and the first six measurements.
+        /// </summary>
+        [Theory]
+        [InlineData(5, " | ")]
+        [InlineData(7, "Pressure|SIM12")]
+        public void PrintShowsTheFirstLoggersAndKeysWhenMoreGaugesThanTheReportHasLinesFor(int gauges, string sixthKey)
+        {
+            using (PressureTestPage page = PageWithRun(31, gauges))
+            {
+                Dictionary<string, string> parameters = null;
+                using (DialogAnswerer answerer = Reading(form => parameters = Repo.Field<Dictionary<string, ReportParameter>>(((PrintGraphForm)form).reportViewer1.LocalReport, "parameterValues").ToDictionary(p => p.Key, p => p.Value.Values[0])))
+                {
+                    Click(page, "printToolStripMenuItem");
+                    Assert.Empty(answerer.Messages);
+                }
+                Assert.Equal("Logger1: Welberen,Hydro,SIM7|Logger4: Welberen,Hydro,SIM10", parameters["loggersLine1"] + "|" + parameters["loggersLine4"]);
+                Assert.Equal("Pressure|SIM11", parameters["parameterNameForKey5"] + "|" + parameters["serialNumberForKey5"]);
+                Assert.Equal(sixthKey, parameters["parameterNameForKey6"] + "|" + parameters["serialNumberForKey6"]);
             }
         }
 
