@@ -398,6 +398,10 @@ namespace Hydro_Test_Software
             catch (System.Exception e)
             {
                 queryResult = "Comms Failure";
+                // As a failed pressure read: no stale reading, the gauge marked yellow and missing.
+                statusPanel.ambientTemperatureMeasurementPanel.readingTextBox.Text = "---";
+                statusPanel.IdLabel.BackColor = System.Drawing.Color.Yellow;
+                this.PressureTestPageObject.WelberenGaugeFinderObject.allGaugesAreConnectted = false;
             }
         }
 

@@ -175,6 +175,7 @@ namespace Hydro_Test_Software
             searcher = new ManagementObjectSearcher("SELECT * FROM WIN32_SERIALPORT");
             string[] portNames = SerialPort.GetPortNames();
             var ports = searcher.Get().Cast<ManagementBaseObject>().ToList();
+            searcher.Dispose();
             
             foreach (string portName in portNames)
             {
