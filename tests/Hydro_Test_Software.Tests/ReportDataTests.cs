@@ -272,6 +272,7 @@ namespace Hydro_Test_Software.Tests
                     Click(page, "printToolStripMenuItem");
                     Assert.Empty(answerer.Messages);
                 }
+                Assert.NotNull(parameters);
                 Assert.Equal("Logger1: Welberen,Hydro,SIM7|Logger4: Welberen,Hydro,SIM10", parameters["loggersLine1"] + "|" + parameters["loggersLine4"]);
                 Assert.Equal("Pressure|SIM11", parameters["parameterNameForKey5"] + "|" + parameters["serialNumberForKey5"]);
                 Assert.Equal(sixthKey, parameters["parameterNameForKey6"] + "|" + parameters["serialNumberForKey6"]);
