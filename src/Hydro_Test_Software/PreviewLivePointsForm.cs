@@ -431,8 +431,9 @@ namespace Hydro_Test_Software
         /// <returns></returns>
         private string getTemperatureStringWithProperResolution(double value)
         {
-            // This truncates to one decimal, so 21.67 gives 21.6.
-            int newValue = (int)(value * 10.0);
+            // This truncates to one decimal, so 21.67 gives 21.6; the product is rounded to six
+            // decimals first, so -17 °C in °F (1.3999999999999986 in binary) gives 1.4, not 1.3.
+            int newValue = (int)Math.Round(value * 10.0, 6);
             value = newValue / 10.0;
 
             return value.ToString();
