@@ -240,7 +240,7 @@ namespace Serial_Port_Example
 
         /// <summary>
         /// Reads the unit settings and the device's memory, then splits the memory into logging
-        /// runs. A failure re-scans through changeDevice and retries, up to 101 attempts.
+        /// runs. A failure re-scans through changeDevice and retries, up to four attempts.
         /// </summary>
         private void uploadButton_Click(object sender, EventArgs e)
         {
@@ -376,7 +376,9 @@ namespace Serial_Port_Example
                             Stopwatch Stopwatch1 = new Stopwatch();
                             Stopwatch1.Start();
                             // The stopwatch restarts on every byte, so the 10 s limit applies to a
-                            // silent gap, not to the whole transfer.
+                            // silent gap, not to the whole transfer. A retry reads the data again
+                            // from the start of the buffer.
+                            BytesRead = 0;
                             while (BytesRead < NumberOfDataBytes)
                             {
                                 if (serialPort1.BytesToRead != 0)
@@ -487,7 +489,7 @@ namespace Serial_Port_Example
                     uploadProgressBar.Visible = false;
                     saveDataToFilePanel.Visible = false;
                     changeDevice();
-                    if (retryCount > 100)
+                    if (retryCount > 3)
                     {
                         MessageBox.Show(uploadErr.ToString());
                         break;
