@@ -530,7 +530,7 @@ namespace Serial_Port_Example
         /// <summary>
         /// Probes every port whose WMI caption matches a known gauge interface or the F1 string,
         /// asking *IDN? and the logging state. It returns how many answered fully, fills
-        /// portDictionary, and leaves serialPort1.PortName at the last port tried.
+        /// portDictionary, and leaves serialPort1.PortName at the last port that answered fully.
         /// </summary>
         private int getRelevantDevicePorts()
         {
@@ -538,6 +538,7 @@ namespace Serial_Port_Example
             string[] ports;
             List<ManagementBaseObject> ManagementObjectList;
             string FirstCharacterString, TryToOpenPortResponse;
+            string AnsweringPort = null;
 
             using (var searcher = new ManagementObjectSearcher("SELECT * FROM WIN32_SERIALPORT"))
             {
@@ -605,6 +606,7 @@ namespace Serial_Port_Example
 
                             serialPort1.Close();
                             PortCount++;
+                            AnsweringPort = portName;
                         }
                         catch
                         {
@@ -613,6 +615,7 @@ namespace Serial_Port_Example
                     }
                 }
             }
+            if (AnsweringPort != null) serialPort1.PortName = AnsweringPort;
             return PortCount;
         }
 
@@ -691,8 +694,7 @@ namespace Serial_Port_Example
             PortCount = getRelevantDevicePorts();
             if (PortCount == 1)
             {
-                // This uses the PortName left by getRelevantDevicePorts, which is the last port
-                // tried.
+                // This uses the PortName left by getRelevantDevicePorts, the port that answered.
                 ConnectToDevice(serialPort1.PortName);
                 this.Connected_Comport = serialPort1.PortName;
                 this.portComboBox.Visible = false;
@@ -799,6 +801,7 @@ namespace Serial_Port_Example
                     tryCount++;
                     if (tryCount > 3)
                     {
+                        serialPort1.Close();
                         MessageBox.Show(ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         return;
                     }
@@ -808,9 +811,8 @@ namespace Serial_Port_Example
         }
 
         /// <summary>
-        /// Sets the static deviceType. A reply containing TEMP means Hydro_Temp_Probe. A reply
-        /// without TEMP leaves deviceType unchanged, and only a failed query falls back to the
-        /// variable count.
+        /// Sets the static deviceType. A reply containing TEMP means Hydro_Temp_Probe. Any other
+        /// reply, or a failed query, falls back to the variable count.
         /// </summary>
         private void determineDeviceType()
         {
@@ -822,6 +824,10 @@ namespace Serial_Port_Example
                 if (DeviceTypeResponse.Contains("TEMP"))
                 {
                     deviceType = deviceTypes.Hydro_Temp_Probe;
+                }
+                else
+                {
+                    throw new FormatException(DeviceTypeResponse);
                 }
             }
             catch
