@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -296,7 +297,7 @@ namespace Serial_Port_Example
                             DeviceCustomUnitsName = ResponseFromUnit;
                             serialPort1.WriteLine("STAT:CUST:FACT?");
                             ResponseFromUnit = serialPort1.ReadTo("\r");
-                            DeviceCustomUnitsFactor = System.Single.Parse(ResponseFromUnit);
+                            DeviceCustomUnitsFactor = System.Single.Parse(ResponseFromUnit, CultureInfo.InvariantCulture);
                         }
                         catch
                         {
@@ -306,7 +307,7 @@ namespace Serial_Port_Example
 
                         serialPort1.WriteLine("LOG:FULLSCALE?");
                         ResponseFromUnit = serialPort1.ReadTo("\r");
-                        DeviceFullScale = System.Single.Parse(ResponseFromUnit);
+                        DeviceFullScale = System.Single.Parse(ResponseFromUnit, CultureInfo.InvariantCulture);
  
                         serialPort1.WriteLine("LOG:RESOLUTION?");
                         ResponseFromUnit = serialPort1.ReadTo("\r");
@@ -862,15 +863,22 @@ namespace Serial_Port_Example
         /// <summary>
         /// Returns a firmware file path when the folder holds a newer revision for this device
         /// type. It returns a message when the folder's revision is lower, and "" when they are
-        /// equal or neither version parses.
+        /// equal, either version fails to parse, or the folder (or a file for this type) is missing.
         /// </summary>
         private string getFirmwareFileNameOrStatus(GaugeId GaugeIdObject)
         {
             string LoggerRunningOnLatestVersion;
             string FirmwarePath = "C:\\ProgramData\\HydroApp\\Firmware";
 
-            // A missing firmware folder throws here, before any comparison.
-            System.IO.Directory.SetCurrentDirectory(FirmwarePath);
+            // With no firmware folder there is nothing to compare.
+            try
+            {
+                System.IO.Directory.SetCurrentDirectory(FirmwarePath);
+            }
+            catch (DirectoryNotFoundException)
+            {
+                return "";
+            }
             string[] filePaths = Directory.GetFiles(FirmwarePath);
             string FileToDisplayOnFirmwareLabel = "";
             string[] SpaceParsedArray;
@@ -917,24 +925,25 @@ namespace Serial_Port_Example
                 }
             }
 
+            // With no file for this type there is nothing to compare.
+            if (FileToDisplayOnFirmwareLabel == "") return "";
             // The last space-separated token of the path, minus its last four characters, is the
-            // version. For example, "...\HTP Rev 2.15.txt" gives "2.15". With no matching file the
-            // token is empty and Remove throws ArgumentOutOfRangeException, which reaches
-            // ConnectToDevice's retry catch.
+            // version. For example, "...\HTP Rev 2.15.txt" gives "2.15".
             SpaceParsedArray = (FileToDisplayOnFirmwareLabel.Split(new char[] { ' ' }));
             FirmwareSourceProgramVersion = (SpaceParsedArray.Last());
             FirmwareSourceProgramVersion = FirmwareSourceProgramVersion.Remove(FirmwareSourceProgramVersion.Count() - 4);
             FirmwareSourceProgramRunningInUnit = 0.0;
             FirmwareFileNameNumericMultiplier = 0.0;
-            // Both parses use the current culture's decimal separator. If only the device revision
-            // parses, the file version stays 0 and the lower-version message is returned.
+            // Both versions are written with a dot, whatever the PC's regional settings. If either
+            // fails to parse, the versions cannot be compared and nothing is reported.
             try
             {
-                FirmwareSourceProgramRunningInUnit = double.Parse(GaugeIdObject.FirmwareRevision.Trim());
-                FirmwareFileNameNumericMultiplier = double.Parse(FirmwareSourceProgramVersion.Trim());
+                FirmwareSourceProgramRunningInUnit = double.Parse(GaugeIdObject.FirmwareRevision.Trim(), CultureInfo.InvariantCulture);
+                FirmwareFileNameNumericMultiplier = double.Parse(FirmwareSourceProgramVersion.Trim(), CultureInfo.InvariantCulture);
             }
             catch 
             {
+                return "";
             }
             LoggerRunningOnLatestVersion = ("");
             if (FirmwareFileNameNumericMultiplier > FirmwareSourceProgramRunningInUnit)
@@ -1462,7 +1471,7 @@ namespace Serial_Port_Example
                             DeviceCustomUnitsName = GetIDResponse;
                             serialPort1.WriteLine("STAT:CUST:FACT?");
                             GetIDResponse = (serialPort1.ReadTo("\r"));
-                            DeviceCustomUnitsFactor = System.Single.Parse(GetIDResponse);
+                            DeviceCustomUnitsFactor = System.Single.Parse(GetIDResponse, CultureInfo.InvariantCulture);
                     }
  
                 }
