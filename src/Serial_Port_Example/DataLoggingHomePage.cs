@@ -1280,7 +1280,7 @@ namespace Serial_Port_Example
                         }
 
                         Thread.Sleep(200);
-                        MessageBox.Show("MEMORY IS EMPTY");
+                        MessageBox.Show(CommunicationResponse == "ACK" ? "MEMORY IS EMPTY" : "MEMORY WAS NOT DELETED");
 
                         UnitIsLogging = false;
                         loggingStateButton.Text = "Start New Session";
