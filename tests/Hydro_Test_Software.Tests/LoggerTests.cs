@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -358,6 +359,179 @@ namespace Hydro_Test_Software.Tests
                     Assert.Equal(message, string.Join(",", answerer.Messages));
                     Assert.All(labels, l => Assert.Contains("Hydro Rev 1.00.txt", l));
                 }
+            }
+        }
+        /// <summary>
+        /// A logger's memory of one session at one second: the 24-byte header (marker, period,
+        /// alarms, unit code, 2026-01-01 12:00:00) and the records of its three variables.
+        /// </summary>
+        static string Memory(int records)
+        {
+            MemoryStream bytes = new MemoryStream();
+            using (BinaryWriter writer = new BinaryWriter(bytes))
+            {
+                writer.Write(-100.1f); writer.Write(1); writer.Write(0f); writer.Write(0f); writer.Write((short)0);
+                writer.Write(new byte[] { 0, 0, 12, 1, 0, 26 });
+                for (int i = 0; i < records; i++) { writer.Write(600f); writer.Write(16.5f); writer.Write(15f); }
+            }
+            string memory = Path.Combine(Repo.TempFolder(), "gauge.json");
+            File.WriteAllText(memory, "{\"memory\": \"" + Convert.ToBase64String(bytes.ToArray()) + "\", \"sessions\": 1}");
+            return memory;
+        }
+
+        /// <summary>
+        /// The logger is unplugged a third of the way through an upload. Plugged in again with the
+        /// same memory, the retry reads it from the start and the session is whole; left unplugged,
+        /// the upload gives up with the error after a few rescans, not minutes later.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void AnUploadCutPartwayIsReadAgainOrGivenUp(bool pluggedInAgain)
+        {
+            string memory = Memory(5000);
+            SimulatedGauge gauge = new SimulatedGauge(25, "--memory " + memory);
+            Timer unplug = new Timer { Interval = 10 };
+            try
+            {
+                DataLoggingHomePage logger = Connected();
+                ProgressBar bar = Field<ProgressBar>(logger, "uploadProgressBar");
+                unplug.Tick += (s, e) =>
+                {
+                    if (bar.Value < 30) return;
+                    unplug.Stop();
+                    gauge.Dispose();
+                    if (pluggedInAgain) gauge = new SimulatedGauge(25, "--memory " + memory);
+                };
+                using (DialogAnswerer answerer = new DialogAnswerer())
+                {
+                    unplug.Start();
+                    Stopwatch watch = Stopwatch.StartNew();
+                    Click(logger, "uploadButton_Click");
+                    Assert.False(unplug.Enabled);
+                    if (pluggedInAgain)
+                    {
+                        Assert.Empty(answerer.Messages);
+                        Assert.Equal(1u, Field<uint>(logger, "NumberOfLoggingRuns"));
+                        Logging_Run run = logger.ArrayOfLoggingRuns[0];
+                        Assert.Equal(24u + 12 * 5000, run.TotalSizeOfRunInBytes);
+                        Assert.Equal(new DateTime(2026, 1, 1, 12, 0, 0), run.Header.RunStartTimeStamp);
+                    }
+                    else
+                    {
+                        Assert.InRange(watch.ElapsedMilliseconds, 0, 20000);
+                        Assert.Single(answerer.Messages);
+                    }
+                }
+            }
+            finally
+            {
+                unplug.Dispose();
+                gauge.Dispose();
+            }
+        }
+
+        /// <summary>A serial port that nothing answers on, as /dev/ttyACM&lt;port&gt;.</summary>
+        sealed class SilentPort : IDisposable
+        {
+            readonly Process process;
+
+            public SilentPort(int port)
+            {
+                string script = "import os,signal,time; m,s=os.openpty(); l='/dev/ttyACM" + port + "'; os.path.lexists(l) and os.unlink(l); os.symlink(os.ttyname(s),l); "
+                    + "signal.signal(signal.SIGTERM,lambda *a: os.unlink(l) or os._exit(0)); print('ready',flush=True); time.sleep(600)";
+                process = Process.Start(new ProcessStartInfo("python3", "-c \"" + script + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                Assert.Equal("ready", process.StandardOutput.ReadLine());
+            }
+
+            public void Dispose()
+            {
+                Process.Start("kill", process.Id.ToString()).WaitForExit();
+                process.WaitForExit(5000);
+            }
+        }
+
+        /// <summary>
+        /// Silent ports probed before and after the logger: the logger's port is the one connected.
+        /// A chosen logger that has stopped answering fails its four tries and leaves the port closed.
+        /// </summary>
+        [Fact]
+        public void SilentPortsAreNotConnectedAndAFailedConnectClosesThePort()
+        {
+            using (new SilentPort(24))
+            using (new SimulatedGauge(25))
+            using (new SilentPort(27))
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            {
+                DataLoggingHomePage logger = Connected();
+                Assert.Equal("/dev/ttyACM25", Field<string>(logger, "Connected_Comport"));
+                Assert.Equal("Simulated    Model Hydro    S/N SIM25", Field<Label>(logger, "makeModelSerialNumberLabel").Text);
+                Assert.Empty(answerer.Messages);
+
+                using (new SimulatedGauge(26))
+                    Assert.Equal(2, Repo.Call(logger, "CheckForDevices"));
+                using (new SilentPort(26))
+                {
+                    Field<ComboBox>(logger, "portComboBox").SelectedValue = "/dev/ttyACM26";
+                    Click(logger, "ConnectButton_Click");
+                }
+                Assert.False(Field<SerialPort>(logger, "serialPort1").IsOpen);
+                Assert.Single(answerer.Messages);
+            }
+        }
+
+        /// <summary>
+        /// With no firmware folder, or no file in it for the logger's type, there is nothing to
+        /// compare: the logger connects without a message.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ALoggerConnectsWithoutAFirmwareFileForItsType(bool emptyFolder)
+        {
+            string drive = emptyFolder ? Repo.MakeDrive() : Repo.TempFolder();
+            if (emptyFolder)
+                foreach (string file in Directory.GetFiles(Path.Combine(drive, "C:", "ProgramData", "HydroApp", "Firmware"), "*.txt")) File.Delete(file);
+            using (new SimulatedGauge(25))
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            {
+                Directory.SetCurrentDirectory(drive);
+                DataLoggingHomePage logger = new DataLoggingHomePage();
+                Assert.Equal(1, Repo.Call(logger, "CheckForDevices"));
+                Assert.Equal("Simulated    Model Hydro    S/N SIM25", Field<Label>(logger, "makeModelSerialNumberLabel").Text);
+                Assert.Empty(answerer.Messages);
+            }
+        }
+
+        /// <summary>
+        /// On a PC whose decimal separator is a comma, the logger's numbers, written with a dot,
+        /// are read as written: the firmware revision on connect (1.5 is newer than the folder's
+        /// 1.00), the full scale and the custom-unit factor on upload.
+        /// </summary>
+        [Fact]
+        public void TheLoggersNumbersAreReadWithADotOnACommaPC()
+        {
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            List<string> forms = new List<string>();
+            try
+            {
+                using (new SimulatedGauge(25, "--fullscale 100.5 --firmware 1.5"))
+                using (DialogAnswerer answerer = new DialogAnswerer(f => { forms.Add(f.Text); f.Close(); }))
+                {
+                    DataLoggingHomePage logger = Connected();
+                    Click(logger, "uploadButton_Click");
+                    Assert.Empty(forms);
+                    Assert.Equal(2, answerer.Messages.Count);
+                    Assert.StartsWith("Your may not be running the latest software", answerer.Messages[0]);
+                    Assert.Equal("MEMORY IS EMPTY", answerer.Messages[1]);
+                    Assert.Equal(100.5f, DataLoggingHomePage.DeviceFullScale);
+                    Assert.Equal(1f, DataLoggingHomePage.DeviceCustomUnitsFactor);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
         }
     }
