@@ -530,7 +530,8 @@ public void AddMeasurementPanels(string celOrFar)
 
             //check the firmware and launch the reprogram form if needed.
             string firmwareStatus = getFirmwareFileNameOrStatus();
-            // An empty status means no matching firmware file was found or the versions are equal.
+            // An empty status means no firmware folder or matching file was found, or the versions
+            // are equal or cannot be compared.
             // A ".txt" name means a newer file is available, and any other text is a message to
             // show.
             if (firmwareStatus != "")
@@ -893,7 +894,15 @@ public void AddMeasurementPanels(string celOrFar)
         private string getFirmwareFileNameOrStatus()
         {
             string firmwareListSourceDirectory = @"C:\ProgramData\HydroApp\Firmware";
-           Directory.SetCurrentDirectory(firmwareListSourceDirectory);
+            // With no firmware folder there is nothing to compare.
+            try
+            {
+                Directory.SetCurrentDirectory(firmwareListSourceDirectory);
+            }
+            catch (DirectoryNotFoundException)
+            {
+                return "";
+            }
             string[] allAvailableFirmwareList = Directory.GetFiles(firmwareListSourceDirectory);
             string firmwareFileName = "";
             string firmwareStatus = "";
@@ -945,17 +954,16 @@ public void AddMeasurementPanels(string celOrFar)
             double availableFirmwareVersion = 0.0;
             double deviceFirmwareVersion = 0.0;
 
-            // If either version fails to parse, it stays 0.0. An unparsable device revision makes
-            // any parseable file look newer, and an unparsable file version makes the device look
-            // newer.
+            // Both versions are written with a dot, whatever the PC's regional settings. If either
+            // fails to parse, the versions cannot be compared and nothing is reported.
             try
             {
-                deviceFirmwareVersion = double.Parse(FirmwareRevision.Trim());
-                availableFirmwareVersion = double.Parse(filenameWithoutPath.Trim());
+                deviceFirmwareVersion = double.Parse(FirmwareRevision.Trim(), System.Globalization.CultureInfo.InvariantCulture);
+                availableFirmwareVersion = double.Parse(filenameWithoutPath.Trim(), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
-
+                return firmwareStatus;
             }
             if (availableFirmwareVersion > deviceFirmwareVersion)
             {

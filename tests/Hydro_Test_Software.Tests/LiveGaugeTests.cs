@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -361,6 +362,31 @@ namespace Hydro_Test_Software.Tests
                 Assert.EndsWith("/" + expected, status);
             else
                 Assert.Equal(expected, status);
+        }
+
+        /// <summary>
+        /// With no firmware folder there is nothing to compare; on a PC whose decimal separator is a
+        /// comma, the revision is read as written, with a dot (1.5 is newer than the folder's 1.00).
+        /// </summary>
+        [Fact]
+        public void FirmwareCheckNeedsNoFolderAndReadsTheRevisionWithADotOnACommaPC()
+        {
+            WelberenGaugeClass gauge = new WelberenGaugeClass((PressureTestPage)null);
+            gauge.LoadFromString("Simulated,Model,SIM24,1.5");
+            gauge.deviceType = DataLoggingHomePage.deviceTypes.Hydro;
+            Directory.SetCurrentDirectory(Repo.TempFolder());
+            Assert.Equal("", Repo.Call(gauge, "getFirmwareFileNameOrStatus"));
+            MakeDrive();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.StartsWith("Your may not be running the latest software", (string)Repo.Call(gauge, "getFirmwareFileNameOrStatus"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
