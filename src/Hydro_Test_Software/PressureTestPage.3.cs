@@ -265,18 +265,17 @@ namespace Hydro_Test_Software
             }
 
             DataPoint maxPoint;
-            // A window of zero width, with start and end at the same time, skips the search and
-            // reports the start point itself. That point's Y comes from the start line's own Y,
-            // not from the series.
-            if (startPoint.XValue == endPoint.XValue)
+            // A window that holds no sample, such as one set between two readings or one ending
+            // before it starts, reports the reading in force at its start: the last one at or
+            // before that time (or the first reading, for a window before the log).
+            if (pressureSeriesInTestWindow.Points.Count == 0)
             {
-                maxPoint = startPoint;
-                markMaxPoint(startPoint.XValue, pressureSeries);
+                maxPoint = pressureSeries.Points.LastOrDefault(p => p.XValue <= startPoint.XValue) ?? pressureSeries.Points.First();
+                markMaxPoint(maxPoint.XValue, pressureSeries);
             }
             else
             {
-                // FindMaxByValue throws on an empty collection. A window that holds no sample,
-                // such as one set between two readings, reaches this call with nothing to search.
+                // A window of zero width on a reading holds that one reading.
                 maxPoint = pressureSeriesInTestWindow.Points.FindMaxByValue();
                 // The marker is placed by matching time on the plotted series, not by reference.
                 // Every sample sharing that X value gets the marker.
@@ -356,19 +355,16 @@ namespace Hydro_Test_Software
             }
 
             DataPoint minPoint;
-            // Same zero-width rule as the max search. The start point is returned without
-            // searching, so min and max come out equal.
-            if (startPoint.XValue == endPoint.XValue)
+            // Same empty-window rule as the max search, so min and max come out equal.
+            if (pressureSeriesInTestWindow.Points.Count == 0)
             {
-                minPoint = startPoint;
-                markMinPoint(startPoint.XValue, pressureSeries);
+                minPoint = pressureSeries.Points.LastOrDefault(p => p.XValue <= startPoint.XValue) ?? pressureSeries.Points.First();
+                markMinPoint(minPoint.XValue, pressureSeries);
 
 
             }
             else
             {
-                // FindMinByValue throws on an empty collection, for the same empty-window case as
-                // the max search.
                 minPoint = pressureSeriesInTestWindow.Points.FindMinByValue();
                 markMinPoint(minPoint.XValue, pressureSeries);
 

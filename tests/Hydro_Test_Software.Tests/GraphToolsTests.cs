@@ -134,14 +134,41 @@ namespace Hydro_Test_Software.Tests
                 Assert.Equal(112, page.findMaxPressureValue(series, new DataPoint(At(30), 0), new DataPoint(At(90), 0)).YValues[0]);
                 Assert.Equal(new[] { "", "", "", "", "", "Cross 20", "", "", "", "Triangle 15", "" }, series.Points.Select(marker));
 
-                // A window of zero width gives back its start point itself and marks the reading at that time.
+                // A window of zero width on a reading gives that reading and marks it.
                 DataPoint start = new DataPoint(At(40), 555);
-                Assert.Same(start, page.findMaxPressureValue(series, start, new DataPoint(At(40), 0)));
-                Assert.Same(start, page.findMinPressureValue(series, start, new DataPoint(At(40), 0)));
+                Assert.Equal(103, page.findMaxPressureValue(series, start, new DataPoint(At(40), 0)).YValues[0]);
+                Assert.Equal(103, page.findMinPressureValue(series, start, new DataPoint(At(40), 0)).YValues[0]);
                 Assert.Equal(new[] { "", "", "", "", "Cross 20", "", "", "", "", "", "" }, series.Points.Select(marker));
 
                 Repo.Call(page, "clearMinMaxMarkers", series);
                 Assert.All(series.Points, p => Assert.Equal("", marker(p)));
+            }
+        }
+
+        /// <summary>
+        /// A window between two readings, or one ending before it starts, holds no reading: it shows
+        /// the reading in force at its start, and showing it again works.
+        /// </summary>
+        [Theory]
+        [InlineData(22, 27, "101.00")]
+        [InlineData(60, 20, "102.00")]
+        public void AWindowHoldingNoReadingShowsTheReadingAtItsStart(int fromSeconds, int toSeconds, string pressure)
+        {
+            using (PressureTestPage page = GraphedPage())
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            {
+                Click(page, "setToolStripMenuItem_Click");
+                SetTestWindowTimesForm form = Repo.Field<SetTestWindowTimesForm>(page, "setTestWindowTimesFormObject");
+                form.startDateTimePicker.Value = T0.AddSeconds(fromSeconds);
+                form.endDateTimePicker.Value = T0.AddSeconds(toSeconds);
+                Find<Button>(form, "setButton").PerformClick();
+                page.showTestWindowToolStripMenuItem.PerformClick();
+                page.showTestWindowToolStripMenuItem.PerformClick();
+
+                Assert.Empty(answerer.Messages);
+                Assert.Equal("Hide", page.showTestWindowToolStripMenuItem.Text);
+                Assert.Equal("Maximum: " + pressure + " PSI", page.maxTestPressureLabel.Text);
+                Assert.Equal("Minimum: " + pressure + " PSI", Text(page, "minTestPressureLabel"));
             }
         }
 
