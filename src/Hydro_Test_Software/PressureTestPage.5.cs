@@ -326,14 +326,13 @@ namespace Hydro_Test_Software
             try
             {
                 // The first delete reports a locked or otherwise undeletable file to the user and
-                // marks the result as failed. The second delete below is outside the try, so that
-                // same failure is then thrown to the caller.
+                // ends the save as failed, before the second delete below would throw it again.
                 File.Delete(filnameWithPath);
             }
             catch (Exception error)
             {
                 MessageBox.Show(error.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                returnState = false;
+                return false;
             }
 
             File.Delete(filnameWithPath);
@@ -342,16 +341,19 @@ namespace Hydro_Test_Software
             PressureTestPageSerializableDataClass pressureTestPageSerializableDataObject
                                                           = new PressureTestPageSerializableDataClass(this);
 
-            SerializeObject(pressureTestPageSerializableDataObject, filnameWithPath);
+            returnState = SerializeObject(pressureTestPageSerializableDataObject, filnameWithPath);
 
             return returnState;
         }
 
-        public void SerializeObject<T>(T serializableObject, string fileName)
+        /// <summary>
+        /// False, after the error is shown, when the object cannot be written to the file.
+        /// </summary>
+        public bool SerializeObject<T>(T serializableObject, string fileName)
         {
             if (serializableObject == null)
             {
-                return;
+                return false;
             }
 
             try
@@ -373,8 +375,10 @@ namespace Hydro_Test_Software
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
+            return true;
         }
 
         private void exportToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -530,20 +534,21 @@ namespace Hydro_Test_Software
         {
             // The live update timer and the serial ports are stopped before anything else, so that
             // no data arrives while this form is being replaced.
+            bool displayWasRunning = DisplayUpdateTimer.Enabled;
             DisplayUpdateTimer.Stop();
             closeCommPorts();
             Application.DoEvents();
+            // The save dialog clears the changed flag only when the test is saved.
             if (this.fileMayHaveChanged)
             {
-                this.fileMayHaveChanged = false;
                 openSaveArchiveDialog();
             }
             else
             {
                 this.Hide();
             }
-            // The open dialog is shown whether or not the save step ran. On cancel, FileName is
-            // empty and Path.GetDirectoryName throws, which the catch block swallows.
+            // The open dialog is shown whether or not the save step ran. Cancelling it returns to
+            // this form as it was, its changes and its display kept.
             OpenFileDialog fileDialog = new OpenFileDialog();
             fileDialog.InitialDirectory = DataLoggingHomePage.workingDirectory;
             fileDialog.Title = "Open files";
@@ -552,7 +557,12 @@ namespace Hydro_Test_Software
             fileDialog.CheckFileExists = true;
             fileDialog.CheckPathExists = true;
 
-            fileDialog.ShowDialog();
+            if (fileDialog.ShowDialog() != DialogResult.OK)
+            {
+                this.Show();
+                DisplayUpdateTimer.Enabled = displayWasRunning;
+                return;
+            }
             try
             {
                 DataLoggingHomePage.workingDirectory = Path.GetDirectoryName(fileDialog.FileName);
@@ -560,6 +570,9 @@ namespace Hydro_Test_Software
                 // This is a substring check, so any path containing ".arc" anywhere is accepted.
                 if (fileDialog.FileName.Contains(".arc"))
                 {
+                    // Unsaved changes were offered for saving above, so closing this form for the
+                    // archive does not offer them again.
+                    this.fileMayHaveChanged = false;
                     RetrieveArchiveFile(fileDialog.FileName);
                     importDataFiledatToolStripMenuItem.Enabled = true;
                     saveToolStripMenuItem1.Enabled = true;
@@ -570,7 +583,7 @@ namespace Hydro_Test_Software
             catch (Exception ex)
             {
             }
-            // This form is always closed at the end, whether or not an archive was loaded.
+            // This form is closed at the end once a file was chosen, whether or not it loaded.
             this.Close();
         }
 

@@ -237,7 +237,68 @@ namespace Hydro_Test_Software.Tests
                     DialogAnswerer.Pump(300);
                 }
                 Assert.Equal(dialogs, string.Join(",", offered));
+                // Cancelling the open dialog returns to the page, shown, its changes still unsaved.
+                Assert.Equal(action == "close", page.IsDisposed);
+                Assert.Equal(action == "open", page.Visible);
+                Assert.Equal(action == "open" && changed, page.fileMayHaveChanged);
+            }
+        }
+
+        /// <summary>
+        /// Opening an archive after the save prompt, whether the changes were saved or not, shows the
+        /// archive and closes the page without asking again.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void OpeningAnArchiveAfterTheSavePromptShowsItAndClosesThePage(bool save)
+        {
+            string folder = Repo.TempFolder(), archive = Path.Combine(folder, "Other.arc");
+            List<string> seen = new List<string>();
+            using (PressureTestPage page = new PressureTestPage(MakeArchive(true)))
+            {
+                Assert.True((bool)Repo.Call(page, "CreateArchive", archive));
+                using (DialogAnswerer answerer = new DialogAnswerer(form =>
+                {
+                    seen.Add(form is PressureTestPage ? "archive" : form.Text);
+                    string file = form.Text == "Open files" ? archive : save ? Path.Combine(folder, "Saved.arc") : null;
+                    if (file == null || form is PressureTestPage)
+                    {
+                        form.Close();
+                        return;
+                    }
+                    form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    form.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == (save && form.Text != "Open files" ? "Save" : "Open")).PerformClick();
+                }))
+                {
+                    page.Show();
+                    page.fileMayHaveChanged = true;
+                    Repo.Field<ToolStripMenuItem>(page, "openToolStripMenuItem").PerformClick();
+                    Assert.Equal(save ? new[] { "Report saved sucessfully" } : new string[0], answerer.Messages);
+                }
+                Assert.Equal("Save Archive File,Open files,archive", string.Join(",", seen));
+                Assert.Equal(save, File.Exists(Path.Combine(folder, "Saved.arc")));
                 Assert.True(page.IsDisposed);
+            }
+        }
+
+        /// <summary>
+        /// Saving over a folder, or into a folder where no file can be made, shows the error once and
+        /// reports the save as failed.
+        /// </summary>
+        [Theory]
+        [InlineData("folder")]
+        [InlineData("/proc")]
+        public void ASaveThatCannotBeWrittenShowsTheErrorAndFails(string where)
+        {
+            string file = where == "folder" ? Path.Combine(Repo.TempFolder(), "Report.arc") : Path.Combine(where, "Report.arc");
+            if (where == "folder")
+                Directory.CreateDirectory(file);
+            using (PressureTestPage page = new PressureTestPage(MakeArchive(false)))
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            {
+                Assert.False((bool)Repo.Call(page, "CreateArchive", file));
+                Assert.Single(answerer.Messages);
             }
         }
 
