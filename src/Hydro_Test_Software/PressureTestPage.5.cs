@@ -243,9 +243,9 @@ namespace Hydro_Test_Software
             parameters[37] = new ReportParameter("recordingInterval", "Reporting Interval: " + this.ReportingIntervalTimeValue.ToString() + " Min");
             reportViewer2.LocalReport.SetParameters(parameters);
 
-            // The handler is attached again every time this method runs, so it fires once per
-            // attachment made so far. Each extra call adds another Loggers data source to the
-            // subreport.
+            // The handler is detached before it is attached, so however often the report is
+            // exported it fires once and adds one Loggers data source to the subreport.
+            reportViewer2.LocalReport.SubreportProcessing -= new Microsoft.Reporting.WinForms.SubreportProcessingEventHandler(LoggersSubreportProcessor);
             reportViewer2.LocalReport.SubreportProcessing += new Microsoft.Reporting.WinForms.SubreportProcessingEventHandler(LoggersSubreportProcessor);
             CreatePDF(graphTempPDF, reportViewer2);
         }
@@ -644,10 +644,9 @@ namespace Hydro_Test_Software
             }
             catch (Exception ex)
             {
-
+                throw;
             }
-            // This returns null for an empty name or for any load or parse error. The exception is
-            // swallowed, so callers cannot tell which of the two happened.
+            // This returns null for an empty name; a load or parse error is thrown to the caller.
             return objectOut;
         }
 

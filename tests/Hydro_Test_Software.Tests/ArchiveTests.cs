@@ -188,25 +188,25 @@ namespace Hydro_Test_Software.Tests
         }
 
         /// <summary>
-        /// An empty file and a file that is XML but no archive both read as null, and opening either
-        /// shows the program's message (the error of building a page from nothing) and no page.
+        /// An empty file and a file that is XML but no archive both fail to read, and opening either
+        /// shows that error and no page.
         /// </summary>
         [Theory]
-        [InlineData("")]
-        [InlineData("<?xml version=\"1.0\"?><Logging_Run />")]
-        public void ABrokenArchiveReadsAsNothingAndOpeningItShowsTheError(string content)
+        [InlineData("", "System.Xml.XmlException")]
+        [InlineData("<?xml version=\"1.0\"?><Logging_Run />", "System.InvalidOperationException")]
+        public void ABrokenArchiveFailsToReadAndOpeningItShowsTheError(string content, string error)
         {
             string file = Path.Combine(Repo.TempFolder(), "Report.arc");
             File.WriteAllText(file, content);
             using (PressureTestPage opener = new PressureTestPage(MakeArchive(false)))
             {
-                Assert.Null(opener.DeSerializePressureTestPageSerializableDataObject(file));
+                Assert.Equal(error, Assert.ThrowsAny<Exception>(() => opener.DeSerializePressureTestPageSerializableDataObject(file)).GetType().FullName);
 
                 List<string> pages = new List<string>();
                 using (DialogAnswerer answerer = new DialogAnswerer(form => { pages.Add(form.Text); form.Close(); }))
                 {
                     Assert.False(opener.RetrieveArchiveFile(file));
-                    Assert.StartsWith("System.NullReferenceException", answerer.Messages.Single());
+                    Assert.StartsWith(error, answerer.Messages.Single());
                 }
                 Assert.Empty(pages);
             }
