@@ -874,6 +874,7 @@ namespace Hydro_Test_Software
                 reportViewer1.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("Loggers", (DataTable)testReportDataSetObject.Loggers));
                 reportViewer1.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("ColumnHeadings", (DataTable)testReportDataSetObject.ColumnHeadings));
 
+                reportViewer1.LocalReport.SubreportProcessing -= new SubreportProcessingEventHandler(ColumnHeadingsSubreportProcessor);
                 reportViewer1.LocalReport.SubreportProcessing += new SubreportProcessingEventHandler(ColumnHeadingsSubreportProcessor);
 
                 Microsoft.Reporting.WinForms.ReportParameter[] reportParameters = new Microsoft.Reporting.WinForms.ReportParameter[2];

@@ -170,9 +170,9 @@ namespace Hydro_Test_Software
             }
             else
             {
-                // Four blank lines are created first so the indexes up to 3 always exist. A fifth
-                // logger row would index past the end and throw.
-                for (int i = 0; i < 4; i += 1)
+                // Four blank lines at least, so the indexes up to 3 always exist, and one per
+                // logger beyond that; the report shows the first four.
+                for (int i = 0; i < Math.Max(4, testReportDataSetObject.Loggers.Count()); i += 1)
                 {
                     loggerLinesOfText.Add(" ");
                 }
@@ -202,10 +202,10 @@ namespace Hydro_Test_Software
             //Key = parameter name and gauge serial number for each measurement, up to six lines
             List<string> parameterNamesList = new List<string>();
             List<string> markerSerialNumbersList = new List<string>();
-            // The key has six fixed slots, and a blank slot prints as an empty key line. The total
-            // number of measurement panels across all gauges must stay at six or fewer, because k
-            // indexes these lists directly.
-            for (int i = 0; i < 6; i += 1)
+            // The key has six fixed slots, and a blank slot prints as an empty key line. k indexes
+            // these lists directly, so there is one slot per measurement panel beyond the six; the
+            // report shows the first six.
+            for (int i = 0; i < Math.Max(6, WelberenGaugeList.Sum(g => g.statusPanel.listOfMeasurementPanels.Count)); i += 1)
             {
                 parameterNamesList.Add(" ");
                 markerSerialNumbersList.Add(" ");

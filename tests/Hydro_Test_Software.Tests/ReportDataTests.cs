@@ -257,7 +257,8 @@ namespace Hydro_Test_Software.Tests
 
         /// <summary>
         /// Graph ▸ Print with more gauges than the graph report has logger lines (four) or key slots
-        /// (six): the report opens with the first four loggers and the first six measurements.
+        /// (six): the report opens with the first four loggers and the first six measurements, and
+        /// the export's graph section is made.
         /// </summary>
         [Theory]
         [InlineData(5, " | ")]
@@ -276,6 +277,9 @@ namespace Hydro_Test_Software.Tests
                 Assert.Equal("Logger1: Welberen,Hydro,SIM7|Logger4: Welberen,Hydro,SIM10", parameters["loggersLine1"] + "|" + parameters["loggersLine4"]);
                 Assert.Equal("Pressure|SIM11", parameters["parameterNameForKey5"] + "|" + parameters["serialNumberForKey5"]);
                 Assert.Equal(sixthKey, parameters["parameterNameForKey6"] + "|" + parameters["serialNumberForKey6"]);
+                // Report ▸ Export builds its graph section from the same lines and slots.
+                Directory.SetCurrentDirectory(Repo.MakeDrive());
+                Repo.Call(page, "createPDF_ForGraph");
             }
         }
 
