@@ -26,5 +26,5 @@ x=""
 cd run
 $x env MONO_IOMAP=all LD_PRELOAD="$root/stubs/gauge/bin/ptyshim.so" \
     ALSA_CONFIG_PATH="/usr/share/alsa/alsa.conf:$root/stubs/sound/null.conf" \
-    sh -c 'mono "$@"; while pgrep -f "$1" >/dev/null; do sleep 1; done' start \
+    sh -c 'mono "$@"; while pgrep -f "^[^ ]*mono $1" >/dev/null; do sleep 1; done' start \
     "$root/src/bin/Debug/net48/Hydro Test Software.exe" "$@"
