@@ -109,7 +109,7 @@ namespace Hydro_Test_Software
             while (Math.Abs(diff.TotalSeconds) >= SamplePeriodInSeconds / 2.0)
             {
                 diff = inputStartTime - adjustedStartTime;
-                double Range = Math.Abs(diff.TotalSeconds);
+                double Range = diff.TotalSeconds;
                 if (Range < SamplePeriodInSeconds / 2.0)
                 {
                     break;
@@ -294,7 +294,7 @@ namespace Hydro_Test_Software
             while (Math.Abs(diff.TotalSeconds) >= Header.SamplePeriodInSeconds / 2.0)
             {
                 diff = inputRunEndTimeStamp - adjustedRunStartTimeStamp;
-                double Range = Math.Abs(diff.TotalSeconds);
+                double Range = diff.TotalSeconds;
                 if (Range < Header.SamplePeriodInSeconds / 2.0)
                 {
                     break;

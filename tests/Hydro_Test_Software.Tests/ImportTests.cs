@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Xml.Serialization;
@@ -180,6 +181,23 @@ namespace Hydro_Test_Software.Tests
                 Assert.Equal("20 20 20", Values("RTD B"));
                 Assert.Equal("1000 999 998", Values("Pressure"));
             }
+        }
+
+        /// <summary>
+        /// Trimming a run keeps the samples from the start to the end time on the run's sample grid
+        /// (10 s); a start or end before the run's start leaves the start where it is.
+        /// </summary>
+        [Theory]
+        [InlineData(10, 30, "10:00:10", 3)]
+        [InlineData(-60, 20, "10:00:00", 3)]
+        [InlineData(0, -60, "10:00:00", 1)]
+        public void TrimmingKeepsTheSamplesBetweenTheTimes(int startSeconds, int endSeconds, string start, int samples)
+        {
+            Logging_Run run = MakeRun(3, false, "p p p p p");
+            run.ProcessByteBufferFromFile(run.DataByteBuffer);
+            Assert.True(Task.Run(() => run.TrimLoggingRun(Start.AddSeconds(startSeconds), Start.AddSeconds(endSeconds))).Wait(10000));
+            Assert.Equal(start, run.Header.RunStartTimeStamp.ToString("HH:mm:ss", CultureInfo.InvariantCulture));
+            Assert.Equal((uint)samples * 3, run.SizeOfRunInDoubleWordWithHeaderRemoved);
         }
 
         /// <summary>
