@@ -129,7 +129,7 @@ namespace Hydro_Test_Software
 
                 // Checked again because the word after a skipped packet may be another stamp or
                 // past the end.
-                if (inputLoggingRun.Float32Buffer[i] != inputLoggingRun.TimeStampSignature && i < inputLoggingRun.SizeOfRunInDoubleWordWithHeaderRemoved)
+                if (i < inputLoggingRun.SizeOfRunInDoubleWordWithHeaderRemoved && inputLoggingRun.Float32Buffer[i] != inputLoggingRun.TimeStampSignature)
                 {
                     if (inputLoggingRun.FirstMeasuredQuantityIsTemperature)
                     {
@@ -175,10 +175,9 @@ namespace Hydro_Test_Software
                             if (numberOfVariables > 1)
                             {
                                 temperatureValue = inputLoggingRun.Float32Buffer[i + 1];
-                                // The flag is set once and never cleared in this loop. After the
-                                // first out-of-range reading, no later temperature is added to
-                                // this series.
-                                if (!(temperatureValue > this.ValidTempLo) || !(temperatureValue < this.ValidTempHi)) { badTemperatureReadingFlag = true; }
+                                // The flag is set for each reading, so only an out-of-range
+                                // reading is left out of this series.
+                                badTemperatureReadingFlag = !(temperatureValue > this.ValidTempLo) || !(temperatureValue < this.ValidTempHi);
 
                                 if (!badTemperatureReadingFlag)
                                 {
@@ -197,7 +196,7 @@ namespace Hydro_Test_Software
                         else if (inputMeasurementDesciptionString.Contains("RTD B"))
                         {
                             temperatureValue = inputLoggingRun.Float32Buffer[i + 2];
-                            if (!(temperatureValue > this.ValidTempLo) || !(temperatureValue < this.ValidTempHi)) { badAmbientTemperatureReadingFlag = true; }
+                            badAmbientTemperatureReadingFlag = !(temperatureValue > this.ValidTempLo) || !(temperatureValue < this.ValidTempHi);
                             if (!badAmbientTemperatureReadingFlag)
                             {
                                 if (InputPressureTestPageObject.temperatureUnitsComboBox.Text.Contains("°F"))

@@ -159,15 +159,16 @@ namespace Hydro_Test_Software.Tests
         }
 
         /// <summary>
-        /// A temperature outside (-40, 250) is dropped, and so is every later temperature of the same
-        /// series (its flag stays set); the other series keep all their points.
+        /// A temperature outside (-40, 250) is dropped, that reading only: the later temperatures of
+        /// the same series and the other series keep their points (RTD A, then the same readings as
+        /// RTD B).
         /// </summary>
         [Theory]
         [InlineData("-39.9 249.9 25", "-39.9 249.9 25")]
-        [InlineData("25 250 25", "25")]
-        [InlineData("-40 25 25", "")]
-        [InlineData("25 NaN 25", "25")]
-        public void TemperaturesOutOfRangeAreDroppedFromThenOn(string rtdA, string kept)
+        [InlineData("25 250 25", "25 25")]
+        [InlineData("-40 25 25", "25 25")]
+        [InlineData("25 NaN 25", "25 25")]
+        public void TemperaturesOutOfRangeAreDropped(string rtdA, string kept)
         {
             using (PressureTestPage page = Repo.LivePage())
             {
@@ -180,6 +181,10 @@ namespace Hydro_Test_Software.Tests
                 Assert.Equal(kept, Values("RTD A"));
                 Assert.Equal("20 20 20", Values("RTD B"));
                 Assert.Equal("1000 999 998", Values("Pressure"));
+
+                for (int record = 0; record < 3; record++) Buffer.BlockCopy(run.DataByteBuffer, record * 12 + 4, run.DataByteBuffer, record * 12 + 8, 4);
+                run.ProcessByteBufferFromFile(run.DataByteBuffer);
+                Assert.Equal(kept, Values("RTD B"));
             }
         }
 
