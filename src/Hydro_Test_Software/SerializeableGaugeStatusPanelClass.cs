@@ -46,8 +46,8 @@ namespace Hydro_Test_Software
             //check to see if operator wants to load show first measurement
             if (okToContinue)
             {
-                // This constructor never changes PressureTestPage.numberOfVariablesToRecord, so
-                // all three limit checks see the same value.
+                // Each measurement added raises PressureTestPage.numberOfVariablesToRecord, so the
+                // next limit check counts it.
                 if (PressureTestPage.numberOfVariablesToRecord < 6)
                 {
                     if (inputLoggingRun.ShowFirstVariable)
@@ -58,11 +58,13 @@ namespace Hydro_Test_Software
                             // is read and which axis is used, through Contains matches.
                             SerializeableMeasurementPanelClass mPanel = new SerializeableMeasurementPanelClass(inputLoggingRun, "Temp", InputPressureTestPageObject);
                             this.listOfMeasurementPanels.Add(mPanel);
+                            PressureTestPage.numberOfVariablesToRecord++;
                         }
                         else
                         {
                             SerializeableMeasurementPanelClass mPanel = new SerializeableMeasurementPanelClass(inputLoggingRun, "Pressure", InputPressureTestPageObject);
                             this.listOfMeasurementPanels.Add(mPanel);
+                            PressureTestPage.numberOfVariablesToRecord++;
                         }
                     }
                 }
@@ -86,11 +88,13 @@ namespace Hydro_Test_Software
                             {
                                 SerializeableMeasurementPanelClass mPanel = new SerializeableMeasurementPanelClass(inputLoggingRun, "RTD A", InputPressureTestPageObject);
                                 this.listOfMeasurementPanels.Add(mPanel);
+                                PressureTestPage.numberOfVariablesToRecord++;
                             }
                             else
                             {
                                 SerializeableMeasurementPanelClass mPanel = new SerializeableMeasurementPanelClass(inputLoggingRun, "Internal", InputPressureTestPageObject);
                                 this.listOfMeasurementPanels.Add(mPanel);
+                                PressureTestPage.numberOfVariablesToRecord++;
                             }
                         }
                     }
@@ -113,6 +117,7 @@ namespace Hydro_Test_Software
                         {
                             SerializeableMeasurementPanelClass mPanel = new SerializeableMeasurementPanelClass(inputLoggingRun, "RTD B", InputPressureTestPageObject);
                             this.listOfMeasurementPanels.Add(mPanel);
+                            PressureTestPage.numberOfVariablesToRecord++;
                         }
                     }
                     else

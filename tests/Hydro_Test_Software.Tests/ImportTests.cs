@@ -189,6 +189,24 @@ namespace Hydro_Test_Software.Tests
         }
 
         /// <summary>
+        /// Graphing is limited to six measurements, those of earlier imports included: a third run
+        /// brings only the one measurement left, and the user is told.
+        /// </summary>
+        [Fact]
+        public void ImportsStopAtSixGraphedMeasurements()
+        {
+            using (PressureTestPage page = Repo.StoppedPage())
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            {
+                Assert.True(page.importDataFile(WriteRun(2, false, "p p")));
+                Assert.True(page.importDataFile(WriteRun(3, false, "p p")));
+                Assert.True(page.importDataFile(WriteRun(3, false, "p p")));
+                Assert.Equal(new[] { 2, 3, 1 }, page.WelberenGaugeList.Select(g => g.statusPanel.listOfMeasurementPanels.Count));
+                Assert.Equal(new[] { "Measurement import failed, graphing is limited to six measurements" }, answerer.Messages);
+            }
+        }
+
+        /// <summary>
         /// Trimming a run keeps the samples from the start to the end time on the run's sample grid
         /// (10 s); a start or end before the run's start leaves the start where it is.
         /// </summary>
