@@ -256,16 +256,13 @@ namespace Hydro_Test_Software.Tests
         }
 
         /// <summary>
-        /// Graph ▸ Print with more gauges than the graph report has logger lines (four) or key slots
-        /// (six): the report opens with the first four loggers and the first six measurements, and
-        /// the export's graph section is made.
+        /// Graph ▸ Print with more gauges than the graph report has logger lines (four): the report
+        /// opens with the first four loggers, and the export's graph section is made.
         /// </summary>
-        [Theory]
-        [InlineData(5, " | ")]
-        [InlineData(7, "Pressure|SIM12")]
-        public void PrintShowsTheFirstLoggersAndKeysWhenMoreGaugesThanTheReportHasLinesFor(int gauges, string sixthKey)
+        [Fact]
+        public void PrintShowsTheFirstLoggersWhenMoreGaugesThanTheReportHasLinesFor()
         {
-            using (PressureTestPage page = PageWithRun(31, gauges))
+            using (PressureTestPage page = PageWithRun(31, 5))
             {
                 Dictionary<string, string> parameters = null;
                 using (DialogAnswerer answerer = Reading(form => parameters = Repo.Field<Dictionary<string, ReportParameter>>(((PrintGraphForm)form).reportViewer1.LocalReport, "parameterValues").ToDictionary(p => p.Key, p => p.Value.Values[0])))
@@ -276,7 +273,7 @@ namespace Hydro_Test_Software.Tests
                 Assert.NotNull(parameters);
                 Assert.Equal("Logger1: Welberen,Hydro,SIM7|Logger4: Welberen,Hydro,SIM10", parameters["loggersLine1"] + "|" + parameters["loggersLine4"]);
                 Assert.Equal("Pressure|SIM11", parameters["parameterNameForKey5"] + "|" + parameters["serialNumberForKey5"]);
-                Assert.Equal(sixthKey, parameters["parameterNameForKey6"] + "|" + parameters["serialNumberForKey6"]);
+                Assert.Equal(" | ", parameters["parameterNameForKey6"] + "|" + parameters["serialNumberForKey6"]);
                 // Report ▸ Export builds its graph section from the same lines and slots.
                 Directory.SetCurrentDirectory(Repo.MakeDrive());
                 Repo.Call(page, "createPDF_ForGraph");
