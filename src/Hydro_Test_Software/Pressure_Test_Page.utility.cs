@@ -5,7 +5,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using Microsoft.Reporting.WinForms;
 using System.IO;
 using System.Drawing;
-using System.Text.RegularExpressions;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 

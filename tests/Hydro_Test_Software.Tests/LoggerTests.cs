@@ -361,6 +361,7 @@ namespace Hydro_Test_Software.Tests
                 }
             }
         }
+
         /// <summary>
         /// A logger's memory of one session at one second: the 24-byte header (marker, period,
         /// alarms, unit code, 2026-01-01 12:00:00) and the records of its three variables.
