@@ -110,7 +110,7 @@ namespace Hydro_Test_Software
             uploadDataFromDeviceToolStripMenuItem.Enabled = true;
             exportToolStripMenuItem1.Enabled = true;
 
-            ReportingIntervalTimeValue = (int)pressureTestPageSerializableDataObject.ReportingIntervalTimeValue;
+            ReportingIntervalTimeValue = pressureTestPageSerializableDataObject.ReportingIntervalTimeValue;
 
 
             // Try to read in extra members, but go to catch if file is not supported for some reason
