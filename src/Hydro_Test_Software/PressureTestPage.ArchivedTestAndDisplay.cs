@@ -467,18 +467,18 @@ namespace Hydro_Test_Software
                 endOfLogPoint = new DataPoint(pressureTestGraphPanel.pressureChart.ChartAreas[0].AxisX.Maximum, 0);
 
 
-                // The names are swapped: this variable holds the maximum point and the one below
-                // holds the minimum; the labels match the calls.
-                DataPoint minPressurePoint = findMaxPressureValue(primaryPressureSeries,
+                // This variable holds the maximum point and the one below holds the minimum; the
+                // labels match the calls.
+                DataPoint maxPressurePoint = findMaxPressureValue(primaryPressureSeries,
                 startOfLogPoint, endOfLogPoint);
                 minMaxLabel.Text = "Min Max During Log";
-                maxTestPressureLabel.Text = "Maximum: " + String.Format("{0:F" + ResolutionInChosenUnit.ToString() + "}", minPressurePoint.YValues[0]) + " " + finalpressureunitstring;
+                maxTestPressureLabel.Text = "Maximum: " + String.Format("{0:F" + ResolutionInChosenUnit.ToString() + "}", maxPressurePoint.YValues[0]) + " " + finalpressureunitstring;
 
 
-                DataPoint maxPressurePoint = findMinPressureValue(primaryPressureSeries,
+                DataPoint minPressurePoint = findMinPressureValue(primaryPressureSeries,
                 startOfLogPoint, endOfLogPoint);
 
-                minTestPressureLabel.Text = "Minimum: " + String.Format("{0:F" + ResolutionInChosenUnit.ToString() + "}", maxPressurePoint.YValues[0]) + " " + finalpressureunitstring;
+                minTestPressureLabel.Text = "Minimum: " + String.Format("{0:F" + ResolutionInChosenUnit.ToString() + "}", minPressurePoint.YValues[0]) + " " + finalpressureunitstring;
             }
             else    // not showing test window
             {
