@@ -274,15 +274,15 @@ namespace Hydro_Test_Software
             {
                 // A test saved without a signature image throws here and is skipped, so no
                 // signature annotation is added.
-                using (MemoryStream mStream = new MemoryStream(pressureTestPageSerializableDataObject.annotationImageBytes.ToArray()))
+                using (MemoryStream imageStream = new MemoryStream(pressureTestPageSerializableDataObject.annotationImageBytes.ToArray()))
                 {
-                    System.Drawing.Bitmap bTmp = new Bitmap(mStream);
-                    pressureTestGraphPanel.pressureChart.Images.Add(new NamedImage("signature", bTmp));
+                    System.Drawing.Bitmap signatureBitmap = new Bitmap(imageStream);
+                    pressureTestGraphPanel.pressureChart.Images.Add(new NamedImage("signature", signatureBitmap));
                 }
-                Series s = WelberenGaugeList.First().statusPanel.listOfMeasurementPanels.First().PointsSeries;
+                Series firstSeries = WelberenGaugeList.First().statusPanel.listOfMeasurementPanels.First().PointsSeries;
                 // The signature starts on the middle point of the first series, for example point
                 // 50 of 100, and can be moved after that.
-                signatureAnnotation = AddSignature(s.Points[s.Points.Count / 2]);
+                signatureAnnotation = AddSignature(firstSeries.Points[firstSeries.Points.Count / 2]);
                 signatureAnnotation.Image = "signature";
                 signatureAnnotation.AllowSelecting = true;
             }
