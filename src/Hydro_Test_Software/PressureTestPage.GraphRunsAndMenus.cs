@@ -38,19 +38,19 @@ namespace Hydro_Test_Software
         //it also creates a status panel for this logging run that is added to the top left of the window shows current time and pressure
         void addLoggingRunToGraph(Logging_Run loggingRun)
         {
-            WelberenGaugeClass gaugeSupportsThis = new WelberenGaugeClass(loggingRun, this);
+            WelberenGaugeClass runGauge = new WelberenGaugeClass(loggingRun, this);
 
-            if (!devicePanel.Controls.Contains(gaugeSupportsThis.statusPanel))
+            if (!devicePanel.Controls.Contains(runGauge.statusPanel))
             {
                 // Status panels line up on the X position of noDevicesConnectedPanel.
-                gaugeSupportsThis.statusPanel.Location = new Point(noDevicesConnectedPanel.Location.X, yLocationOfNextGaugeStatusPanel);
-                gaugeSupportsThis.statusPanel.IdLabel.BackColor = this.BackColor;
-                devicePanel.Controls.Add(gaugeSupportsThis.statusPanel);
-                gaugeSupportsThis.statusPanel.BringToFront();
+                runGauge.statusPanel.Location = new Point(noDevicesConnectedPanel.Location.X, yLocationOfNextGaugeStatusPanel);
+                runGauge.statusPanel.IdLabel.BackColor = this.BackColor;
+                devicePanel.Controls.Add(runGauge.statusPanel);
+                runGauge.statusPanel.BringToFront();
 
-                WelberenGaugeList.Add(gaugeSupportsThis);
+                WelberenGaugeList.Add(runGauge);
 
-                foreach (measurementPanel thisMeasurementPanel in gaugeSupportsThis.statusPanel.listOfMeasurementPanels)
+                foreach (measurementPanel thisMeasurementPanel in runGauge.statusPanel.listOfMeasurementPanels)
                 {
                     pressureTestGraphPanel.pressureChart.Series.Add(thisMeasurementPanel.PointsSeries);
 
@@ -69,7 +69,7 @@ namespace Hydro_Test_Software
                             // Only a run whose first variable is a temperature: the import
                             // (SerializablePointsSeriesClass) has already converted the RTD A/B
                             // and internal readings of a pressure run.
-                            if (!gaugeSupportsThis.supportsAmbientTemperature && loggingRun.FirstMeasuredQuantityIsTemperature)
+                            if (!runGauge.supportsAmbientTemperature && loggingRun.FirstMeasuredQuantityIsTemperature)
                             {
                                 foreach (DataPoint thisDataPoint in thisMeasurementPanel.PointsSeries.Points)
                                 {
@@ -94,7 +94,7 @@ namespace Hydro_Test_Software
                 }
 
                 // Each new status panel is stacked directly below the previous one.
-                yLocationOfNextGaugeStatusPanel += gaugeSupportsThis.statusPanel.Height;
+                yLocationOfNextGaugeStatusPanel += runGauge.statusPanel.Height;
             }
         }
 
