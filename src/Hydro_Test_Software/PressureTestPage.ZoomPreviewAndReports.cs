@@ -252,10 +252,10 @@ namespace Hydro_Test_Software
             {
                 // Chart X values are OLE Automation dates, so the picker values are converted the
                 // same way.
-                double name = setZoomWindowTimesFormObject.endDateTimePicker.Value.ToOADate();
-                double name2 = setZoomWindowTimesFormObject.startDateTimePicker.Value.ToOADate();
-                pressureTestGraphPanel.pressureChart.ChartAreas[0].AxisX.Maximum = name;
-                pressureTestGraphPanel.pressureChart.ChartAreas[0].AxisX.Minimum = name2;
+                double zoomEnd = setZoomWindowTimesFormObject.endDateTimePicker.Value.ToOADate();
+                double zoomStart = setZoomWindowTimesFormObject.startDateTimePicker.Value.ToOADate();
+                pressureTestGraphPanel.pressureChart.ChartAreas[0].AxisX.Maximum = zoomEnd;
+                pressureTestGraphPanel.pressureChart.ChartAreas[0].AxisX.Minimum = zoomStart;
                 timeIsZoomed = true;
                 // Elapsed time and min/max are recalculated so the labels match the zoomed window
                 // and not the whole log.
