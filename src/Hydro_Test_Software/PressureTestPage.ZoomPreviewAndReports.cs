@@ -41,18 +41,18 @@ namespace Hydro_Test_Software
         /// </summary>
         public ImageAnnotation AddSignature(DataPoint AnchorDataPoint)
         {
-            ImageAnnotation note = new ImageAnnotation();
-            note.AnchorDataPoint = AnchorDataPoint;
-            note.ForeColor = Color.Black;
-            note.Font = new Font("Arial", 8);
-            note.LineWidth = 2;
-            note.Alignment = ContentAlignment.BottomLeft;
-            note.BackColor = Color.White;
-            note.LineDashStyle = ChartDashStyle.Solid;
-            note.AllowMoving = true;
-            pressureTestGraphPanel.pressureChart.Annotations.Add(note);
+            ImageAnnotation signature = new ImageAnnotation();
+            signature.AnchorDataPoint = AnchorDataPoint;
+            signature.ForeColor = Color.Black;
+            signature.Font = new Font("Arial", 8);
+            signature.LineWidth = 2;
+            signature.Alignment = ContentAlignment.BottomLeft;
+            signature.BackColor = Color.White;
+            signature.LineDashStyle = ChartDashStyle.Solid;
+            signature.AllowMoving = true;
+            pressureTestGraphPanel.pressureChart.Annotations.Add(signature);
 
-            return note;
+            return signature;
         }
 
         //██╗███╗   ██╗███████╗ ██████╗     ████████╗ █████╗ ██████╗ 
