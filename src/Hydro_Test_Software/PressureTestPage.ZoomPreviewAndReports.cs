@@ -778,22 +778,22 @@ namespace Hydro_Test_Software
                 testReportDataSet.NotesRow newNotesRow = testReportDataSetObject.Notes.NewNotesRow();
                 newNotesRow.noteNumber = noteForm.noteNumber.ToString();
 
-                DateTime X_AsDateTimeValue;
+                DateTime noteTime;
 
                 // A NaN X means the note is positioned by its anchor point, so the time comes
                 // from that point's X value.
                 if (double.IsNaN(noteForm.note.X))
                 {
-                    X_AsDateTimeValue = DateTime.FromOADate(noteForm.note.AnchorDataPoint.XValue);
+                    noteTime = DateTime.FromOADate(noteForm.note.AnchorDataPoint.XValue);
                 }
                 else
-                { X_AsDateTimeValue = DateTime.FromOADate(noteForm.note.X); }
+                { noteTime = DateTime.FromOADate(noteForm.note.X); }
 
                 // The time stamp is added only when it lies inside the current start and end
                 // times and the note's check box is ticked.
-                if (X_AsDateTimeValue >= StartOfLogTimeStamp && X_AsDateTimeValue <= EndOfLogDateTimeStamp && noteForm.includeTimeStampCheckBox.Checked == true)
+                if (noteTime >= StartOfLogTimeStamp && noteTime <= EndOfLogDateTimeStamp && noteForm.includeTimeStampCheckBox.Checked == true)
                 {
-                    newNotesRow.text = X_AsDateTimeValue.ToLongTimeString() + " " + X_AsDateTimeValue.ToShortDateString() + " " + noteForm.text;
+                    newNotesRow.text = noteTime.ToLongTimeString() + " " + noteTime.ToShortDateString() + " " + noteForm.text;
                 }
                 else
                 {
