@@ -275,7 +275,6 @@ namespace Hydro_Test_Software
         /// </summary>
         public void cropTime(double AxisXMaximum, double AxisXMinimum)
         {
-            SeriesCollection pressureSeriesCollection = pressureTestGraphPanel.pressureChart.Series;
             pressureTestGraphPanel.pressureChart.ChartAreas[0].AxisX.Maximum = AxisXMaximum;
             pressureTestGraphPanel.pressureChart.ChartAreas[0].AxisX.Minimum = AxisXMinimum;
 
@@ -628,7 +627,6 @@ namespace Hydro_Test_Software
         }
         private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Guid tester = System.Guid.Empty;
             // Opening report options always counts as a change, even if the dialog is cancelled.
             fileMayHaveChanged = true;
             reportOptionsFormObject.ShowDialog();
