@@ -601,7 +601,7 @@ namespace Hydro_Test_Software
         }
 
 
-        public void AddVerticalAnnotationLine(out VerticalLineAnnotationWithLabel verticalLineAnnotationWithLabel, DataPoint startPoint, String name, DataPoint labelAnchorPoint, Color colr, bool bLabel, ChartDashStyle linestyle)
+        public void AddVerticalAnnotationLine(out VerticalLineAnnotationWithLabel verticalLineAnnotationWithLabel, DataPoint lineAnchorPoint, String name, DataPoint labelAnchorPoint, Color color, bool addLabel, ChartDashStyle linestyle)
         {
             verticalLineAnnotationWithLabel = new VerticalLineAnnotationWithLabel();
             verticalLineAnnotationWithLabel.line = new System.Windows.Forms.DataVisualization.Charting.VerticalLineAnnotation();
@@ -622,19 +622,19 @@ namespace Hydro_Test_Software
             verticalLineAnnotationWithLabel.line.AllowMoving = false;
             verticalLineAnnotationWithLabel.line.ClipToChartArea = pressureTestGraphPanel.pressureChart.ChartAreas["ChartArea1"].Name;
             verticalLineAnnotationWithLabel.line.LineWidth = 2;
-            verticalLineAnnotationWithLabel.line.LineColor = colr;
+            verticalLineAnnotationWithLabel.line.LineColor = color;
             verticalLineAnnotationWithLabel.line.LineDashStyle = linestyle;
             // The name doubles as the tooltip. It is also the key the duplicate check above looks
             // for.
             verticalLineAnnotationWithLabel.line.Name = verticalLineAnnotationWithLabel.line.ToolTip = name;
 
            
-            verticalLineAnnotationWithLabel.line.SetAnchor(startPoint);
+            verticalLineAnnotationWithLabel.line.SetAnchor(lineAnchorPoint);
 
 
             pressureTestGraphPanel.pressureChart.Annotations.Add(verticalLineAnnotationWithLabel.line);
 
-            if (bLabel)
+            if (addLabel)
             {
                
                 verticalLineAnnotationWithLabel.label.AxisX = verticalLineAnnotationWithLabel.line.AxisX;
@@ -648,7 +648,7 @@ namespace Hydro_Test_Software
 
                 verticalLineAnnotationWithLabel.label.LineColor = Color.Transparent;
                 verticalLineAnnotationWithLabel.label.BackColor = Color.Transparent;
-                verticalLineAnnotationWithLabel.label.ForeColor = colr;
+                verticalLineAnnotationWithLabel.label.ForeColor = color;
                 verticalLineAnnotationWithLabel.label.Font = new Font("Microsoft Sans Serif", 12);
 
 
