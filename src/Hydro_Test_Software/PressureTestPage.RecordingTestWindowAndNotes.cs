@@ -661,7 +661,7 @@ namespace Hydro_Test_Software
 
 
 
-                // Text size is measured in pixels, plus 1 for padding. Lines 611 and 612 turn it
+                // Text size is measured in pixels, plus 1 for padding. The Width and Height lines turn it
                 // into annotation units, which are a percentage of the chart's size. For example,
                 // 80 px across a 1042 px chart gives a width of about 7.7.
                 double textwidth = TextRenderer.MeasureText(verticalLineAnnotationWithLabel.label.Text, verticalLineAnnotationWithLabel.label.Font).Width + 1;
