@@ -33,7 +33,7 @@ namespace Hydro_Test_Software
 
             if (excludeDataOutSideOfTestWindow && testWindowPanel.Visible)
             {
-                int totalDataPoints, firstHourDataPoints;
+                int firstHourRowCount, laterIntervalCount;
 
                 if ((int)timeSpan.TotalMinutes <= 60)
                 {
@@ -41,24 +41,24 @@ namespace Hydro_Test_Software
                     // firstHourSampleRate. The cast truncates the minutes before the integer
                     // division, so a 47-minute window at a rate of 5 gives 9 rows, at offsets 0 to
                     // 40.
-                    totalDataPoints = (int) timeSpan.TotalMinutes / firstHourSampleRate;
-                    firstHourDataPoints = 0;
+                    firstHourRowCount = (int) timeSpan.TotalMinutes / firstHourSampleRate;
+                    laterIntervalCount = 0;
                 }
                 else
                 {
                     // testTime reaches exactly start plus 60 after this loop only when
                     // firstHourSampleRate divides 60 evenly. A zero rate throws
                     // DivideByZeroException, which is not caught in this method.
-                    totalDataPoints = 60 / firstHourSampleRate;
-                    // Past the first hour, totalDataPoints holds the first-hour row count and
-                    // firstHourDataPoints holds the count of later intervals. For example, 150
+                    firstHourRowCount = 60 / firstHourSampleRate;
+                    // Past the first hour, laterIntervalCount counts the reporting intervals after
+                    // the first-hour rows. For example, 150
                     // minutes at a rate of 5 and an interval of 15 gives 12 rows at 0 to 55 and 6
                     // intervals here.
-                    firstHourDataPoints = ((int)timeSpan.TotalMinutes - 60) / ReportingIntervalTimeValue;
+                    laterIntervalCount = ((int)timeSpan.TotalMinutes - 60) / ReportingIntervalTimeValue;
                 }
 
                 //first hour of data
-                for (int i = 0; i < totalDataPoints; ++i)
+                for (int i = 0; i < firstHourRowCount; ++i)
                 {
                     testReportDataSet.PointsRow row = testReportDataSetObject.Points.NewPointsRow();
                     row.dateTime = testTime.ToString();
@@ -125,7 +125,7 @@ namespace Hydro_Test_Software
                 }
 
                 //the rest of the test time, using the user defined interval
-                for (int i = 0; i <= firstHourDataPoints; i++)
+                for (int i = 0; i <= laterIntervalCount; i++)
                 {
                     testReportDataSet.PointsRow row = testReportDataSetObject.Points.NewPointsRow();
                     row.dateTime = testTime.ToString();
