@@ -433,7 +433,7 @@ namespace Hydro_Test_Software
 
             /* First Show the SaveDialog. If we recieved the filename then proceed*/
             PdfReader reader = null;
-            Document sourceDocument = null;
+            Document mergedDocument = null;
             PdfCopy pdfCopyProvider = null;
             PdfImportedPage importedPage;
             SaveFileDialog saveFileDialog_MergePDF = new SaveFileDialog();
@@ -451,25 +451,25 @@ namespace Hydro_Test_Software
                 /* Open the output file */
                 try
                 {
-                    sourceDocument = new Document();
+                    mergedDocument = new Document();
                     System.IO.FileStream mergedStream = new System.IO.FileStream(outMergeFile, System.IO.FileMode.Create);
-                    pdfCopyProvider = new PdfCopy(sourceDocument, mergedStream);
-                    sourceDocument.Open();
+                    pdfCopyProvider = new PdfCopy(mergedDocument, mergedStream);
+                    mergedDocument.Open();
 
                     /*Iterate through all the files in the List, and then merge them*/
                     int runningPageCount = 0;
-                    foreach (string fNameManual in fileList)
+                    foreach (string sectionFileName in fileList)
                     {
 
                         int noOfPages;
                         try
                         {
                             // We need to know how many pages are there in the PDF document
-                            noOfPages = TotalPageCount(fNameManual);
+                            noOfPages = TotalPageCount(sectionFileName);
                             // The page number where the graph starts is recorded, 1-based.
                             // Example: a 2-page cover plus a 3-page data section puts the graph on
                             // page 6.
-                            if (fNameManual.Contains("GraphTempFile"))
+                            if (sectionFileName.Contains("GraphTempFile"))
                             {
                                 graphPageNumber = runningPageCount + 1;
                             }
@@ -478,7 +478,7 @@ namespace Hydro_Test_Software
                             runningPageCount = runningPageCount + noOfPages;
 
                             // Create a reader for a certain file
-                            reader = new PdfReader(fNameManual);
+                            reader = new PdfReader(sectionFileName);
 
                             // Read pages from every files and write them to destination file
                             for (int i = 1; i <= noOfPages; i++)
@@ -489,7 +489,7 @@ namespace Hydro_Test_Software
                         }
                         catch
                         {
-                            MessageBox.Show("Export Failed: Attachment " + fNameManual + " not found.");
+                            MessageBox.Show("Export Failed: Attachment " + sectionFileName + " not found.");
                         }
                         try
                         {
@@ -502,7 +502,7 @@ namespace Hydro_Test_Software
                         {
                         }
                     }
-                    sourceDocument.Close();
+                    mergedDocument.Close();
                     // iTextSharp.LGPLv2.Core's Close flushes the file but leaves it open.
                     mergedStream.Close();
                     // The footer is added after the copy document is closed, because the merged
@@ -512,7 +512,7 @@ namespace Hydro_Test_Software
                 }
                 catch (Exception f)
                 {
-                    sourceDocument.Close();
+                    mergedDocument.Close();
                     MessageBox.Show("Export Failed");
                 }
             }

@@ -321,41 +321,41 @@ namespace Hydro_Test_Software
         private void SilentPDF_Merge(List<string> fileList, string fileName)
         {
             PdfReader reader = null;
-            Document sourceDocument = null;
+            Document mergedDocument = null;
             PdfCopy pdfCopyProvider = null;
             PdfImportedPage importedPage;
 
             try
             {
-                sourceDocument = new Document();
+                mergedDocument = new Document();
 
                 FileStream mergedStream = new FileStream(fileName, FileMode.Create);
-                pdfCopyProvider = new PdfCopy(sourceDocument, mergedStream);
+                pdfCopyProvider = new PdfCopy(mergedDocument, mergedStream);
 
                 //output file Open  
-                sourceDocument.Open();
+                mergedDocument.Open();
 
                 int pageNumber = 0;
-                foreach (string inputFiles in fileList)
+                foreach (string inputFile in fileList)
                 {
-                    int num = 0;
+                    int noOfPages = 0;
                     try
                     {
                         // A file that cannot be opened throws here, before pageNumber moves, so it
                         // adds nothing to the running page count.
-                        num = TotalPageCount(inputFiles);
+                        noOfPages = TotalPageCount(inputFile);
 
                         // graphPageNumber is the 1-based page in the merged output where the first
                         // page of the graph file lands. AddFooter uses it to place that page's
                         // footer differently.
-                        if (inputFiles.Contains("GraphTempFile"))
+                        if (inputFile.Contains("GraphTempFile"))
                             graphPageNumber = pageNumber + 1;             
                         
-                        pageNumber += num;
+                        pageNumber += noOfPages;
 
-                        reader = new PdfReader(inputFiles);
+                        reader = new PdfReader(inputFile);
                         //Add pages of inputFile to output file  
-                        for (int i = 1; i <= num; i++)
+                        for (int i = 1; i <= noOfPages; i++)
                         {
                             importedPage = pdfCopyProvider.GetImportedPage(reader, i);
                             pdfCopyProvider.AddPage(importedPage);
@@ -363,7 +363,7 @@ namespace Hydro_Test_Software
                     }
                     catch//can't find the file, let the user know that this attachment will not be in the final pdf
                     {
-                        MessageBox.Show("Attachment " + inputFiles + " not found");
+                        MessageBox.Show("Attachment " + inputFile + " not found");
                     }
                     // reader is still null if the first file failed, and the empty catch absorbs
                     // that.
@@ -375,7 +375,7 @@ namespace Hydro_Test_Software
                 }
                 // The merged file must be closed and flushed before AddFooter reads it back from
                 // disk. iTextSharp.LGPLv2.Core's Close flushes the file but leaves it open.
-                sourceDocument.Close();
+                mergedDocument.Close();
                 mergedStream.Close();
 
                 // Input and output are the same path. This works because AddFooter reads the whole
@@ -385,7 +385,7 @@ namespace Hydro_Test_Software
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString());
-                sourceDocument.Close();
+                mergedDocument.Close();
 
                 MessageBox.Show("Export Failed");
             }
