@@ -396,7 +396,7 @@ namespace Hydro_Test_Software
             try
             {
                 // The print date is taken once so every page shows the same time.
-                var dateTime = DateTime.Now.ToLongDateString() + " " + DateTime.Now.ToLongTimeString();
+                var printDateText = DateTime.Now.ToLongDateString() + " " + DateTime.Now.ToLongTimeString();
                 var bytes = File.ReadAllBytes(fileIn);
 
                 var font = FontFactory.GetFont("Times New Roman", 9, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
@@ -409,7 +409,7 @@ namespace Hydro_Test_Software
                         // GetOverContent takes 1-based page numbers, hence i + 1.
                         for (int i = 0; i < pageCount; i++)
                         {
-                            string totalPageCountText = "Page " + (i + 1).ToString() + " of " + pageCount.ToString();
+                            string pageNumberText = "Page " + (i + 1).ToString() + " of " + pageCount.ToString();
 
                             // The graph page gets the page number and report number only, with no
                             // print date or test date. The x position is 590 for A3 and 425
@@ -421,7 +421,7 @@ namespace Hydro_Test_Software
                                     ColumnText.ShowTextAligned(
                                         stamper.GetOverContent(i + 1),
                                         Element.ALIGN_CENTER,
-                                        new Phrase(totalPageCountText, font),
+                                        new Phrase(pageNumberText, font),
                                         590, 35, 0);
                                     ColumnText.ShowTextAligned(
                                         stamper.GetOverContent(i + 1),
@@ -434,7 +434,7 @@ namespace Hydro_Test_Software
                                     ColumnText.ShowTextAligned(
                                         stamper.GetOverContent(i + 1),
                                         Element.ALIGN_CENTER,
-                                        new Phrase(totalPageCountText, font),
+                                        new Phrase(pageNumberText, font),
                                         425, 35, 0);
                                     ColumnText.ShowTextAligned(
                                         stamper.GetOverContent(i + 1),
@@ -448,12 +448,12 @@ namespace Hydro_Test_Software
                                 ColumnText.ShowTextAligned(
                                     stamper.GetOverContent(i + 1),
                                     Element.ALIGN_CENTER,
-                                    new Phrase(totalPageCountText, font),
+                                    new Phrase(pageNumberText, font),
                                     305, 50, 0);
                                 ColumnText.ShowTextAligned(
                                     stamper.GetOverContent(i + 1),
                                     Element.ALIGN_LEFT,
-                                    new Phrase("Print Date: " + dateTime, font),
+                                    new Phrase("Print Date: " + printDateText, font),
                                     34, 34, 0);
                                 ColumnText.ShowTextAligned(
                                    stamper.GetOverContent(i + 1),
