@@ -30,7 +30,7 @@ namespace Hydro_Test_Software
 
             Chart chart = pressureTestGraphPanel.pressureChart;
 
-            byte[] bytes = new byte[(Int32)(1000000)];
+            byte[] bytes = new byte[1000000];
 
             // create a memory stream to hold the chart image
             using (MemoryStream ms = new MemoryStream())
