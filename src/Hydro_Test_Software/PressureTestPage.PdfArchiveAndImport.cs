@@ -301,8 +301,8 @@ namespace Hydro_Test_Software
         private void openSaveArchiveDialog()
         {
             SaveFileDialog saveGraphArchiveFileDialog = new SaveFileDialog();
-            string graphOptionsString = "Report.arc".Trim();
-            saveGraphArchiveFileDialog.FileName = graphOptionsString;
+            string defaultArchiveFileName = "Report.arc".Trim();
+            saveGraphArchiveFileDialog.FileName = defaultArchiveFileName;
             saveGraphArchiveFileDialog.Filter = "report Files (*.arc)|*.arc";
             saveGraphArchiveFileDialog.Title = "Save Archive File";
             DialogResult result = saveGraphArchiveFileDialog.ShowDialog();
