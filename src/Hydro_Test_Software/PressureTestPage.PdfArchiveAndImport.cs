@@ -322,7 +322,6 @@ namespace Hydro_Test_Software
 
         private bool CreateArchive(string filnameWithPath)
         {
-            bool returnState = true;
             try
             {
                 // The first delete reports a locked or otherwise undeletable file to the user and
@@ -341,9 +340,7 @@ namespace Hydro_Test_Software
             PressureTestPageSerializableDataClass pressureTestPageSerializableDataObject
                                                           = new PressureTestPageSerializableDataClass(this);
 
-            returnState = SerializeObject(pressureTestPageSerializableDataObject, filnameWithPath);
-
-            return returnState;
+            return SerializeObject(pressureTestPageSerializableDataObject, filnameWithPath);
         }
 
         /// <summary>
