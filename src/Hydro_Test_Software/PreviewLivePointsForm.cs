@@ -109,7 +109,7 @@ namespace Hydro_Test_Software
         {
             //first determine if test uses test window
             DateTime loopTime;
-            DateTime dateTimeEndOfTestTimeStamp;
+            DateTime startTime;
             TimeSpan duration;
 
             // The test window is used only when exclusion is on and the window panel is visible.
@@ -118,21 +118,21 @@ namespace Hydro_Test_Software
             {
                 // Chart X values are OLE Automation dates.
                 loopTime = DateTime.FromOADate(pressureTestPageObject.startOfTestPoint.XValue);
-                dateTimeEndOfTestTimeStamp = loopTime;
+                startTime = loopTime;
                 duration = DateTime.FromOADate(pressureTestPageObject.endOfTestPoint.XValue).Subtract(loopTime);
             }
             else//use start and end of log from all data
             {
                 loopTime = pressureTestPageObject.StartOfLogTimeStamp;
-                dateTimeEndOfTestTimeStamp = loopTime;
+                startTime = loopTime;
                 duration = pressureTestPageObject.EndOfLogDateTimeStamp - pressureTestPageObject.StartOfLogTimeStamp;
             }
 
 
             if (pressureTestPageObject.excludeDataOutSideOfTestWindow && pressureTestPageObject.testWindowPanel.Visible && pressureTestPageObject.excludeDataOutSideOfTestWindow)
             {
-                int numSubIntervalReplicates;
-                int remainderNumReplicates;
+                int firstHourRowCount;
+                int laterIntervalCount;
 
                 // Duration is cut to whole minutes before the split. A test of up to 60 minutes is
                 // sampled entirely at firstHourSampleRate.
@@ -140,24 +140,24 @@ namespace Hydro_Test_Software
                 {
                     // Example: 45 minutes at rate 5 gives 9 rows at +0..+40. The second loop still
                     // runs once, because j <= 0, adding a row at +45.
-                    numSubIntervalReplicates = (int)(duration.TotalMinutes) / pressureTestPageObject.firstHourSampleRate;
+                    firstHourRowCount = (int)(duration.TotalMinutes) / pressureTestPageObject.firstHourSampleRate;
 
-                    remainderNumReplicates = (0);
+                    laterIntervalCount = (0);
                 }
                 else
                 {
                     // Example: 150 minutes, rate 5, interval 15 gives 12 first-hour rows at
                     // +0..+55. Then (150 - 60) / 15 = 6, and the inclusive loop adds 7 rows at
                     // +60..+150.
-                    numSubIntervalReplicates = (60 / pressureTestPageObject.firstHourSampleRate);
+                    firstHourRowCount = (60 / pressureTestPageObject.firstHourSampleRate);
 
                     // A zero firstHourSampleRate or intervalValue throws DivideByZeroException.
                     // The catch in the Load handler reports it, and the report shows without these
                     // rows.
-                    remainderNumReplicates = ((int)(duration.TotalMinutes) - 60) / intervalValue;
+                    laterIntervalCount = ((int)(duration.TotalMinutes) - 60) / intervalValue;
                 }
 
-                for (int i = 0; i < numSubIntervalReplicates; i++)
+                for (int i = 0; i < firstHourRowCount; i++)
                 {
                     testReportDataSet.PointsRow nextRow = testReportDataSetObject.Points.NewPointsRow();
 
@@ -225,9 +225,9 @@ namespace Hydro_Test_Software
                     testReportDataSetObject.Points.AddPointsRow(nextRow);
                 }
 
-                // The inclusive bound adds one row past remainderNumReplicates, so the end time
+                // The inclusive bound adds one row past laterIntervalCount, so the end time
                 // itself is reported. loopTime carries on from where the first-hour loop stopped.
-                for (int j = 0; j <= remainderNumReplicates; j++)
+                for (int j = 0; j <= laterIntervalCount; j++)
                 {
                     testReportDataSet.PointsRow nextRow = testReportDataSetObject.Points.NewPointsRow();
 
