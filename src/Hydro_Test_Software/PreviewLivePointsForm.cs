@@ -381,7 +381,7 @@ namespace Hydro_Test_Software
             // non-numeric string throws here, and the caller turns that into a blank column.
             string[] propertiesArray = series.CustomProperties.Split(new char[] { '=', ',', });
 
-            List<double> dalist = new List<double>();
+            List<double> yValues = new List<double>();
 
             seriesResolution = int.Parse(propertiesArray[1]);
 
@@ -396,7 +396,7 @@ namespace Hydro_Test_Software
             }
 
 
-            string retVal = "";
+            string columnText = "";
 
             // The window always spans intervalValue minutes, including when rows are stepped at
             // firstHourSampleRate.
@@ -405,8 +405,8 @@ namespace Hydro_Test_Software
 
             foreach (System.Windows.Forms.DataVisualization.Charting.DataPoint nextPoint in series.Points)
             {
-                dalist.Add(nextPoint.YValues[0]);
-                DateTime tempDateTime = DateTime.FromOADate(nextPoint.XValue);
+                yValues.Add(nextPoint.YValues[0]);
+                DateTime pointTime = DateTime.FromOADate(nextPoint.XValue);
 
                 // Only a point strictly after timeOfInterest and strictly before timeOfInterest
                 // plus intervalValue minutes counts. The first such point in series order is used,
@@ -415,13 +415,13 @@ namespace Hydro_Test_Software
                 if (nextPoint.XValue > timeOfInterest.ToOADate() && nextPoint.XValue < cutOffTime.ToOADate())
                 {
                     double nextValue = nextPoint.YValues[0];
-                    retVal = this.getValueAsStringWithProperResolution(nextValue, seriesResolution);
+                    columnText = this.getValueAsStringWithProperResolution(nextValue, seriesResolution);
                     break;
                 }
 
             }
 
-            return retVal;
+            return columnText;
         }
 
         /// <summary>
