@@ -87,48 +87,48 @@ namespace Hydro_Test_Software
 
             // Every slot from 0 to 37 must be assigned before SetParameters. Each name must also
             // exist as a parameter in both the A3 and A4 layouts.
-            ReportParameter[] e = new ReportParameter[38];
+            ReportParameter[] parameters = new ReportParameter[38];
 
             // Setup parameters for RDLC report and load values from app instance (pressureTestPageObject)
-            e[0] = new ReportParameter("clientJobLabel", pressureTestPageObject.jobInfoFormObject.jobTitleComboBox.Text.Trim());
-            e[1] = new ReportParameter("dateOfTestLabel", pressureTestPageObject.dateOfTestLabel.Text.Trim());
-            e[2] = new ReportParameter("makeModelSerialNumberLabel", makeModelSerialNumberTotalHardwareString);
-            e[3] = new ReportParameter("sourceFileLabel", " ");
-            e[4] = new ReportParameter("startOfLogLabel", pressureTestPageObject.startOfLogLabel.Text.Trim());
-            e[5] = new ReportParameter("endOfLogLabel", pressureTestPageObject.recordingIntevalAndEndOfLogLabel.Text.Trim());
-            e[6] = new ReportParameter("totalElapsedTimeLabel", pressureTestPageObject.totalElapsedTimeLabel.Text.Trim());
-            e[7] = new ReportParameter("maxTestPressureLabel", pressureTestPageObject.maxTestPressureLabel.Text.Trim());
-            e[8] = new ReportParameter("minTestPressureLabel", pressureTestPageObject.minTestPressureLabel.Text.Trim());
-            e[9] = new ReportParameter("highAlarmLabel", pressureTestPageObject.highAlarmLabel.Text.Trim());
-            e[10] = new ReportParameter("lowAlarmLabel", pressureTestPageObject.lowAlarmLabel.Text.Trim());
-            e[11] = new ReportParameter("startTimeOfTestLabel", pressureTestPageObject.startTimeOfTestLabel.Text.Trim());
-            e[12] = new ReportParameter("endTimeOfTestLabel", pressureTestPageObject.endTimeOfTestLabel.Text.Trim());
-            e[13] = new ReportParameter("testElapsedTimeLabel", pressureTestPageObject.testElapsedTimeLabel.Text.Trim());
-            e[14] = new ReportParameter("ambientTempLabel", "ambientTempLabel");
-            e[15] = new ReportParameter("RTD_TempLabel", "RTD_TempLabel");
-            e[16] = new ReportParameter("rangeLabel", " ");
-            e[17] = new ReportParameter("PressureAxisLabel", "Pressure (" + pressureTestPageObject.finalpressureunitstring.Trim() + ")");
-            e[18] = new ReportParameter("TemperatureAxisLabel", "Temperature (" + pressureTestPageObject.temperatureUnitsComboBox.Text.Trim() + ")");
-            e[37] = new ReportParameter("recordingInterval", "Reporting Interval: " + pressureTestPageObject.ReportingIntervalTimeValue.ToString() + " Min");
+            parameters[0] = new ReportParameter("clientJobLabel", pressureTestPageObject.jobInfoFormObject.jobTitleComboBox.Text.Trim());
+            parameters[1] = new ReportParameter("dateOfTestLabel", pressureTestPageObject.dateOfTestLabel.Text.Trim());
+            parameters[2] = new ReportParameter("makeModelSerialNumberLabel", makeModelSerialNumberTotalHardwareString);
+            parameters[3] = new ReportParameter("sourceFileLabel", " ");
+            parameters[4] = new ReportParameter("startOfLogLabel", pressureTestPageObject.startOfLogLabel.Text.Trim());
+            parameters[5] = new ReportParameter("endOfLogLabel", pressureTestPageObject.recordingIntevalAndEndOfLogLabel.Text.Trim());
+            parameters[6] = new ReportParameter("totalElapsedTimeLabel", pressureTestPageObject.totalElapsedTimeLabel.Text.Trim());
+            parameters[7] = new ReportParameter("maxTestPressureLabel", pressureTestPageObject.maxTestPressureLabel.Text.Trim());
+            parameters[8] = new ReportParameter("minTestPressureLabel", pressureTestPageObject.minTestPressureLabel.Text.Trim());
+            parameters[9] = new ReportParameter("highAlarmLabel", pressureTestPageObject.highAlarmLabel.Text.Trim());
+            parameters[10] = new ReportParameter("lowAlarmLabel", pressureTestPageObject.lowAlarmLabel.Text.Trim());
+            parameters[11] = new ReportParameter("startTimeOfTestLabel", pressureTestPageObject.startTimeOfTestLabel.Text.Trim());
+            parameters[12] = new ReportParameter("endTimeOfTestLabel", pressureTestPageObject.endTimeOfTestLabel.Text.Trim());
+            parameters[13] = new ReportParameter("testElapsedTimeLabel", pressureTestPageObject.testElapsedTimeLabel.Text.Trim());
+            parameters[14] = new ReportParameter("ambientTempLabel", "ambientTempLabel");
+            parameters[15] = new ReportParameter("RTD_TempLabel", "RTD_TempLabel");
+            parameters[16] = new ReportParameter("rangeLabel", " ");
+            parameters[17] = new ReportParameter("PressureAxisLabel", "Pressure (" + pressureTestPageObject.finalpressureunitstring.Trim() + ")");
+            parameters[18] = new ReportParameter("TemperatureAxisLabel", "Temperature (" + pressureTestPageObject.temperatureUnitsComboBox.Text.Trim() + ")");
+            parameters[37] = new ReportParameter("recordingInterval", "Reporting Interval: " + pressureTestPageObject.ReportingIntervalTimeValue.ToString() + " Min");
 
             // Menu text containing "Hide" is taken to mean alarms are currently shown. The report
             // receives the flag as the string "True" or "False".
             if (pressureTestPageObject.showAlarmsToolStripMenuItem.Text.Contains("Hide"))
             {
-                e[19] = new ReportParameter("showAlarms", "True");
+                parameters[19] = new ReportParameter("showAlarms", "True");
             }
             else
             {
-                e[19] = new ReportParameter("showAlarms", "False");
+                parameters[19] = new ReportParameter("showAlarms", "False");
             }
 
             if (pressureTestPageObject.showTestWindowToolStripMenuItem.Text.Contains("Hide"))
             {
-                e[20] = new ReportParameter("showTestWindow", "True");
+                parameters[20] = new ReportParameter("showTestWindow", "True");
             }
             else
             {
-                e[20] = new ReportParameter("showTestWindow", "False");
+                parameters[20] = new ReportParameter("showTestWindow", "False");
             }
 
             List<string> loggerInfoStringList = new List<string>();
@@ -160,30 +160,30 @@ namespace Hydro_Test_Software
                 }
             }
 
-            e[21] = new ReportParameter("loggersLine1", loggerInfoStringList[0]);
+            parameters[21] = new ReportParameter("loggersLine1", loggerInfoStringList[0]);
             try
             {
-                e[22] = new ReportParameter("loggersLine2", loggerInfoStringList[1]);
+                parameters[22] = new ReportParameter("loggersLine2", loggerInfoStringList[1]);
             }
             catch
             {
-                e[22] = new ReportParameter("loggersLine2", " ");
+                parameters[22] = new ReportParameter("loggersLine2", " ");
             }
             try
             {
-                e[23] = new ReportParameter("loggersLine3", loggerInfoStringList[2]);
+                parameters[23] = new ReportParameter("loggersLine3", loggerInfoStringList[2]);
             }
             catch
             {
-                e[23] = new ReportParameter("loggersLine3", " ");
+                parameters[23] = new ReportParameter("loggersLine3", " ");
             }
             try
             {
-                e[24] = new ReportParameter("loggersLine4", loggerInfoStringList[3]);
+                parameters[24] = new ReportParameter("loggersLine4", loggerInfoStringList[3]);
             }
             catch
             {
-                e[24] = new ReportParameter("loggersLine4", " ");
+                parameters[24] = new ReportParameter("loggersLine4", " ");
             }
 
             List<string> seriesDescriptionList = new List<string>();
@@ -215,20 +215,20 @@ namespace Hydro_Test_Software
                 }
             }
 
-            e[25] = new ReportParameter("parameterNameForKey1", seriesDescriptionList[0]);
-            e[26] = new ReportParameter("serialNumberForKey1", seriesLoggerList[0]);
-            e[27] = new ReportParameter("parameterNameForKey2", seriesDescriptionList[1]);
-            e[28] = new ReportParameter("serialNumberForKey2", seriesLoggerList[1]);
-            e[29] = new ReportParameter("parameterNameForKey3", seriesDescriptionList[2]);
-            e[30] = new ReportParameter("serialNumberForKey3", seriesLoggerList[2]);
-            e[31] = new ReportParameter("parameterNameForKey4", seriesDescriptionList[3]);
-            e[32] = new ReportParameter("serialNumberForKey4", seriesLoggerList[3]);
-            e[33] = new ReportParameter("parameterNameForKey5", seriesDescriptionList[4]);
-            e[34] = new ReportParameter("serialNumberForKey5", seriesLoggerList[4]);
-            e[35] = new ReportParameter("parameterNameForKey6", seriesDescriptionList[5]);
-            e[36] = new ReportParameter("serialNumberForKey6", seriesLoggerList[5]);
+            parameters[25] = new ReportParameter("parameterNameForKey1", seriesDescriptionList[0]);
+            parameters[26] = new ReportParameter("serialNumberForKey1", seriesLoggerList[0]);
+            parameters[27] = new ReportParameter("parameterNameForKey2", seriesDescriptionList[1]);
+            parameters[28] = new ReportParameter("serialNumberForKey2", seriesLoggerList[1]);
+            parameters[29] = new ReportParameter("parameterNameForKey3", seriesDescriptionList[2]);
+            parameters[30] = new ReportParameter("serialNumberForKey3", seriesLoggerList[2]);
+            parameters[31] = new ReportParameter("parameterNameForKey4", seriesDescriptionList[3]);
+            parameters[32] = new ReportParameter("serialNumberForKey4", seriesLoggerList[3]);
+            parameters[33] = new ReportParameter("parameterNameForKey5", seriesDescriptionList[4]);
+            parameters[34] = new ReportParameter("serialNumberForKey5", seriesLoggerList[4]);
+            parameters[35] = new ReportParameter("parameterNameForKey6", seriesDescriptionList[5]);
+            parameters[36] = new ReportParameter("serialNumberForKey6", seriesLoggerList[5]);
 
-            reportViewer1.LocalReport.SetParameters(e);
+            reportViewer1.LocalReport.SetParameters(parameters);
 
             // Parameters and data sources must be in place before RefreshReport, which renders the
             // report with them.
