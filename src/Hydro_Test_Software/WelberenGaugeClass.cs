@@ -220,14 +220,14 @@ namespace Hydro_Test_Software
                             statusPanel.IdLabel.BackColor = goGreen;
                         }
 
-                        String pressureUnitsFromDevice = queryResultSplit[1];
-                        if (pressureUnitsFromDevice.Contains("FAR") && PressureTestPageObject.temperatureUnitsComboBox.Text.Contains("°C"))
+                        String temperatureUnitsFromDevice = queryResultSplit[1];
+                        if (temperatureUnitsFromDevice.Contains("FAR") && PressureTestPageObject.temperatureUnitsComboBox.Text.Contains("°C"))
                         {
                             // For example, 212 °F becomes (212-32)*5/9 = 100 °C.
                             resultValue = (resultValue - 32) * 5 /9;
                         }
 
-                        if (pressureUnitsFromDevice.Contains("CEL") && PressureTestPageObject.temperatureUnitsComboBox.Text.Contains("°F"))
+                        if (temperatureUnitsFromDevice.Contains("CEL") && PressureTestPageObject.temperatureUnitsComboBox.Text.Contains("°F"))
                         {
                             resultValue = resultValue * 9 / 5 + 32;
                         }
@@ -342,14 +342,14 @@ namespace Hydro_Test_Software
 
             double returnValue = 0;
             
-            double convertValueToPsi;
+            double valueInPsi;
             double scaleFactor = usbUnitsToPsiConversionDictionary[pressureUnitsFromDevice];
 
-            convertValueToPsi = inputValue / scaleFactor;
+            valueInPsi = inputValue / scaleFactor;
 
-            double convertReading = PressureConversionDictionary[pressureUnitsForTest];
+            double testUnitsPerPsi = PressureConversionDictionary[pressureUnitsForTest];
 
-            returnValue = convertValueToPsi * convertReading;
+            returnValue = valueInPsi * testUnitsPerPsi;
 
             return returnValue;
         }
@@ -526,7 +526,7 @@ public void AddMeasurementPanels(string celOrFar)
 
             string queryResult;
             string[] queryResultSplit;
-            string temperatureUnitsFromDevice;
+            string unitsFromDevice;
 
             //check the firmware and launch the reprogram form if needed.
             string firmwareStatus = getFirmwareFileNameOrStatus();
@@ -599,8 +599,8 @@ public void AddMeasurementPanels(string celOrFar)
                 // The second field of a MEAS? reply is the unit token. "CEL" or "FAR" marks a
                 // temperature-only device, and anything else is treated as pressure. A reply
                 // without a comma throws here and ends AddMeasurementPanels.
-                temperatureUnitsFromDevice = queryResultSplit[1];
-                if (temperatureUnitsFromDevice.Contains("CEL") || temperatureUnitsFromDevice.Contains("FAR"))
+                unitsFromDevice = queryResultSplit[1];
+                if (unitsFromDevice.Contains("CEL") || unitsFromDevice.Contains("FAR"))
                 {
                     gaugeType = "Temperature";
                     this.statusPanel.addMeasurementPanel(gaugeType, celOrFar, this);
@@ -619,7 +619,7 @@ public void AddMeasurementPanels(string celOrFar)
                     if (wouldYouLikeToRecordThisFormThat("Pressure" ) )
                     {
                         gaugeType = "Pressure";
-                        this.statusPanel.addMeasurementPanel(gaugeType, temperatureUnitsFromDevice, this);
+                        this.statusPanel.addMeasurementPanel(gaugeType, unitsFromDevice, this);
                     }
                     
 
@@ -760,10 +760,10 @@ public void AddMeasurementPanels(string celOrFar)
 				System.DateTime dateTimeComputer = System.DateTime.Now;
 
 				System.TimeZoneInfo localZone = System.TimeZoneInfo.Local;
-				System.DateTime dateTimePdt = System.TimeZoneInfo.ConvertTime(dateTimeComputer, System.TimeZoneInfo.Local, localZone);
+				System.DateTime dateTimeLocal = System.TimeZoneInfo.ConvertTime(dateTimeComputer, System.TimeZoneInfo.Local, localZone);
 
 				Thread.Sleep( 50 );
-				if (dateTimePdt.IsDaylightSavingTime())
+				if (dateTimeLocal.IsDaylightSavingTime())
 				{
 					serialPort.WriteLine("SYSTem:DLST SUM");
 				}
@@ -775,9 +775,9 @@ public void AddMeasurementPanels(string celOrFar)
 				}
 				Thread.Sleep( 50 );
 				// Fields are sent without zero padding, for example "SYSTem:TIME 9,5,7".
-				serialPort.WriteLine("SYSTem:TIME " + dateTimePdt.Hour.ToString() + "," + dateTimePdt.Minute.ToString() + "," + dateTimePdt.Second.ToString());
+				serialPort.WriteLine("SYSTem:TIME " + dateTimeLocal.Hour.ToString() + "," + dateTimeLocal.Minute.ToString() + "," + dateTimeLocal.Second.ToString());
 				Thread.Sleep(50);
-				serialPort.WriteLine("SYSTem:DATE " + dateTimePdt.Year.ToString() + "," + dateTimePdt.Month.ToString() + "," + dateTimePdt.Day.ToString());
+				serialPort.WriteLine("SYSTem:DATE " + dateTimeLocal.Year.ToString() + "," + dateTimeLocal.Month.ToString() + "," + dateTimeLocal.Day.ToString());
 				Thread.Sleep(50);
                 flushGaugeBuffer();
 			}
@@ -946,11 +946,11 @@ public void AddMeasurementPanels(string celOrFar)
             }
             // The path is split on spaces, not backslashes. The last token, such as "1.23.txt",
             // carries the version, so file names must end "<type> Rev <version>.txt".
-            string[] splitFilenameByBackslashes = firmwareFileName.Split(' ');
-            string filenameWithoutPath = splitFilenameByBackslashes.Last();
+            string[] splitFilenameBySpaces = firmwareFileName.Split(' ');
+            string versionPartOfFilename = splitFilenameBySpaces.Last();
             // Count() - 4 assumes a four-character extension. A token shorter than four characters
             // throws.
-            filenameWithoutPath = filenameWithoutPath.Remove(filenameWithoutPath.Count() - 4); //remove ".txt" from end
+            versionPartOfFilename = versionPartOfFilename.Remove(versionPartOfFilename.Count() - 4); //remove ".txt" from end
             double availableFirmwareVersion = 0.0;
             double deviceFirmwareVersion = 0.0;
 
@@ -959,7 +959,7 @@ public void AddMeasurementPanels(string celOrFar)
             try
             {
                 deviceFirmwareVersion = double.Parse(FirmwareRevision.Trim(), System.Globalization.CultureInfo.InvariantCulture);
-                availableFirmwareVersion = double.Parse(filenameWithoutPath.Trim(), System.Globalization.CultureInfo.InvariantCulture);
+                availableFirmwareVersion = double.Parse(versionPartOfFilename.Trim(), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -1064,16 +1064,16 @@ public void AddMeasurementPanels(string celOrFar)
 
         public string getPartNumber()
         {
-            string PN;
+            string partNumber;
             try
             {
-                PN = this.queryDUT("FACT:PART?");
+                partNumber = this.queryDUT("FACT:PART?");
             }
             catch
             {
-                PN = "Comms Failure";
+                partNumber = "Comms Failure";
             }
-            return PN;
+            return partNumber;
 
         }
 
