@@ -187,9 +187,7 @@ namespace Hydro_Test_Software
         public bool changeSensorToGauge()
         {
 
-            bool success = this.sendCommand("STAT:SENS GAGE", this.notInTransferModeDelay);
-
-            return success;
+            return this.sendCommand("STAT:SENS GAGE", this.notInTransferModeDelay);
 
         }
 
@@ -340,8 +338,6 @@ namespace Hydro_Test_Software
         public double convertReadingToFinalUnits(double inputValue, string pressureUnitsFromDevice, string pressureUnitsForTest )
         {
 
-            double returnValue = 0;
-            
             double valueInPsi;
             double scaleFactor = usbUnitsToPsiConversionDictionary[pressureUnitsFromDevice];
 
@@ -349,9 +345,7 @@ namespace Hydro_Test_Software
 
             double testUnitsPerPsi = PressureConversionDictionary[pressureUnitsForTest];
 
-            returnValue = valueInPsi * testUnitsPerPsi;
-
-            return returnValue;
+            return valueInPsi * testUnitsPerPsi;
         }
 
         public void getAmbientTemperatureReading(string temperatureUnits)
