@@ -24,7 +24,7 @@ namespace Hydro_Test_Software
         /// This one port is used only for identity queries and is repointed at each port before
         /// use.
         /// </summary>
-        SerialPort staticSerialPort = new SerialPort();
+        SerialPort idQuerySerialPort = new SerialPort();
         Dictionary<string, WelberenGaugeClass> portName_GaugeIdDictionary = new Dictionary<string, WelberenGaugeClass>();
         Dictionary<WelberenGaugeClass, GaugeStatusPanelClass> GaugeID_StatusPanelDictionary = new Dictionary<WelberenGaugeClass, GaugeStatusPanelClass>();
 
@@ -46,7 +46,7 @@ namespace Hydro_Test_Software
         /// <param name="PressureTestPageObject"></param>
         public void manageDeviceDictionaryEntries(PressureTestPage PressureTestPageObject)
         {
-            WelberenGaugeClass emptyWelberenGaugeObject = new WelberenGaugeClass(PressureTestPageObject);
+            WelberenGaugeClass welberenGaugeObject = new WelberenGaugeClass(PressureTestPageObject);
 
             List<string> comportsWithMSP430FriendlyNameList = new List<string>();
             comportsWithMSP430FriendlyNameList = getListOfComportsWithMSP430FriendlyName();
@@ -56,49 +56,49 @@ namespace Hydro_Test_Software
             {
                 if (portName_GaugeIdDictionary.ContainsKey(comportName) == false)
                 {
-                    emptyWelberenGaugeObject = findDeviceIDFromComPortName(comportName);
+                    welberenGaugeObject = findDeviceIDFromComPortName(comportName);
 
                     // A failed lookup writes the exception text into IDstring, so the port never
                     // becomes a key and is queried again on the next call.
-                    if (emptyWelberenGaugeObject.IDstring.Contains("Exception") == false)
+                    if (welberenGaugeObject.IDstring.Contains("Exception") == false)
                     {
-                        portName_GaugeIdDictionary.Add(comportName, emptyWelberenGaugeObject);
+                        portName_GaugeIdDictionary.Add(comportName, welberenGaugeObject);
                         // From here on the gauge uses its own serial port. The shared query port
                         // was closed in findDeviceIDFromComPortName.
-                        emptyWelberenGaugeObject.serialPort.PortName = comportName;
+                        welberenGaugeObject.serialPort.PortName = comportName;
 
                         //If the ID label is yellow, the status panel is still waiting for its device
-                        if (emptyWelberenGaugeObject.statusPanel.IdLabel.BackColor == System.Drawing.Color.Yellow)
+                        if (welberenGaugeObject.statusPanel.IdLabel.BackColor == System.Drawing.Color.Yellow)
                         {
-                            emptyWelberenGaugeObject.statusPanel.IdLabel.Text = emptyWelberenGaugeObject.Model + " " + emptyWelberenGaugeObject.SerialNumber;
-                            emptyWelberenGaugeObject.statusPanel.IdLabel.BackColor = WelberenGaugeClass.goGreen;
+                            welberenGaugeObject.statusPanel.IdLabel.Text = welberenGaugeObject.Model + " " + welberenGaugeObject.SerialNumber;
+                            welberenGaugeObject.statusPanel.IdLabel.BackColor = WelberenGaugeClass.goGreen;
 
                             //If the status panel is already on the device panel, we don't need to draw another
-                            if (PressureTestPageObject.devicePanel.Controls.Contains(emptyWelberenGaugeObject.statusPanel) == false)
+                            if (PressureTestPageObject.devicePanel.Controls.Contains(welberenGaugeObject.statusPanel) == false)
                             {
                                 // New panels use the X of the no-devices panel and the page's next
                                 // Y slot. This method does not advance
                                 // yLocationOfNextGaugeStatusPanel.
-                                emptyWelberenGaugeObject.statusPanel.Location = new System.Drawing.Point(PressureTestPageObject.noDevicesConnectedPanel.Location.X, PressureTestPageObject.yLocationOfNextGaugeStatusPanel);
-                                PressureTestPageObject.devicePanel.Controls.Add(emptyWelberenGaugeObject.statusPanel);
-                                emptyWelberenGaugeObject.statusPanel.BringToFront();
+                                welberenGaugeObject.statusPanel.Location = new System.Drawing.Point(PressureTestPageObject.noDevicesConnectedPanel.Location.X, PressureTestPageObject.yLocationOfNextGaugeStatusPanel);
+                                PressureTestPageObject.devicePanel.Controls.Add(welberenGaugeObject.statusPanel);
+                                welberenGaugeObject.statusPanel.BringToFront();
                             }
                         }
 
                         //Measurement panels are loaded even if the device was detected in the wrong port
-                        emptyWelberenGaugeObject.AddMeasurementPanels(PressureTestPageObject.temperatureUnitsComboBox.Text);
+                        welberenGaugeObject.AddMeasurementPanels(PressureTestPageObject.temperatureUnitsComboBox.Text);
 
                         //We don't want gauges that were just newly programmed being added to the database counter
-                        if (emptyWelberenGaugeObject.justReprogrammed)
+                        if (welberenGaugeObject.justReprogrammed)
                         {
                             // A reprogrammed gauge gets its panels but is kept out of
                             // WelberenGaugeList. The flag is cleared, so this applies to one pass
                             // only.
-                            emptyWelberenGaugeObject.justReprogrammed = false;
+                            welberenGaugeObject.justReprogrammed = false;
                         }
                         else
                         {
-                            PressureTestPageObject.WelberenGaugeList.Add(emptyWelberenGaugeObject);  //Since this is a device we ALREADY know the serial number for, this boots up the temperature/pressure graphs
+                            PressureTestPageObject.WelberenGaugeList.Add(welberenGaugeObject);  //Since this is a device we ALREADY know the serial number for, this boots up the temperature/pressure graphs
                         }
 
                         //Only one new device is identified per call
@@ -117,8 +117,8 @@ namespace Hydro_Test_Software
                 //If yes, change the label color back to a standard yellow.  So far this only happends if you close an app and attempt to reconnect to the same gauge 
                 if (comportsWithMSP430FriendlyNameList.Contains(item.Key) == false)
                 {
-                    portName_GaugeIdDictionary.TryGetValue(item.Key, out emptyWelberenGaugeObject);  //In other words, I ONLY wanted emptyWelberenGaugeObject to be set: the rest of the outputs can be ignored
-                    emptyWelberenGaugeObject.statusPanel.IdLabel.BackColor = System.Drawing.Color.Yellow;
+                    portName_GaugeIdDictionary.TryGetValue(item.Key, out welberenGaugeObject);  //In other words, I ONLY wanted welberenGaugeObject to be set: the rest of the outputs can be ignored
+                    welberenGaugeObject.statusPanel.IdLabel.BackColor = System.Drawing.Color.Yellow;
                 }
                 // Flag missing devices
                 if (item.Value.statusPanel.IdLabel.BackColor == System.Drawing.Color.Yellow)
@@ -179,13 +179,13 @@ namespace Hydro_Test_Software
             
             foreach (string portName in portNames)
             {
-                var tList = (from n in ports
+                var caption = (from n in ports
                              where n["DeviceID"].ToString() == portName.ToString()
                              select n["Caption"].ToString()).FirstOrDefault();
 
                 // A port with no WMI entry falls back to its own name, such as "COM5", which
                 // contains none of the keywords and is skipped.
-                string desc = tList ?? portName.ToString();
+                string desc = caption ?? portName.ToString();
 
                 // These are case-sensitive substring checks, so any port whose caption contains
                 // "CDC" or "USB Serial Device" is queried too.
@@ -281,23 +281,23 @@ namespace Hydro_Test_Software
             {
                 // These timeouts limit a silent port to about one second for the write and one for
                 // the reply before the catch below takes over.
-                staticSerialPort.ReadTimeout = 1000;
-                staticSerialPort.WriteTimeout = 1000;
-                staticSerialPort.PortName = portName;
+                idQuerySerialPort.ReadTimeout = 1000;
+                idQuerySerialPort.WriteTimeout = 1000;
+                idQuerySerialPort.PortName = portName;
                 
-                if (!staticSerialPort.IsOpen)
+                if (!idQuerySerialPort.IsOpen)
                 {
-                    staticSerialPort.Open();
+                    idQuerySerialPort.Open();
                 }
 
                 // Bytes already waiting are dropped, so the ReadTo below sees only the reply.
-                staticSerialPort.DiscardInBuffer();   //Unlike DiscardOutBuffer, this actually does what it's supposed to do
-                flushGaugeBuffer(staticSerialPort);
+                idQuerySerialPort.DiscardInBuffer();   //Unlike DiscardOutBuffer, this actually does what it's supposed to do
+                flushGaugeBuffer(idQuerySerialPort);
 
-                staticSerialPort.WriteLine("*IDN?");
+                idQuerySerialPort.WriteLine("*IDN?");
                 // This reads up to the first carriage return. The \r is consumed and is not part
                 // of readString.
-                string readString = staticSerialPort.ReadTo("\r");
+                string readString = idQuerySerialPort.ReadTo("\r");
                 DeviceObject.LoadFromString(readString);
             }
             catch (Exception x)
@@ -312,9 +312,9 @@ namespace Hydro_Test_Software
             {
                 // The query port is closed on every path, so the gauge's own SerialPort can open
                 // the same port afterwards.
-                if (staticSerialPort.IsOpen)
+                if (idQuerySerialPort.IsOpen)
                 {
-                    staticSerialPort.Close();
+                    idQuerySerialPort.Close();
                 }
             }
 
