@@ -610,7 +610,7 @@ public void AddMeasurementPanels(string celOrFar)
                     string fullScaleString = this.queryDUT("FACT:FULL?");
                     fullScale = Double.Parse(fullScaleString);
 
-                    if (wouldYouLikeToRecordThisFormThat("Pressure" ) )
+                    if (wouldYouLikeToRecordThis("Pressure" ) )
                     {
                         gaugeType = "Pressure";
                         this.statusPanel.addMeasurementPanel(gaugeType, unitsFromDevice, this);
@@ -640,7 +640,7 @@ public void AddMeasurementPanels(string celOrFar)
                         {
                             this.supportsAmbientTemperature = true;
 
-                                if (wouldYouLikeToRecordThisFormThat("Internal Temperature"))
+                                if (wouldYouLikeToRecordThis("Internal Temperature"))
                                 {
                                     this.ambientTempEnabled = true;
 
@@ -682,7 +682,7 @@ public void AddMeasurementPanels(string celOrFar)
                                 else
                                 {
                                     this.supportsRTD_A = true;
-                                    if (wouldYouLikeToRecordThisFormThat("Temperature from RTD A "))
+                                    if (wouldYouLikeToRecordThis("Temperature from RTD A "))
                                     {
                                         this.statusPanel.addMeasurementPanel("RTD A", celOrFar, this);
                                     }
@@ -717,7 +717,7 @@ public void AddMeasurementPanels(string celOrFar)
                                 else
                                 {
                                     this.supportsRTD_B = true;
-                                    if (wouldYouLikeToRecordThisFormThat("Temperature from RTD B "))
+                                    if (wouldYouLikeToRecordThis("Temperature from RTD B "))
                                     {
                                         this.statusPanel.addMeasurementPanel("RTD B", celOrFar, this);
                                     }
@@ -1020,7 +1020,7 @@ public void AddMeasurementPanels(string celOrFar)
             return myResult;
         }
 
-        public bool wouldYouLikeToRecordThisFormThat(string VariableDescription)
+        public bool wouldYouLikeToRecordThis(string VariableDescription)
         {
             bool shouldBeRecorded = false;
 
