@@ -72,20 +72,20 @@ namespace Hydro_Test_Software
         /// </summary>
         public static AlarmSettingsClass DeSerializeAlarmSettingsObject()
         {
-            AlarmSettingsClass objectOut = new AlarmSettingsClass();
+            AlarmSettingsClass alarmSettings = new AlarmSettingsClass();
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(AlarmSettingsClass));
                 using (StreamReader file = new StreamReader(settingsFileName))
                 using (XmlTextReader reader = new XmlTextReader(file) { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null })
                 {
-                    objectOut = (AlarmSettingsClass)serializer.Deserialize(reader);
+                    alarmSettings = (AlarmSettingsClass)serializer.Deserialize(reader);
                 }
             }
             catch (Exception)
             {
             }
-            return objectOut;
+            return alarmSettings;
         }
     }
 }
