@@ -179,12 +179,12 @@ namespace Hydro_Test_Software
         public bool ShowFirstVariable = true, ShowSecondVariable = true, ShowThirdVariable = true;
 
 
-        public void TransferAndProcessByteBuffer(byte[] SourceArray, uint ThisSessionIndex, GaugeId GaugeId1)
+        public void TransferAndProcessByteBuffer(byte[] SourceArray, uint ThisSessionIndex, GaugeId gaugeId)
         {
-            Point NewPoint = new Point(50, 100);
-            uint SessionIndexAddOne = ThisSessionIndex + 1;
+            Point RowLocation = new Point(50, 100);
+            uint SessionNumber = ThisSessionIndex + 1;
 
-            GaugeIdObject = GaugeId1;
+            GaugeIdObject = gaugeId;
             DeviceFullScale = DataLoggingHomePage.DeviceFullScale;
             DeviceResolution = DataLoggingHomePage.DeviceResolution;
             DeviceCustomUnitsName = DataLoggingHomePage.DeviceCustomUnitsName;
@@ -205,23 +205,23 @@ namespace Hydro_Test_Software
 
             SessionIndex = ThisSessionIndex;
             BuiltString.Clear();
-            BuiltString.AppendFormat("Session {0}: ", SessionIndexAddOne);
+            BuiltString.AppendFormat("Session {0}: ", SessionNumber);
             BuiltString.Append(Header.RunStartTimeStamp.ToString());
             BuiltString.Append(" to ");
             RunEndTimeStamp = FindRunEndTimeStamp(Header.RunStartTimeStamp);
             BuiltString.Append(RunEndTimeStamp.ToString());
 
-            NewPoint.X = 0;
+            RowLocation.X = 0;
             // Stacks session rows 38 pixels apart below a 21-pixel top margin. For example,
             // session index 2 lands at Y = 97.
-            NewPoint.Y = 21 + (38 * (int)ThisSessionIndex);
+            RowLocation.Y = 21 + (38 * (int)ThisSessionIndex);
 
             LoggingRunSessionInfo.AssignLogginRun(this);
-            LoggingRunSessionInfo.Location = NewPoint;
+            LoggingRunSessionInfo.Location = RowLocation;
             LoggingRunSessionInfo.Visible = true;
             LoggingRunSessionInfo.checkbox.Text = BuiltString.ToString();
             LoggingRunSessionInfo.checkbox.Checked = false;
-            LoggingRunSessionInfo.filenameTextbox.Text = "Session" + SessionIndexAddOne.ToString() + "_SN" + GaugeId1.SerialNumber;
+            LoggingRunSessionInfo.filenameTextbox.Text = "Session" + SessionNumber.ToString() + "_SN" + gaugeId.SerialNumber;
         }
 
         public void ProcessByteBufferFromFile(byte[] SourceArray)
@@ -253,9 +253,9 @@ namespace Hydro_Test_Software
             int NumberOfSamples = (int)(diff.TotalSeconds / Header.SamplePeriodInSeconds) + 1;
             int AmountOfData = NumberOfSamples * DeviceNumberOfVarariables;
             AmountOfData *= 4;
-            byte[] TempByteBuffer = Enumerable.Repeat((byte)0xFF, 262144).ToArray();
-            Buffer.BlockCopy(DataByteBuffer, 0, TempByteBuffer, 0, AmountOfData);
-            DataByteBuffer = TempByteBuffer;
+            byte[] TrimmedByteBuffer = Enumerable.Repeat((byte)0xFF, 262144).ToArray();
+            Buffer.BlockCopy(DataByteBuffer, 0, TrimmedByteBuffer, 0, AmountOfData);
+            DataByteBuffer = TrimmedByteBuffer;
             // The float view is refreshed after every trim, because FindRunEndTimeStamp scans
             // Float32Buffer and not DataByteBuffer.
             Buffer.BlockCopy(DataByteBuffer, 0, Float32Buffer, 0, DataByteBuffer.Length);
@@ -269,17 +269,17 @@ namespace Hydro_Test_Software
 
             // This rewrites the header bytes and start stamp, so the sample count that follows is
             // measured from the shifted start.
-            int indexToLocation = Header.ModifyStartTime(inputRunStartTimeStamp);
+            int skippedSamplePeriods = Header.ModifyStartTime(inputRunStartTimeStamp);
 
-            int StartPositionInBuffer = indexToLocation * 4 * DeviceNumberOfVarariables;
+            int StartPositionInBuffer = skippedSamplePeriods * 4 * DeviceNumberOfVarariables;
 
             diff = RunEndTimeStamp - Header.RunStartTimeStamp;
             NumberOfSamples = (int)(diff.TotalSeconds / Header.SamplePeriodInSeconds) + 1;
             AmountOfData = NumberOfSamples * DeviceNumberOfVarariables;
             AmountOfData *= 4;
-            TempByteBuffer = Enumerable.Repeat((byte)0xFF, 262144).ToArray();
-            Buffer.BlockCopy(DataByteBuffer, StartPositionInBuffer, TempByteBuffer, 0, AmountOfData);
-            DataByteBuffer = TempByteBuffer;
+            TrimmedByteBuffer = Enumerable.Repeat((byte)0xFF, 262144).ToArray();
+            Buffer.BlockCopy(DataByteBuffer, StartPositionInBuffer, TrimmedByteBuffer, 0, AmountOfData);
+            DataByteBuffer = TrimmedByteBuffer;
             Buffer.BlockCopy(DataByteBuffer, 0, Float32Buffer, 0, DataByteBuffer.Length);
             SizeOfRunInBytesWithHeaderRemoved = (uint)AmountOfData;
             TotalSizeOfRunInBytes = SizeOfRunInBytesWithHeaderRemoved + Logging_Header.SizeInBytes;
@@ -288,12 +288,12 @@ namespace Hydro_Test_Software
 
         private DateTime adjustEndTimeStamp(DateTime inputRunEndTimeStamp)
         {
-            DateTime adjustedRunStartTimeStamp = Header.RunStartTimeStamp;
+            DateTime adjustedEndTime = Header.RunStartTimeStamp;
             int samplePeriodOffset = 0;
-            TimeSpan diff = inputRunEndTimeStamp - adjustedRunStartTimeStamp;
+            TimeSpan diff = inputRunEndTimeStamp - adjustedEndTime;
             while (Math.Abs(diff.TotalSeconds) >= Header.SamplePeriodInSeconds / 2.0)
             {
-                diff = inputRunEndTimeStamp - adjustedRunStartTimeStamp;
+                diff = inputRunEndTimeStamp - adjustedEndTime;
                 double Range = diff.TotalSeconds;
                 if (Range < Header.SamplePeriodInSeconds / 2.0)
                 {
@@ -301,11 +301,11 @@ namespace Hydro_Test_Software
                 }
                 else
                 {
-                    adjustedRunStartTimeStamp = adjustedRunStartTimeStamp.AddSeconds(Header.SamplePeriodInSeconds);
+                    adjustedEndTime = adjustedEndTime.AddSeconds(Header.SamplePeriodInSeconds);
                     samplePeriodOffset++;
                 }
             }
-            return adjustedRunStartTimeStamp;
+            return adjustedEndTime;
         }
 
         public void TrimLoggingRunEndOnly(DateTime inputRunStartTimeStamp, DateTime inputRunEndTimeStamp)
@@ -317,9 +317,9 @@ namespace Hydro_Test_Software
             // partial sample count is truncated after multiplying by the variable count.
             int AmountOfData = (int)(diff.TotalSeconds / Header.SamplePeriodInSeconds * DeviceNumberOfVarariables);
             AmountOfData *= 4;
-            byte[] TempByteBuffer = Enumerable.Repeat((byte)0xFF, 262144).ToArray();
-            Buffer.BlockCopy(DataByteBuffer, 0, TempByteBuffer, 0, AmountOfData);
-            DataByteBuffer = TempByteBuffer;
+            byte[] TrimmedByteBuffer = Enumerable.Repeat((byte)0xFF, 262144).ToArray();
+            Buffer.BlockCopy(DataByteBuffer, 0, TrimmedByteBuffer, 0, AmountOfData);
+            DataByteBuffer = TrimmedByteBuffer;
             Buffer.BlockCopy(DataByteBuffer, 0, Float32Buffer, 0, DataByteBuffer.Length);
             SizeOfRunInBytesWithHeaderRemoved = (uint)AmountOfData;
             TotalSizeOfRunInBytes = SizeOfRunInBytesWithHeaderRemoved + Logging_Header.SizeInBytes;
@@ -333,7 +333,7 @@ namespace Hydro_Test_Software
             int i = 0;
             int SamplesSinceLastTimestamp = 0;
             int NumberOfTimeStamps = 0;
-            Time_Stamp_Packet TS_Packet = new Time_Stamp_Packet();
+            Time_Stamp_Packet TimeStampPacket = new Time_Stamp_Packet();
             // Each timestamp packet fills three float slots (12 bytes), marked by the signature
             // float in the first slot; the sample counter restarts after each packet, so only
             // samples after the last packet count toward the end time.
@@ -341,8 +341,8 @@ namespace Hydro_Test_Software
             {
                 if (Float32Buffer[i] == TimeStampSignature)
                 {
-                    Buffer.BlockCopy(DataByteBuffer, i * 4, TS_Packet.ByteBuffer, 0, 12);
-                    TS_Packet.ProcessByteBuffer();
+                    Buffer.BlockCopy(DataByteBuffer, i * 4, TimeStampPacket.ByteBuffer, 0, 12);
+                    TimeStampPacket.ProcessByteBuffer();
                     SamplesSinceLastTimestamp = 0;
                     i += 3;
                     NumberOfTimeStamps++;
@@ -367,7 +367,7 @@ namespace Hydro_Test_Software
             }
             else
             {
-                EndTimeStamp = TS_Packet.TimeStamp.AddSeconds(((SamplesSinceLastTimestamp - 1) / DeviceNumberOfVarariables) * Header.SamplePeriodInSeconds);
+                EndTimeStamp = TimeStampPacket.TimeStamp.AddSeconds(((SamplesSinceLastTimestamp - 1) / DeviceNumberOfVarariables) * Header.SamplePeriodInSeconds);
             }
             return EndTimeStamp;
         }
