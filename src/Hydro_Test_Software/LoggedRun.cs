@@ -61,8 +61,7 @@ namespace Hydro_Test_Software
             LoAlarmValue = BitConverter.ToSingle(ByteBuffer, 8);
             HiAlarmValue = BitConverter.ToSingle(ByteBuffer, 12);
             PressureTempUnitsWord = BitConverter.ToInt16(ByteBuffer, 16);
-            short FarenheitTest = (short)(PressureTempUnitsWord & FarenheitBit);
-            if (FarenheitTest != 0)
+            if ((PressureTempUnitsWord & FarenheitBit) != 0)
             {
                 TempMeasuredInFarenheit = true;
             }
@@ -70,8 +69,7 @@ namespace Hydro_Test_Software
             // Clearing the Fahrenheit and external-ambient flag bits leaves only the pressure unit
             // code. For example, a word of 0xC3 gives Fahrenheit, external ambient and unit 3.
             InitialPressureUnits &= ~FarenheitBit;
-            short ExternalAmbientTest = (short)(PressureTempUnitsWord & ExternalAmbientBit);
-            if (ExternalAmbientTest != 0)
+            if ((PressureTempUnitsWord & ExternalAmbientBit) != 0)
             {
                 ExternalAmbient = true;
             }
@@ -109,8 +107,7 @@ namespace Hydro_Test_Software
             while (Math.Abs(diff.TotalSeconds) >= SamplePeriodInSeconds / 2.0)
             {
                 diff = inputStartTime - adjustedStartTime;
-                double Range = diff.TotalSeconds;
-                if (Range < SamplePeriodInSeconds / 2.0)
+                if (diff.TotalSeconds < SamplePeriodInSeconds / 2.0)
                 {
                     break;
                 }
@@ -294,8 +291,7 @@ namespace Hydro_Test_Software
             while (Math.Abs(diff.TotalSeconds) >= Header.SamplePeriodInSeconds / 2.0)
             {
                 diff = inputRunEndTimeStamp - adjustedEndTime;
-                double Range = diff.TotalSeconds;
-                if (Range < Header.SamplePeriodInSeconds / 2.0)
+                if (diff.TotalSeconds < Header.SamplePeriodInSeconds / 2.0)
                 {
                     break;
                 }
