@@ -226,7 +226,7 @@ namespace Hydro_Test_Software
             LocationInLoggedDataBufferInBytes = 0;
             // Header.ByteBuffer is not filled here; the header must already be loaded before this
             // call, or the default 0xFF bytes are decoded.
-            Buffer.BlockCopy(SourceArray, 0, Float32Buffer, 0, (int)SourceArray.Length);
+            Buffer.BlockCopy(SourceArray, 0, Float32Buffer, 0, SourceArray.Length);
             Header.ProcessByteBuffer();
             RunEndTimeStamp = FindRunEndTimeStamp(Header.RunStartTimeStamp);
         }

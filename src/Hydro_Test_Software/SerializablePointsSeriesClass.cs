@@ -136,7 +136,7 @@ namespace Hydro_Test_Software
                         // With a stamp 600 s after run start, a 10 s period and j = 3, the point
                         // lands at 630 s. The cast drops fractional seconds.
                         numberOfSecondsFromRunStart = (Int64)(LastTimeStamp - inputLoggingRun.Header.RunStartTimeStamp).TotalSeconds;
-                        numberOfSecondsFromRunStart += (Int64)((j) * inputLoggingRun.Header.SamplePeriodInSeconds);
+                        numberOfSecondsFromRunStart += j * inputLoggingRun.Header.SamplePeriodInSeconds;
 
                         // This branch reads word i whatever the description and applies no range
                         // check.
@@ -157,7 +157,7 @@ namespace Hydro_Test_Software
 
 
                         numberOfSecondsFromRunStart = (Int64)(LastTimeStamp - inputLoggingRun.Header.RunStartTimeStamp).TotalSeconds;
-                        numberOfSecondsFromRunStart += (Int64)((j) * inputLoggingRun.Header.SamplePeriodInSeconds);
+                        numberOfSecondsFromRunStart += j * inputLoggingRun.Header.SamplePeriodInSeconds;
                         DateTime pDateTime = inputLoggingRun.Header.RunStartTimeStamp;
                         pDateTime = pDateTime.AddSeconds(numberOfSecondsFromRunStart);
 

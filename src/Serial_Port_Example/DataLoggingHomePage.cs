@@ -403,7 +403,7 @@ namespace Serial_Port_Example
 
                             // The first 32-bit word of the upload is taken as the session marker.
                             // Every later word equal to it starts a new run.
-                            DataWord = (uint)(BitConverter.ToUInt32(ByteBuffer, 0));
+                            DataWord = BitConverter.ToUInt32(ByteBuffer, 0);
                             // 262144 bytes fill exactly 65536 uint words, so the copy covers the
                             // whole DataBuffer. Word order follows the machine byte order,
                             // little-endian on Windows PCs.
@@ -479,7 +479,7 @@ namespace Serial_Port_Example
                                 }
                             }
                             // saveSelectedButton_Click scans this many runs.
-                            NumberOfLoggingRuns = (uint)IndexOfLoggingRuns + 1;
+                            NumberOfLoggingRuns = IndexOfLoggingRuns + 1;
                         }
                     }
                 }
@@ -1105,7 +1105,7 @@ namespace Serial_Port_Example
         /// </summary>
         private bool CreateBinaryFile(uint SessionIndex)
         {           
-            uint count= (uint)SessionIndex + 1;
+            uint count= SessionIndex + 1;
 
             string filename = ArrayOfLoggingRuns[SessionIndex].LoggingRunSessionInfo.filenameTextbox.Text + ".dat"; 
             bool FileIsCreated = true;          
