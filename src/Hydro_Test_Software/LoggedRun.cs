@@ -167,9 +167,9 @@ namespace Hydro_Test_Software
         /// 262144 bytes is exactly the size of the 65536-float buffer below, so one block copy
         /// fills both views of the same samples.
         /// </summary>
-        public byte[] DataByteBuffer = Enumerable.Repeat((byte)0xFF, 262144).ToArray();
+        public byte[] DataByteBuffer = Enumerable.Repeat((byte)0xFF, (int)DataLoggingHomePage.MaximumSizeOfByteArray).ToArray();
         [XmlIgnore]
-        public float[] Float32Buffer = new float[65536];
+        public float[] Float32Buffer = new float[DataLoggingHomePage.MaximumSizeOf32BitArray];
 
         StringBuilder BuiltString = new StringBuilder();
 
@@ -250,7 +250,7 @@ namespace Hydro_Test_Software
             int NumberOfSamples = (int)(diff.TotalSeconds / Header.SamplePeriodInSeconds) + 1;
             int AmountOfData = NumberOfSamples * DeviceNumberOfVarariables;
             AmountOfData *= 4;
-            byte[] TrimmedByteBuffer = Enumerable.Repeat((byte)0xFF, 262144).ToArray();
+            byte[] TrimmedByteBuffer = Enumerable.Repeat((byte)0xFF, (int)DataLoggingHomePage.MaximumSizeOfByteArray).ToArray();
             Buffer.BlockCopy(DataByteBuffer, 0, TrimmedByteBuffer, 0, AmountOfData);
             DataByteBuffer = TrimmedByteBuffer;
             // The float view is refreshed after every trim, because FindRunEndTimeStamp scans
@@ -274,7 +274,7 @@ namespace Hydro_Test_Software
             NumberOfSamples = (int)(diff.TotalSeconds / Header.SamplePeriodInSeconds) + 1;
             AmountOfData = NumberOfSamples * DeviceNumberOfVarariables;
             AmountOfData *= 4;
-            TrimmedByteBuffer = Enumerable.Repeat((byte)0xFF, 262144).ToArray();
+            TrimmedByteBuffer = Enumerable.Repeat((byte)0xFF, (int)DataLoggingHomePage.MaximumSizeOfByteArray).ToArray();
             Buffer.BlockCopy(DataByteBuffer, StartPositionInBuffer, TrimmedByteBuffer, 0, AmountOfData);
             DataByteBuffer = TrimmedByteBuffer;
             Buffer.BlockCopy(DataByteBuffer, 0, Float32Buffer, 0, DataByteBuffer.Length);
@@ -313,7 +313,7 @@ namespace Hydro_Test_Software
             // partial sample count is truncated after multiplying by the variable count.
             int AmountOfData = (int)(diff.TotalSeconds / Header.SamplePeriodInSeconds * DeviceNumberOfVarariables);
             AmountOfData *= 4;
-            byte[] TrimmedByteBuffer = Enumerable.Repeat((byte)0xFF, 262144).ToArray();
+            byte[] TrimmedByteBuffer = Enumerable.Repeat((byte)0xFF, (int)DataLoggingHomePage.MaximumSizeOfByteArray).ToArray();
             Buffer.BlockCopy(DataByteBuffer, 0, TrimmedByteBuffer, 0, AmountOfData);
             DataByteBuffer = TrimmedByteBuffer;
             Buffer.BlockCopy(DataByteBuffer, 0, Float32Buffer, 0, DataByteBuffer.Length);
@@ -337,7 +337,7 @@ namespace Hydro_Test_Software
             {
                 if (Float32Buffer[i] == TimeStampSignature)
                 {
-                    Buffer.BlockCopy(DataByteBuffer, i * 4, TimeStampPacket.ByteBuffer, 0, 12);
+                    Buffer.BlockCopy(DataByteBuffer, i * 4, TimeStampPacket.ByteBuffer, 0, (int)DataLoggingHomePage.SizeOfTimeStampInBytes);
                     TimeStampPacket.ProcessByteBuffer();
                     SamplesSinceLastTimestamp = 0;
                     i += 3;
