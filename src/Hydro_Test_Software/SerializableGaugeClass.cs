@@ -41,10 +41,10 @@ namespace Hydro_Test_Software
         {
             // The four ID fields are joined with commas in the order make, model, serial number,
             // firmware revision.
-            this.IDstring = this.IDstring = loggingRun.GaugeIdObject.Make + ","
-                                          + loggingRun.GaugeIdObject.Model + ","
-                                          + loggingRun.GaugeIdObject.SerialNumber + ","
-                                          + loggingRun.GaugeIdObject.FirmwareRevision;
+            this.IDstring = loggingRun.GaugeIdObject.Make + ","
+                          + loggingRun.GaugeIdObject.Model + ","
+                          + loggingRun.GaugeIdObject.SerialNumber + ","
+                          + loggingRun.GaugeIdObject.FirmwareRevision;
             this.pressureResolutionInPsi = loggingRun.DeviceResolution;
             this.fullScale = loggingRun.DeviceFullScale;
 
