@@ -76,9 +76,9 @@ namespace Hydro_Test_Software
             YAxisType   = PointsSeries.YAxisType;
             color  = PointsSeries.Color;
 
-            foreach (var data in PointsSeries.Points)
+            foreach (var dataPoint in PointsSeries.Points)
             {
-                SDP serializableDataPoint = new SDP(data);
+                SDP serializableDataPoint = new SDP(dataPoint);
                 Points.Add(serializableDataPoint);
             }
         }
@@ -90,7 +90,7 @@ namespace Hydro_Test_Software
             DateTime LastTimeStamp = inputLoggingRun.Header.RunStartTimeStamp;
 
             int i = 0;
-            int j = 0;
+            int samplesSinceTimeStamp = 0;
 
             Int64 numberOfSecondsFromRunStart = 0;
 
@@ -113,7 +113,8 @@ namespace Hydro_Test_Software
             while (i < inputLoggingRun.SizeOfRunInDoubleWordWithHeaderRemoved)
             {
                 // A time stamp packet starts at word i, so it is copied from byte offset i * 4.
-                // Resetting j makes the following sample times count from this stamp.
+                // Resetting samplesSinceTimeStamp makes the following sample times count from
+                // this stamp.
                 if (inputLoggingRun.Float32Buffer[i] == inputLoggingRun.TimeStampSignature)
                 {
                     Buffer.BlockCopy(inputLoggingRun.DataByteBuffer, i * 4, timeStampPacket.ByteBuffer, 0, (int)SizeOfTimeStampInBytes);
@@ -122,7 +123,7 @@ namespace Hydro_Test_Software
                     LastTimeStamp = timeStampPacket.TimeStamp;
 
                     i += 3;
-                    j = 0;
+                    samplesSinceTimeStamp = 0;
                 }
 
 
@@ -133,10 +134,11 @@ namespace Hydro_Test_Software
                 {
                     if (inputLoggingRun.FirstMeasuredQuantityIsTemperature)
                     {
-                        // With a stamp 600 s after run start, a 10 s period and j = 3, the point
-                        // lands at 630 s. The cast drops fractional seconds.
+                        // With a stamp 600 s after run start, a 10 s period and
+                        // samplesSinceTimeStamp = 3, the point lands at 630 s. The cast drops
+                        // fractional seconds.
                         numberOfSecondsFromRunStart = (Int64)(LastTimeStamp - inputLoggingRun.Header.RunStartTimeStamp).TotalSeconds;
-                        numberOfSecondsFromRunStart += j * inputLoggingRun.Header.SamplePeriodInSeconds;
+                        numberOfSecondsFromRunStart += samplesSinceTimeStamp * inputLoggingRun.Header.SamplePeriodInSeconds;
 
                         // This branch reads word i whatever the description and applies no range
                         // check.
@@ -149,7 +151,7 @@ namespace Hydro_Test_Software
                         SDP serializableTempDataPoint = new SDP(tempDP);
                         this.Points.Add(serializableTempDataPoint);
 
-                        j++;
+                        samplesSinceTimeStamp++;
                         i += numberOfVariables;
                     }
                     else
@@ -157,7 +159,7 @@ namespace Hydro_Test_Software
 
 
                         numberOfSecondsFromRunStart = (Int64)(LastTimeStamp - inputLoggingRun.Header.RunStartTimeStamp).TotalSeconds;
-                        numberOfSecondsFromRunStart += j * inputLoggingRun.Header.SamplePeriodInSeconds;
+                        numberOfSecondsFromRunStart += samplesSinceTimeStamp * inputLoggingRun.Header.SamplePeriodInSeconds;
                         DateTime pDateTime = inputLoggingRun.Header.RunStartTimeStamp;
                         pDateTime = pDateTime.AddSeconds(numberOfSecondsFromRunStart);
 
@@ -213,7 +215,7 @@ namespace Hydro_Test_Software
                             }
                         }
 
-                        j++;
+                        samplesSinceTimeStamp++;
                         i += numberOfVariables;
                     }
                 }
@@ -238,16 +240,16 @@ namespace Hydro_Test_Software
         /// </summary>
         public Series LoadPoints()
         {
-            Series inputSeries = new Series();
+            Series loadedSeries = new Series();
 
             foreach (var serializedPoint in Points)
             {
                 DataPoint point = new DataPoint();
                 point.XValue = serializedPoint.X;
                 point.YValues[0] = serializedPoint.Y;
-                inputSeries.Points.Add(point);
+                loadedSeries.Points.Add(point);
             }
-            return inputSeries;
+            return loadedSeries;
         }
 
     }
