@@ -247,11 +247,11 @@ namespace Serial_Port_Example
         {
 
             int NumberOfDataBytes = 0;
-            uint DataWord;
+            uint SessionMarker;
             uint retryCount = 0;
             int IndexOfByteBufferAtStartOfRun = 0;
-            uint FirstLoggingRunFound = 1;
-            uint count = 0;
+            uint FirstLoggingRunNotYetFound = 1;
+            uint WordIndex = 0;
             int BytesRead = 0;
             // The buffer starts filled with 0xFF so that any part the device does not send reads
             // as 0xFFFFFFFF words, which the run-splitting loop below treats as end of data.
@@ -374,8 +374,8 @@ namespace Serial_Port_Example
                             uploadProgressBar.Visible = true;
                             uploadingDataLabel.Visible = true;
                             Application.DoEvents();
-                            Stopwatch Stopwatch1 = new Stopwatch();
-                            Stopwatch1.Start();
+                            Stopwatch SilenceStopwatch = new Stopwatch();
+                            SilenceStopwatch.Start();
                             // The stopwatch restarts on every byte, so the 10 s limit applies to a
                             // silent gap, not to the whole transfer. A retry reads the data again
                             // from the start of the buffer.
@@ -384,7 +384,7 @@ namespace Serial_Port_Example
                             {
                                 if (serialPort1.BytesToRead != 0)
                                 {
-                                    Stopwatch1.Restart();
+                                    SilenceStopwatch.Restart();
                                     ByteBuffer[BytesRead] = (byte)serialPort1.ReadByte();
                                     BytesRead++;
                                     // The largest product is 100 * 262144 = 26214400, which fits
@@ -392,7 +392,7 @@ namespace Serial_Port_Example
                                     uploadProgressBar.Value = 100 * BytesRead / NumberOfDataBytes;
                                     Application.DoEvents();
                                 }
-                                else if (Stopwatch1.ElapsedMilliseconds > 10000)
+                                else if (SilenceStopwatch.ElapsedMilliseconds > 10000)
                                 {
                                     throw new System.TimeoutException();
                                 }
@@ -403,14 +403,14 @@ namespace Serial_Port_Example
 
                             // The first 32-bit word of the upload is taken as the session marker.
                             // Every later word equal to it starts a new run.
-                            DataWord = BitConverter.ToUInt32(ByteBuffer, 0);
+                            SessionMarker = BitConverter.ToUInt32(ByteBuffer, 0);
                             // 262144 bytes fill exactly 65536 uint words, so the copy covers the
                             // whole DataBuffer. Word order follows the machine byte order,
                             // little-endian on Windows PCs.
                             Buffer.BlockCopy(ByteBuffer, 0, DataBuffer, 0, ByteBuffer.Length);
 
                             IndexOfLoggingRuns = 0;
-                            count = 0;
+                            WordIndex = 0;
                             IndexOfByteBufferAtStartOfRun = 0;
                             sessionInfoPanel.AutoScrollPosition = new Point(sessionInfoPanel.AutoScrollPosition.X, 0);
 
@@ -420,11 +420,11 @@ namespace Serial_Port_Example
                             // byte offset. A 0xFFFFFFFF word, or reaching the end of the buffer,
                             // closes the last run. For example, with words M a b M c FFFFFFFF, run
                             // 0 covers bytes 0..11 and run 1 covers bytes 12..19.
-                            while (count < DataBuffer.Length)
+                            while (WordIndex < DataBuffer.Length)
                             {
-                                if (((DataBuffer[count] == DataWord)) && (FirstLoggingRunFound == 1))
+                                if (((DataBuffer[WordIndex] == SessionMarker)) && (FirstLoggingRunNotYetFound == 1))
                                 {
-                                    FirstLoggingRunFound = 0;
+                                    FirstLoggingRunNotYetFound = 0;
                                     // The size starts at 4 because the marker word itself belongs
                                     // to the run.
                                     ArrayOfLoggingRuns[IndexOfLoggingRuns].LocationInLoggedDataBufferInBytes = IndexOfByteBufferAtStartOfRun;
@@ -433,7 +433,7 @@ namespace Serial_Port_Example
                                     unsavedDataFilesLabel.Visible = true;
                                     saveDataToFilePanel.Visible = true;
                                 }
-                                else if (((DataBuffer[count] == DataWord)) && (FirstLoggingRunFound == 0))
+                                else if (((DataBuffer[WordIndex] == SessionMarker)) && (FirstLoggingRunNotYetFound == 0))
                                 {
                                     ArrayOfLoggingRuns[IndexOfLoggingRuns].TransferAndProcessByteBuffer(ByteBuffer, IndexOfLoggingRuns, GaugeId1);
                                     sessionInfoPanel.Controls.Add(ArrayOfLoggingRuns[IndexOfLoggingRuns].LoggingRunSessionInfo);
@@ -454,7 +454,7 @@ namespace Serial_Port_Example
 
 
                                 }
-                                else if (DataBuffer[count] == 0xffffffff)
+                                else if (DataBuffer[WordIndex] == 0xffffffff)
                                 {
                                     //End of file 
                                     ArrayOfLoggingRuns[IndexOfLoggingRuns].TransferAndProcessByteBuffer(ByteBuffer, IndexOfLoggingRuns, GaugeId1);
@@ -467,10 +467,10 @@ namespace Serial_Port_Example
                                     ArrayOfLoggingRuns[IndexOfLoggingRuns].TotalSizeOfRunInBytes += 4;
                                 }
 
-                                // IndexOfByteBufferAtStartOfRun always equals count * 4, the byte
-                                // offset of the word examined next.
-                                count++; IndexOfByteBufferAtStartOfRun += 4;
-                                if (count >= DataBuffer.Length)
+                                // IndexOfByteBufferAtStartOfRun always equals WordIndex * 4, the
+                                // byte offset of the word examined next.
+                                WordIndex++; IndexOfByteBufferAtStartOfRun += 4;
+                                if (WordIndex >= DataBuffer.Length)
                                 {
                                     ArrayOfLoggingRuns[IndexOfLoggingRuns].TransferAndProcessByteBuffer(ByteBuffer, IndexOfLoggingRuns, GaugeId1);
                                     sessionInfoPanel.Controls.Add(ArrayOfLoggingRuns[IndexOfLoggingRuns].LoggingRunSessionInfo);
