@@ -867,7 +867,7 @@ namespace Serial_Port_Example
         /// </summary>
         private string getFirmwareFileNameOrStatus(GaugeId GaugeIdObject)
         {
-            string LoggerRunningOnLatestVersion;
+            string FileNameOrStatus;
             string FirmwarePath = "C:\\ProgramData\\HydroApp\\Firmware";
 
             // With no firmware folder there is nothing to compare.
@@ -880,11 +880,11 @@ namespace Serial_Port_Example
                 return "";
             }
             string[] filePaths = Directory.GetFiles(FirmwarePath);
-            string FileToDisplayOnFirmwareLabel = "";
+            string FirmwareFilePath = "";
             string[] SpaceParsedArray;
-            string FirmwareSourceProgramVersion = "";
-            double FirmwareFileNameNumericMultiplier;
-            double FirmwareSourceProgramRunningInUnit;
+            string FirmwareFileVersionString = "";
+            double FirmwareFileVersion;
+            double FirmwareVersionInUnit;
 
             // When several files match, the last one GetFiles returns wins.
             foreach (string filePath in filePaths)
@@ -893,7 +893,7 @@ namespace Serial_Port_Example
                 {
                     if (filePath.Contains("ETG Rev"))
                     {
-                        FileToDisplayOnFirmwareLabel = (filePath);
+                        FirmwareFilePath = (filePath);
                     }
 
                 }
@@ -901,7 +901,7 @@ namespace Serial_Port_Example
                 {
                     if (filePath.Contains("ETG_WithTemp Rev"))
                     {
-                        FileToDisplayOnFirmwareLabel = (filePath);
+                        FirmwareFilePath = (filePath);
                     }
 
                 }
@@ -909,7 +909,7 @@ namespace Serial_Port_Example
                 {
                     if (filePath.Contains("Hydro Rev"))
                     {
-                        FileToDisplayOnFirmwareLabel = (filePath);
+                        FirmwareFilePath = (filePath);
                     }
 
 
@@ -919,43 +919,43 @@ namespace Serial_Port_Example
 
                     if (filePath.Contains("HTP Rev"))
                     {
-                        FileToDisplayOnFirmwareLabel = (filePath);
+                        FirmwareFilePath = (filePath);
                     }
 
                 }
             }
 
             // With no file for this type there is nothing to compare.
-            if (FileToDisplayOnFirmwareLabel == "") return "";
+            if (FirmwareFilePath == "") return "";
             // The last space-separated token of the path, minus its last four characters, is the
             // version. For example, "...\HTP Rev 2.15.txt" gives "2.15".
-            SpaceParsedArray = (FileToDisplayOnFirmwareLabel.Split(new char[] { ' ' }));
-            FirmwareSourceProgramVersion = (SpaceParsedArray.Last());
-            FirmwareSourceProgramVersion = FirmwareSourceProgramVersion.Remove(FirmwareSourceProgramVersion.Count() - 4);
-            FirmwareSourceProgramRunningInUnit = 0.0;
-            FirmwareFileNameNumericMultiplier = 0.0;
+            SpaceParsedArray = (FirmwareFilePath.Split(new char[] { ' ' }));
+            FirmwareFileVersionString = (SpaceParsedArray.Last());
+            FirmwareFileVersionString = FirmwareFileVersionString.Remove(FirmwareFileVersionString.Count() - 4);
+            FirmwareVersionInUnit = 0.0;
+            FirmwareFileVersion = 0.0;
             // Both versions are written with a dot, whatever the PC's regional settings. If either
             // fails to parse, the versions cannot be compared and nothing is reported.
             try
             {
-                FirmwareSourceProgramRunningInUnit = double.Parse(GaugeIdObject.FirmwareRevision.Trim(), CultureInfo.InvariantCulture);
-                FirmwareFileNameNumericMultiplier = double.Parse(FirmwareSourceProgramVersion.Trim(), CultureInfo.InvariantCulture);
+                FirmwareVersionInUnit = double.Parse(GaugeIdObject.FirmwareRevision.Trim(), CultureInfo.InvariantCulture);
+                FirmwareFileVersion = double.Parse(FirmwareFileVersionString.Trim(), CultureInfo.InvariantCulture);
             }
             catch 
             {
                 return "";
             }
-            LoggerRunningOnLatestVersion = ("");
-            if (FirmwareFileNameNumericMultiplier > FirmwareSourceProgramRunningInUnit)
+            FileNameOrStatus = ("");
+            if (FirmwareFileVersion > FirmwareVersionInUnit)
             {
-                LoggerRunningOnLatestVersion = (FileToDisplayOnFirmwareLabel);
+                FileNameOrStatus = (FirmwareFilePath);
             }
 
-            if (FirmwareFileNameNumericMultiplier < FirmwareSourceProgramRunningInUnit)
+            if (FirmwareFileVersion < FirmwareVersionInUnit)
             {
-                LoggerRunningOnLatestVersion = ("Your may not be running the latest software.  Please got to www.welberen.com to update the software");
+                FileNameOrStatus = ("Your may not be running the latest software.  Please got to www.welberen.com to update the software");
             }
-            return (LoggerRunningOnLatestVersion);
+            return (FileNameOrStatus);
 
         }
         private void ConnectButton_Click(object sender, EventArgs e)
