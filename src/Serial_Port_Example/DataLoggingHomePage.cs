@@ -143,19 +143,20 @@ namespace Serial_Port_Example
             // against 2, so Resolution = 2 - (0 - 2) = 4. The (int) cast truncates toward zero, so
             // values between 0.1 and 10 both give 0.
             Resolution = Psi_Resolution - ((int)System.Math.Log10(FullScaleInSelectedUnits) - (int)System.Math.Log10(FullScale));
-            double TempData = FullScaleInSelectedUnits;
-            // TempData is the full scale expressed in counts of the last shown digit. In the BAR
-            // example it is 6.894757 * 10^4 = 68947.57. A negative Resolution leaves it unscaled.
-            for (ii = 0; ii < Resolution; ii++) TempData *= 10;
+            double FullScaleInCounts = FullScaleInSelectedUnits;
+            // FullScaleInCounts is the full scale expressed in counts of the last shown digit.
+            // In the BAR example it is 6.894757 * 10^4 = 68947.57. A negative Resolution leaves
+            // it unscaled.
+            for (ii = 0; ii < Resolution; ii++) FullScaleInCounts *= 10;
             if (Pressure_Units != "PSI")
             {
                 // For units other than PSI this keeps the count between 10000 and 150000. For PSI
                 // the digit shift above is always 0, so only the clamp below applies.
-                if (TempData > 150000) Resolution--;
-                else if (TempData < 10000) Resolution++;
+                if (FullScaleInCounts > 150000) Resolution--;
+                else if (FullScaleInCounts < 10000) Resolution++;
             }
             // -1 is returned only when zero decimals still give at least 100000 counts.
-            if ((Resolution == 0) && (TempData >= 100000)) Resolution = -1;
+            if ((Resolution == 0) && (FullScaleInCounts >= 100000)) Resolution = -1;
             else if (Resolution < 0) Resolution = 0;
             else if (Resolution > 4) Resolution = 4;
             return (Resolution);
@@ -538,7 +539,7 @@ namespace Serial_Port_Example
             int PortCount = 0;
             string[] ports;
             List<ManagementBaseObject> ManagementObjectList;
-            string FirstCharacterString, TryToOpenPortResponse;
+            string FriendlyNameString, TryToOpenPortResponse;
             string AnsweringPort = null;
 
             using (var searcher = new ManagementObjectSearcher("SELECT * FROM WIN32_SERIALPORT"))
@@ -549,14 +550,14 @@ namespace Serial_Port_Example
                 // This sentinel keeps the Contains test below from matching unless the user
                 // entered a string. An empty string is never used because Contains("") matches
                 // every caption.
-                FirstCharacterString = "Hopefully a com port will never contain this string";
+                FriendlyNameString = "Hopefully a com port will never contain this string";
                 if (AddFreindlyNameFormObject != null)
                 {
                     if (AddFreindlyNameFormObject.comPortString != null)
                     {
                         if (AddFreindlyNameFormObject.comPortString != "")
                         {
-                            FirstCharacterString = AddFreindlyNameFormObject.comPortString;
+                            FriendlyNameString = AddFreindlyNameFormObject.comPortString;
                         }
                     }
                 }
@@ -569,7 +570,7 @@ namespace Serial_Port_Example
                     // match only through the F1 string.
                     var descriptionOfComPort = (ManagementObjectList.Where(p => p["DeviceID"].ToString() == portName.ToString()).Select(q => (q["Caption"].ToString())).FirstOrDefault()) ?? portName.ToString();
 
-                    if (descriptionOfComPort.Contains("(CDC)") || descriptionOfComPort.Contains("USB Serial Device") || descriptionOfComPort.Contains("MSP Application UART1") || descriptionOfComPort.Contains("virtual UART0") || descriptionOfComPort.Contains("Périphérique série USB") || descriptionOfComPort.Contains("TI MSP430 USB") || descriptionOfComPort.Contains(FirstCharacterString))
+                    if (descriptionOfComPort.Contains("(CDC)") || descriptionOfComPort.Contains("USB Serial Device") || descriptionOfComPort.Contains("MSP Application UART1") || descriptionOfComPort.Contains("virtual UART0") || descriptionOfComPort.Contains("Périphérique série USB") || descriptionOfComPort.Contains("TI MSP430 USB") || descriptionOfComPort.Contains(FriendlyNameString))
                     {
                         try
                         {
@@ -674,11 +675,11 @@ namespace Serial_Port_Example
         {
 
             var assembly = Assembly.GetExecutingAssembly();
-            string[] Splitter1 = assembly.FullName.Split(new char[] { ' ' });
-            string VersionNumbers = Splitter1[3];
+            string[] FullNameParts = assembly.FullName.Split(new char[] { ' ' });
+            string VersionNumbers = FullNameParts[3];
             VersionNumbers = VersionNumbers.Trim(new char[] { ',' });
-            string[] Splitter2 = VersionNumbers.Split(new char[] { '=' });
-            VersionNumbers = Splitter2[1];
+            string[] VersionParts = VersionNumbers.Split(new char[] { '=' });
+            VersionNumbers = VersionParts[1];
 
             this.Text = "Pressure Test Data Management Revision: " + VersionNumbers;
 
@@ -783,12 +784,12 @@ namespace Serial_Port_Example
                         if (!firmwareFileNameOrStatus.Contains(".txt")) MessageBox.Show(firmwareFileNameOrStatus);
                         else
                         {
-                            FirmwareWarningForm firmwareWarnignForm = new Hydro_Test_Software.FirmwareWarningForm(GaugeId1, firmwareFileNameOrStatus, serialPort1);
-                            firmwareWarnignForm.ShowDialog();
+                            FirmwareWarningForm firmwareWarningForm = new Hydro_Test_Software.FirmwareWarningForm(GaugeId1, firmwareFileNameOrStatus, serialPort1);
+                            firmwareWarningForm.ShowDialog();
 
-                            if (firmwareWarnignForm.justReprogrammed)
+                            if (firmwareWarningForm.justReprogrammed)
                             {
-                                firmwareWarnignForm.justReprogrammed = false;
+                                firmwareWarningForm.justReprogrammed = false;
                                 changeDevice();
                                 serialPort1.PortName = "invalid";
                             }
@@ -1053,41 +1054,41 @@ namespace Serial_Port_Example
         /// </summary>
         private void saveSelectedButton_Click(object sender, EventArgs e)
         {
-            uint TemporaryCounter = 0;
-            int ii,kk;
+            uint CheckedSessionIndex = 0;
+            int RunIndex,ImportedCount;
             Cursor.Current = Cursors.WaitCursor;
             Application.DoEvents();
 
-            ii = 0;
-            kk = 0;
+            RunIndex = 0;
+            ImportedCount = 0;
 
                 xmlDocumentsToImport = new List<XmlDocument>();
-                while (ii < NumberOfLoggingRuns)
+                while (RunIndex < NumberOfLoggingRuns)
                     {
-                        if (ArrayOfLoggingRuns[ii].LoggingRunSessionInfo.checkbox.Checked)
+                        if (ArrayOfLoggingRuns[RunIndex].LoggingRunSessionInfo.checkbox.Checked)
                         {
                             // SessionIndex selects the run that receives the current device
                             // settings before serializing.
-                            TemporaryCounter = ArrayOfLoggingRuns[ii].SessionIndex;
-                            ArrayOfLoggingRuns[TemporaryCounter].FinalPressureUnits = ArrayOfLoggingRuns[TemporaryCounter].Header.InitialPressureUnits;
-                            ArrayOfLoggingRuns[TemporaryCounter].ResolutionInChosenUnit = DeviceResolution;
-                            ArrayOfLoggingRuns[TemporaryCounter].DeviceNumberOfVarariables = DeviceNumberOfVarariables;
-                            ArrayOfLoggingRuns[TemporaryCounter].FirstMeasuredQuantityIsTemperature = FirstMeasuredQuantityIsTemperature;
+                            CheckedSessionIndex = ArrayOfLoggingRuns[RunIndex].SessionIndex;
+                            ArrayOfLoggingRuns[CheckedSessionIndex].FinalPressureUnits = ArrayOfLoggingRuns[CheckedSessionIndex].Header.InitialPressureUnits;
+                            ArrayOfLoggingRuns[CheckedSessionIndex].ResolutionInChosenUnit = DeviceResolution;
+                            ArrayOfLoggingRuns[CheckedSessionIndex].DeviceNumberOfVarariables = DeviceNumberOfVarariables;
+                            ArrayOfLoggingRuns[CheckedSessionIndex].FirstMeasuredQuantityIsTemperature = FirstMeasuredQuantityIsTemperature;
 
-                            bool fileCreated = CreateBinaryFile(TemporaryCounter);
-                            if (fileCreated) kk++;
+                            bool fileCreated = CreateBinaryFile(CheckedSessionIndex);
+                            if (fileCreated) ImportedCount++;
                         }
-                        ii++;
-                        TemporaryCounter++;
+                        RunIndex++;
+                        CheckedSessionIndex++;
                     }
 
-                    if (kk > 1)
+                    if (ImportedCount > 1)
                     {
-                        MessageBox.Show("Imported " + kk.ToString() + " sessions");
+                        MessageBox.Show("Imported " + ImportedCount.ToString() + " sessions");
                     }
-                    else if (kk == 1)
+                    else if (ImportedCount == 1)
                     {
-                        MessageBox.Show("Imported " + kk.ToString() + " session");
+                        MessageBox.Show("Imported " + ImportedCount.ToString() + " session");
                     }
                     else
                     {
@@ -1441,7 +1442,7 @@ namespace Serial_Port_Example
         /// </summary>
         private void deviceOptionsButton_Click(object sender, EventArgs e)
         {
-            string GetIDResponse = "";
+            string CustomUnitsResponse = "";
             bool sendError = true;
 
 
@@ -1467,11 +1468,11 @@ namespace Serial_Port_Example
                             serialPort1.RtsEnable = true;
 
                             serialPort1.WriteLine("STAT:CUST:NAME?");
-                            GetIDResponse = (serialPort1.ReadTo("\r"));
-                            DeviceCustomUnitsName = GetIDResponse;
+                            CustomUnitsResponse = (serialPort1.ReadTo("\r"));
+                            DeviceCustomUnitsName = CustomUnitsResponse;
                             serialPort1.WriteLine("STAT:CUST:FACT?");
-                            GetIDResponse = (serialPort1.ReadTo("\r"));
-                            DeviceCustomUnitsFactor = System.Single.Parse(GetIDResponse, CultureInfo.InvariantCulture);
+                            CustomUnitsResponse = (serialPort1.ReadTo("\r"));
+                            DeviceCustomUnitsFactor = System.Single.Parse(CustomUnitsResponse, CultureInfo.InvariantCulture);
                     }
  
                 }
