@@ -1075,8 +1075,7 @@ namespace Serial_Port_Example
                             ArrayOfLoggingRuns[CheckedSessionIndex].DeviceNumberOfVarariables = DeviceNumberOfVarariables;
                             ArrayOfLoggingRuns[CheckedSessionIndex].FirstMeasuredQuantityIsTemperature = FirstMeasuredQuantityIsTemperature;
 
-                            bool fileCreated = CreateBinaryFile(CheckedSessionIndex);
-                            if (fileCreated) ImportedCount++;
+                            if (CreateBinaryFile(CheckedSessionIndex)) ImportedCount++;
                         }
                         RunIndex++;
                         CheckedSessionIndex++;
