@@ -31,7 +31,7 @@ namespace Serial_Port_Example
         /// This one GaugeId is shared. Each probe in getRelevantDevicePorts overwrites it, so it
         /// names the last gauge probed until ConnectToDevice reloads it.
         /// </summary>
-        private static GaugeId GaugeId1 = new GaugeId();
+        private static GaugeId LastGaugeId = new GaugeId();
 
         /// <summary>
         /// Each factor multiplies a PSI value to give the unit, for example 100 PSI * 0.06894757 =
@@ -436,7 +436,7 @@ namespace Serial_Port_Example
                                 }
                                 else if (((DataBuffer[WordIndex] == SessionMarker)) && (FirstLoggingRunNotYetFound == 0))
                                 {
-                                    ArrayOfLoggingRuns[IndexOfLoggingRuns].TransferAndProcessByteBuffer(ByteBuffer, IndexOfLoggingRuns, GaugeId1);
+                                    ArrayOfLoggingRuns[IndexOfLoggingRuns].TransferAndProcessByteBuffer(ByteBuffer, IndexOfLoggingRuns, LastGaugeId);
                                     sessionInfoPanel.Controls.Add(ArrayOfLoggingRuns[IndexOfLoggingRuns].LoggingRunSessionInfo);
                                     // Only indices 0..199 are used, so at most 200 runs are
                                     // listed. The 201st array slot is never reached here.
@@ -458,7 +458,7 @@ namespace Serial_Port_Example
                                 else if (DataBuffer[WordIndex] == 0xffffffff)
                                 {
                                     //End of file 
-                                    ArrayOfLoggingRuns[IndexOfLoggingRuns].TransferAndProcessByteBuffer(ByteBuffer, IndexOfLoggingRuns, GaugeId1);
+                                    ArrayOfLoggingRuns[IndexOfLoggingRuns].TransferAndProcessByteBuffer(ByteBuffer, IndexOfLoggingRuns, LastGaugeId);
                                     sessionInfoPanel.Controls.Add(ArrayOfLoggingRuns[IndexOfLoggingRuns].LoggingRunSessionInfo);
                                     ArrayOfLoggingRuns[IndexOfLoggingRuns].LoggingRunSessionInfo.Visible = true;
                                     break;
@@ -473,7 +473,7 @@ namespace Serial_Port_Example
                                 WordIndex++; IndexOfByteBufferAtStartOfRun += 4;
                                 if (WordIndex >= DataBuffer.Length)
                                 {
-                                    ArrayOfLoggingRuns[IndexOfLoggingRuns].TransferAndProcessByteBuffer(ByteBuffer, IndexOfLoggingRuns, GaugeId1);
+                                    ArrayOfLoggingRuns[IndexOfLoggingRuns].TransferAndProcessByteBuffer(ByteBuffer, IndexOfLoggingRuns, LastGaugeId);
                                     sessionInfoPanel.Controls.Add(ArrayOfLoggingRuns[IndexOfLoggingRuns].LoggingRunSessionInfo);
                                     ArrayOfLoggingRuns[IndexOfLoggingRuns].LoggingRunSessionInfo.Visible = true;
                                     break;
@@ -590,8 +590,8 @@ namespace Serial_Port_Example
                             serialPort1.WriteLine("*IDN?");
                             TryToOpenPortResponse = serialPort1.ReadTo("\r");
 
-                            GaugeId1.LoadFromString(TryToOpenPortResponse);
-                            descriptionOfComPort = GaugeId1.Make + " " + GaugeId1.Model + " S/N " + GaugeId1.SerialNumber;
+                            LastGaugeId.LoadFromString(TryToOpenPortResponse);
+                            descriptionOfComPort = LastGaugeId.Make + " " + LastGaugeId.Model + " S/N " + LastGaugeId.SerialNumber;
                             // The entry is added before the logging query, so a port that fails
                             // that query stays listed but is not counted.
                             this.portDictionary.Add(portName.ToString(), descriptionOfComPort);
@@ -762,11 +762,11 @@ namespace Serial_Port_Example
                     //is the ID, process it
                     serialPort1.WriteLine("*IDN?");
                     GetIDResponse = (serialPort1.ReadTo("\r"));
-                    GaugeId1.LoadFromString(GetIDResponse);
+                    LastGaugeId.LoadFromString(GetIDResponse);
   
                     makeModelSerialNumberLabel.BackColor = System.Drawing.Color.FromArgb(0, 96, 156);
                     makeModelSerialNumberLabel.ForeColor = System.Drawing.Color.White;
-                    makeModelSerialNumberLabel.Text = GaugeId1.Make + "    Model " + GaugeId1.Model + "    S/N " + GaugeId1.SerialNumber;
+                    makeModelSerialNumberLabel.Text = LastGaugeId.Make + "    Model " + LastGaugeId.Model + "    S/N " + LastGaugeId.SerialNumber;
 
                     uploadDataButton.Enabled = true;
                     deleteDeviceDataButton.Enabled = true;
@@ -776,7 +776,7 @@ namespace Serial_Port_Example
                                        
                     // This must run before the firmware lookup, which selects files by deviceType.
                     determineDeviceType();
-                    firmwareFileNameOrStatus = getFirmwareFileNameOrStatus(GaugeId1);
+                    firmwareFileNameOrStatus = getFirmwareFileNameOrStatus(LastGaugeId);
                     if (firmwareFileNameOrStatus != "")
                     {
                         // Text without ".txt" is a message. Otherwise it is the path of a newer
@@ -784,7 +784,7 @@ namespace Serial_Port_Example
                         if (!firmwareFileNameOrStatus.Contains(".txt")) MessageBox.Show(firmwareFileNameOrStatus);
                         else
                         {
-                            FirmwareWarningForm firmwareWarningForm = new Hydro_Test_Software.FirmwareWarningForm(GaugeId1, firmwareFileNameOrStatus, serialPort1);
+                            FirmwareWarningForm firmwareWarningForm = new Hydro_Test_Software.FirmwareWarningForm(LastGaugeId, firmwareFileNameOrStatus, serialPort1);
                             firmwareWarningForm.ShowDialog();
 
                             if (firmwareWarningForm.justReprogrammed)
