@@ -12,8 +12,8 @@ using Xunit;
 namespace Hydro_Test_Software.Tests
 {
     /// <summary>
-    /// Archives (.arc): File ▸ Save (J4) and the save prompt, opening one (File ▸ Open, J3, and the
-    /// command line, J2, both through RetrieveArchiveFile), and Customer info (J17).
+    /// Archives (.arc): File ▸ Save and the save prompt, opening one (File ▸ Open and the
+    /// command line, both through RetrieveArchiveFile), and Customer info.
     /// </summary>
     public class ArchiveTests
     {

@@ -11,8 +11,8 @@ using Xunit;
 namespace Hydro_Test_Software.Tests
 {
     /// <summary>
-    /// The graph tools on a graphed test: the test window (J14), the pressure, temperature and time
-    /// zooms and crop (J15), notes (J16), the signature and the graph size option (J19).
+    /// The graph tools on a graphed test: the test window, the pressure, temperature and time
+    /// zooms and crop, notes, the signature and the graph size option.
     /// </summary>
     public class GraphToolsTests
     {

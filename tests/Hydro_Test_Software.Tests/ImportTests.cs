@@ -13,8 +13,8 @@ using Xunit;
 namespace Hydro_Test_Software.Tests
 {
     /// <summary>
-    /// File ▸ Import data file: a .dat file holding an XML-serialised Logging_Run (J5), and Show/Hide
-    /// points on the graph it makes (J18).
+    /// File ▸ Import data file: a .dat file holding an XML-serialised Logging_Run, and Show/Hide
+    /// points on the graph it makes.
     /// </summary>
     public class ImportTests
     {

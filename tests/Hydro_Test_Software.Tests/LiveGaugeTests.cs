@@ -14,9 +14,9 @@ using Xunit;
 namespace Hydro_Test_Software.Tests
 {
     /// <summary>
-    /// The live test page against a simulated gauge on /dev/ttyACM24: found and connected (J10) with
-    /// its firmware check (J9), read and converted, flashing and marked missing when unplugged (J11),
-    /// recorded (J12), and alarms set, saved and loaded again (J13); then the rules these rest on.
+    /// The live test page against a simulated gauge on /dev/ttyACM24: found and connected with
+    /// its firmware check, read and converted, flashing and marked missing when unplugged,
+    /// recorded, and alarms set, saved and loaded again; then the rules these rest on.
     /// </summary>
     public class LiveGaugeTests
     {

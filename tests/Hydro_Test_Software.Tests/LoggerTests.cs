@@ -16,8 +16,8 @@ namespace Hydro_Test_Software.Tests
 {
     /// <summary>
     /// The data-logger window (File ▸ Upload data from device) against simulated loggers: finding and
-    /// connecting them (J6), logging sessions and deleting them (J7), device options (J8) and the
-    /// firmware check on connect (J9).
+    /// connecting them, logging sessions and deleting them, device options and the
+    /// firmware check on connect.
     /// </summary>
     public class LoggerTests
     {

@@ -15,7 +15,7 @@ using PdfParagraph = iTextSharp.text.Paragraph;
 namespace Hydro_Test_Software.Tests
 {
     /// <summary>
-    /// J20: report options (rows dragged, excluded, attachments), preview and export of the merged PDF.
+    /// Report options (rows dragged, excluded, attachments), preview and export of the merged PDF.
     /// </summary>
     public class ReportAssemblyTests
     {

@@ -15,8 +15,8 @@ using Xunit;
 namespace Hydro_Test_Software.Tests
 {
     /// <summary>
-    /// The report data and its pages: View data ▸ Preview points and Set reporting interval (J18),
-    /// Graph ▸ Print (J19), Notes ▸ Preview notes page (J16) and the section PDFs that Report ▸
+    /// The report data and its pages: View data ▸ Preview points and Set reporting interval,
+    /// Graph ▸ Print, Notes ▸ Preview notes page and the section PDFs that Report ▸
     /// Preview/Export merge.
     /// </summary>
     public class ReportDataTests
