@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stands in for the gauge / data logger on its USB serial port (see issues 5 and 6).
+"""Stands in for the gauge / data logger on its USB serial port.
 
 A pseudo-terminal whose slave is linked as /dev/ttyACM<n>. Commands end in CR or LF; replies end
 in CR. Readings come from the device's own state: a pressure that holds and slowly falls and
