@@ -25,31 +25,31 @@ TIME_STAMP_SIGNATURE = struct.pack("<f", -100.2)
 
 
 class Gauge:
-    def __init__(self, a):
-        self.a, self.started = a, time.monotonic()
-        self.nvars, self.sensors = TYPES[a.type]
-        s = {}
-        if os.path.exists(a.memory):
-            with open(a.memory) as f:
-                s = json.load(f)
-        self.memory = bytearray(base64.b64decode(s.get("memory", "")))
-        self.sessions = s.get("sessions", 0)
-        self.activation = s.get("activation", "")
-        self.offset = s.get("clock_offset", 0.0)  # device clock minus host clock, seconds
-        self.dlst = s.get("dlst", "STAN")
-        self.stored = s.get("stored", {"cust_name": "CUST", "cust_fact": 1.0, "sensor": "GAGE",
-                                       "unit": a.units or ("CEL" if a.type == "htp" else "PSI")})
-        self.settings = dict(self.stored, unit=a.units or self.stored["unit"])
-        self.logging = s.get("logging")  # {"period": s, "due": device time of the next sample}
+    def __init__(self, args):
+        self.args, self.started = args, time.monotonic()
+        self.nvars, self.sensors = TYPES[args.type]
+        state = {}
+        if os.path.exists(args.memory):
+            with open(args.memory) as f:
+                state = json.load(f)
+        self.memory = bytearray(base64.b64decode(state.get("memory", "")))
+        self.sessions = state.get("sessions", 0)
+        self.activation = state.get("activation", "")
+        self.offset = state.get("clock_offset", 0.0)  # device clock minus host clock, seconds
+        self.dlst = state.get("dlst", "STAN")
+        self.stored = state.get("stored", {"cust_name": "CUST", "cust_fact": 1.0, "sensor": "GAGE",
+                                           "unit": args.units or ("CEL" if args.type == "htp" else "PSI")})
+        self.settings = dict(self.stored, unit=args.units or self.stored["unit"])
+        self.logging = state.get("logging")  # {"period": s, "due": device time of the next sample}
         self.case_on = True
 
     def save(self):
-        s = {"memory": base64.b64encode(bytes(self.memory)).decode(), "sessions": self.sessions,
-             "activation": self.activation, "clock_offset": self.offset, "dlst": self.dlst,
-             "stored": self.stored, "logging": self.logging}
-        with open(self.a.memory + ".tmp", "w") as f:
-            json.dump(s, f)
-        os.replace(self.a.memory + ".tmp", self.a.memory)
+        state = {"memory": base64.b64encode(bytes(self.memory)).decode(), "sessions": self.sessions,
+                 "activation": self.activation, "clock_offset": self.offset, "dlst": self.dlst,
+                 "stored": self.stored, "logging": self.logging}
+        with open(self.args.memory + ".tmp", "w") as f:
+            json.dump(state, f)
+        os.replace(self.args.memory + ".tmp", self.args.memory)
 
     # --- readings ---------------------------------------------------------------------------
     def now(self):
@@ -57,7 +57,7 @@ class Gauge:
 
     def pressure_psi(self):
         hours = (time.monotonic() - self.started) / 3600
-        p = self.a.pressure - self.a.leak * hours + random.gauss(0, 0.3 * 10 ** -self.a.resolution)
+        p = self.args.pressure - self.args.leak * hours + random.gauss(0, 0.3 * 10 ** -self.args.resolution)
         return max(p, 0.0)
 
     def temperature(self, sensor):
@@ -68,7 +68,7 @@ class Gauge:
     def primary(self):
         """The main reading in the device's display units, and the unit token MEAS? gives."""
         unit = self.settings["unit"]
-        if self.a.type == "htp":
+        if self.args.type == "htp":
             c = self.temperature("PROBE")
             return (c * 9 / 5 + 32, "FAR") if unit == "FAR" else (c, "CEL")
         factor = self.settings["cust_fact"] if unit == "CUST" else UNITS[unit]
@@ -86,10 +86,10 @@ class Gauge:
         return bytes([d.second, d.minute, d.hour, d.day, d.month - 1, d.year - 2000])
 
     def fits(self, n):
-        return len(self.memory) + n + 4 <= self.a.capacity  # 4: the erased word that ends the data
+        return len(self.memory) + n + 4 <= self.args.capacity  # 4: the erased word that ends the data
 
     def start_logging(self, period):
-        if self.sessions >= self.a.max_sessions:
+        if self.sessions >= self.args.max_sessions:
             return "LIMIT"
         if not self.fits(24 + 4 * self.nvars):
             return "FULL"
@@ -97,7 +97,7 @@ class Gauge:
         unit = self.settings["unit"]
         code = 0 if unit in ("CEL", "FAR") else list(UNITS).index(unit)
         code |= 0x80 if unit == "FAR" else 0
-        self.memory += SESSION_MARKER + struct.pack("<iffh", period, self.a.lo_alarm, self.a.hi_alarm, code)
+        self.memory += SESSION_MARKER + struct.pack("<iffh", period, self.args.lo_alarm, self.args.hi_alarm, code)
         self.memory += self.time_bytes(t) + self.record()
         self.sessions += 1
         self.logging = {"period": period, "due": t + period}
@@ -123,18 +123,18 @@ class Gauge:
         head, _, arg = line.strip().partition(" ")
         head, arg = head.upper(), arg.strip()
         head = head.replace("SYSTEM:", "SYST:")
-        a, st = self.a, self.settings
+        args, st = self.args, self.settings
         if head == "*IDN?":
-            return ",".join((a.make, a.model, a.serial, a.firmware))
+            return ",".join((args.make, args.model, args.serial, args.firmware))
         if head == "MEAS?":
             return "%.6g,%s" % self.primary()
         if head.startswith("SENS:TEMP:") and head[10:-1] in self.sensors and head.endswith("?"):
             return "%.2f,CEL" % self.temperature(head[10:-1])
-        if head == "STAT:DEV:TYPE?" and a.type == "htp":
+        if head == "STAT:DEV:TYPE?" and args.type == "htp":
             return "TEMP"
-        answers = {"FACT:RES?": str(a.resolution), "FACT:FULL?": "%g" % a.fullscale, "FACT:PART?": a.part,
-                   "FACT:ACTI?": a.serial + "," + self.activation, "LOG:VAR?": str(self.nvars),
-                   "LOG:FULLSCALE?": "%g" % a.fullscale, "LOG:RESOLUTION?": str(a.resolution),
+        answers = {"FACT:RES?": str(args.resolution), "FACT:FULL?": "%g" % args.fullscale, "FACT:PART?": args.part,
+                   "FACT:ACTI?": args.serial + "," + self.activation, "LOG:VAR?": str(self.nvars),
+                   "LOG:FULLSCALE?": "%g" % args.fullscale, "LOG:RESOLUTION?": str(args.resolution),
                    "STAT:CUST:NAME?": st["cust_name"], "STAT:CUST:FACT?": repr(st["cust_fact"]),
                    "LOG:QUERY": "1" if self.logging else "0"}
         if head in answers and not arg:
@@ -175,7 +175,7 @@ class Gauge:
             except ValueError:
                 pass
             return None
-        elif head == "STAT:UNIT" and (arg.upper() in UNITS if a.type != "htp" else arg.upper() in ("CEL", "FAR")):
+        elif head == "STAT:UNIT" and (arg.upper() in UNITS if args.type != "htp" else arg.upper() in ("CEL", "FAR")):
             st["unit"] = arg.upper()
             return None
         elif head == "STAT:SENS" and arg:
@@ -209,19 +209,19 @@ def main():
     p.add_argument("--hi-alarm", type=float, default=0.0)
     p.add_argument("--capacity", type=int, default=262144, help="memory bytes")
     p.add_argument("--max-sessions", type=int, default=200)
-    a = p.parse_args()
-    link = a.port if a.port.startswith("/") else "/dev/ttyACM" + a.port
-    a.model = a.model or {"hydro": "Hydro", "etgt": "ETG_WithTemp", "etg": "ETG", "htp": "HTP"}[a.type]
-    a.serial = a.serial or "SIM" + link.rsplit("ACM", 1)[-1].strip("/")
-    a.part = a.part or "%s-%g" % (a.model, a.fullscale)
-    a.memory = a.memory or "gauge_%s.json" % a.serial
-    a.pressure = 0.6 * a.fullscale if a.pressure is None else a.pressure
-    a.leak = 0.005 * a.fullscale if a.leak is None else a.leak
-    if a.units and a.units.upper() not in (("CEL", "FAR") if a.type == "htp" else UNITS):
-        p.error("unknown unit " + a.units)
-    a.units = a.units and a.units.upper()
+    args = p.parse_args()
+    link = args.port if args.port.startswith("/") else "/dev/ttyACM" + args.port
+    args.model = args.model or {"hydro": "Hydro", "etgt": "ETG_WithTemp", "etg": "ETG", "htp": "HTP"}[args.type]
+    args.serial = args.serial or "SIM" + link.rsplit("ACM", 1)[-1].strip("/")
+    args.part = args.part or "%s-%g" % (args.model, args.fullscale)
+    args.memory = args.memory or "gauge_%s.json" % args.serial
+    args.pressure = 0.6 * args.fullscale if args.pressure is None else args.pressure
+    args.leak = 0.005 * args.fullscale if args.leak is None else args.leak
+    if args.units and args.units.upper() not in (("CEL", "FAR") if args.type == "htp" else UNITS):
+        p.error("unknown unit " + args.units)
+    args.units = args.units and args.units.upper()
 
-    gauge = Gauge(a)
+    gauge = Gauge(args)
     master, slave = os.openpty()
     tty.setraw(slave)
     os.set_blocking(master, False)
