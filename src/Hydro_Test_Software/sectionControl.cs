@@ -131,15 +131,15 @@ namespace Hydro_Test_Software
         }
 
         /// <summary>
-        /// The parameter hides the rowNumber field, and only the parameter is used here.
+        /// Tests the row given, not the control's own rowNumber.
         /// </summary>
-        private Boolean CheckForOverLapp(int rowNumber)
+        private Boolean CheckForOverLapp(int row)
         {
             Boolean overlap = false;
 
             // Rows are 48 px apart. For row 2 with the designer height of 40, bottom = 44 + 96 =
             // 140 and top = 100. The control's middle must fall strictly between them.
-            int bottomOfRow = 44 + rowNumber * 48;
+            int bottomOfRow = 44 + row * 48;
             int topOfRow = bottomOfRow - this.Size.Height;
             int itemMiddle = this.Location.Y + this.Size.Height / 2;
             if (itemMiddle > topOfRow && itemMiddle < bottomOfRow)
