@@ -467,8 +467,6 @@ namespace Hydro_Test_Software
                 endOfLogPoint = new DataPoint(pressureTestGraphPanel.pressureChart.ChartAreas[0].AxisX.Maximum, 0);
 
 
-                // This variable holds the maximum point and the one below holds the minimum; the
-                // labels match the calls.
                 DataPoint maxPressurePoint = findMaxPressureValue(primaryPressureSeries,
                 startOfLogPoint, endOfLogPoint);
                 minMaxLabel.Text = "Min Max During Log";

@@ -714,7 +714,7 @@ namespace Hydro_Test_Software
             }
             else
             {
-                setTestWindowTimesFormObject.PressureTestPagObject = this;
+                setTestWindowTimesFormObject.PressureTestPageObject = this;
             }
 
             setTestWindowTimesFormObject.Show();

@@ -13,7 +13,7 @@ namespace Hydro_Test_Software
     /// </summary>
     public partial class SetTestWindowTimesForm : Form
     {
-        public PressureTestPage PressureTestPagObject;
+        public PressureTestPage PressureTestPageObject;
 
         public bool clearTimeZoom = false;
 
@@ -33,7 +33,7 @@ namespace Hydro_Test_Software
         {
             InitializeComponent();
 
-            PressureTestPagObject = inputPressureTestPageObject;
+            PressureTestPageObject = inputPressureTestPageObject;
             zoomForm = zoom;
 
             this.Text = zoom ? "Zoom Time" : "Set Test Window Times";
@@ -43,11 +43,11 @@ namespace Hydro_Test_Software
 
             try
             {
-                Axis axisX = PressureTestPagObject.pressureTestGraphPanel.pressureChart.ChartAreas[0].AxisX;
-                double startX = zoom ? axisX.Minimum : (PressureTestPagObject.StartTestLine.line == null ? double.NaN : PressureTestPagObject.StartTestLine.line.X);
-                double endX = zoom ? axisX.Maximum : (PressureTestPagObject.EndTestLine.line == null ? double.NaN : PressureTestPagObject.EndTestLine.line.X);
+                Axis axisX = PressureTestPageObject.pressureTestGraphPanel.pressureChart.ChartAreas[0].AxisX;
+                double startX = zoom ? axisX.Minimum : (PressureTestPageObject.StartTestLine.line == null ? double.NaN : PressureTestPageObject.StartTestLine.line.X);
+                double endX = zoom ? axisX.Maximum : (PressureTestPageObject.EndTestLine.line == null ? double.NaN : PressureTestPageObject.EndTestLine.line.X);
 
-                Series pressureSeries = PressureTestPagObject.WelberenGaugeList.First().statusPanel.listOfMeasurementPanels.First().PointsSeries;
+                Series pressureSeries = PressureTestPageObject.WelberenGaugeList.First().statusPanel.listOfMeasurementPanels.First().PointsSeries;
 
                 startDateTimePicker.Value = wholeSecond(double.IsNaN(startX) ? pressureSeries.Points.First().XValue : startX, false);
                 endDateTimePicker.Value = wholeSecond(double.IsNaN(endX) ? pressureSeries.Points.Last().XValue : endX, true);
@@ -94,7 +94,7 @@ namespace Hydro_Test_Software
                 return;
             }
 
-            PressureTestPage page = PressureTestPagObject;
+            PressureTestPage page = PressureTestPageObject;
 
             // The lines are created here when the window has never been shown, as Show does.
             if (page.StartTestLine.label == null)
@@ -134,7 +134,7 @@ namespace Hydro_Test_Software
         /// </summary>
         private void cropButton_Click(object sender, EventArgs e)
         {
-            PressureTestPagObject.cropTime(endDateTimePicker.Value.ToOADate(), startDateTimePicker.Value.ToOADate());
+            PressureTestPageObject.cropTime(endDateTimePicker.Value.ToOADate(), startDateTimePicker.Value.ToOADate());
             this.Close();
 
         }//private void cropButton_Click(object sender, EventArgs e)
