@@ -520,27 +520,36 @@ namespace Hydro_Test_Software
 
         private void createPDF_ForNotes()
         {
-            reportViewer1.LocalReport.DataSources.Clear();
-
-            reportViewer1.LocalReport.ReportEmbeddedResource = "Hydro_Test_Software.NoteReport.rdlc";
+            loadNotesReport(reportViewer1, true);
             // External images must be enabled for the report to load images referenced by path.
             reportViewer1.LocalReport.EnableExternalImages = true;
 
-            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("Points", testReportDataSetObject.PrimaryPoints));
-            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("JobInfo", testReportDataSetObject.JobInfo));
-            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("Notes", testReportDataSetObject.Notes));
+            CreatePDF(notesTempPDF, reportViewer1);
+        }
 
-            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("HeaderInfo", testReportDataSetObject.HeaderInfo));
+        /// <summary>
+        /// Sets the viewer to the notes report and its data sources, for the exported notes section
+        /// and for Notes ▸ Preview notes page. The export hides the report's own page numbers.
+        /// </summary>
+        public void loadNotesReport(ReportViewer viewer, bool hidePageNumbers)
+        {
+            viewer.LocalReport.DataSources.Clear();
+
+            viewer.LocalReport.ReportEmbeddedResource = "Hydro_Test_Software.NoteReport.rdlc";
+
+            viewer.LocalReport.DataSources.Add(new ReportDataSource("Points", testReportDataSetObject.PrimaryPoints));
+            viewer.LocalReport.DataSources.Add(new ReportDataSource("JobInfo", testReportDataSetObject.JobInfo));
+            viewer.LocalReport.DataSources.Add(new ReportDataSource("Notes", testReportDataSetObject.Notes));
+
+            viewer.LocalReport.DataSources.Add(new ReportDataSource("HeaderInfo", testReportDataSetObject.HeaderInfo));
 
             ReportParameter[] param = new ReportParameter[2];
             param[0] = new ReportParameter("SourceName", " ", false);
-            param[1] = new ReportParameter("HidePageNumbers","true", false);
-            reportViewer1.LocalReport.SetParameters(param);
+            param[1] = new ReportParameter("HidePageNumbers", hidePageNumbers ? "true" : "false", false);
+            viewer.LocalReport.SetParameters(param);
 
-            reportViewer1.SetDisplayMode(DisplayMode.PrintLayout);
-            reportViewer1.ZoomMode = ZoomMode.PageWidth;
-
-            CreatePDF(notesTempPDF, reportViewer1);
+            viewer.SetDisplayMode(DisplayMode.PrintLayout);
+            viewer.ZoomMode = ZoomMode.PageWidth;
         }
 
         private void createPDF_ForSignOffSheet()

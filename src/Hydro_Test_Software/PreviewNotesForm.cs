@@ -1,4 +1,3 @@
-using Microsoft.Reporting.WinForms;
 using System;
 using System.Windows.Forms;
 
@@ -20,25 +19,8 @@ namespace Hydro_Test_Software
 
         private void PreviewNotesForm_Load(object sender, EventArgs e)
         {
-            testReportDataSet testReportDataSetObject = pressureTestPageObject.testReportDataSetObject;
-
             pressureTestPageObject.loadNotesIntoTestReportDataset();
-
-            // The same report and data sources as the notes section of the exported report.
-            reportViewer1.LocalReport.DataSources.Clear();
-            reportViewer1.LocalReport.ReportEmbeddedResource = "Hydro_Test_Software.NoteReport.rdlc";
-            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("Points", testReportDataSetObject.PrimaryPoints));
-            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("JobInfo", testReportDataSetObject.JobInfo));
-            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("Notes", testReportDataSetObject.Notes));
-            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("HeaderInfo", testReportDataSetObject.HeaderInfo));
-
-            ReportParameter[] param = new ReportParameter[2];
-            param[0] = new ReportParameter("SourceName", " ", false);
-            param[1] = new ReportParameter("HidePageNumbers", "false", false);
-            reportViewer1.LocalReport.SetParameters(param);
-
-            reportViewer1.SetDisplayMode(DisplayMode.PrintLayout);
-            reportViewer1.ZoomMode = ZoomMode.PageWidth;
+            pressureTestPageObject.loadNotesReport(reportViewer1, false);
             reportViewer1.RefreshReport();
         }
     }
