@@ -324,8 +324,8 @@ namespace Hydro_Test_Software
         {
             try
             {
-                // The first delete reports a locked or otherwise undeletable file to the user and
-                // ends the save as failed, before the second delete below would throw it again.
+                // A locked or otherwise undeletable file is reported to the user and ends the save
+                // as failed.
                 File.Delete(filnameWithPath);
             }
             catch (Exception error)
@@ -333,8 +333,6 @@ namespace Hydro_Test_Software
                 MessageBox.Show(error.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-
-            File.Delete(filnameWithPath);
 
             // The snapshot is built from the live form state at this moment.
             PressureTestPageSerializableDataClass pressureTestPageSerializableDataObject
@@ -618,30 +616,23 @@ namespace Hydro_Test_Software
             }
 
             PressureTestPageSerializableDataClass objectOut = null;
-            try
-            {
-                XmlDocument xmlDocument = new XmlDocument();
-                // Setting XmlResolver to null on both the document and the reader stops external
-                // entities and DTDs from being fetched while the archive is parsed.
-                xmlDocument.XmlResolver = null;
-                xmlDocument.Load(fileName);
-                string xmlString = xmlDocument.OuterXml;
+            XmlDocument xmlDocument = new XmlDocument();
+            // Setting XmlResolver to null on both the document and the reader stops external
+            // entities and DTDs from being fetched while the archive is parsed.
+            xmlDocument.XmlResolver = null;
+            xmlDocument.Load(fileName);
+            string xmlString = xmlDocument.OuterXml;
 
-                using (StringReader read = new StringReader(xmlString))
+            using (StringReader read = new StringReader(xmlString))
+            {
+                Type outType = typeof(PressureTestPageSerializableDataClass);
+
+                XmlSerializer serializer = new XmlSerializer(outType);
+                using (XmlTextReader reader = new XmlTextReader(read))
                 {
-                    Type outType = typeof(PressureTestPageSerializableDataClass);
-
-                    XmlSerializer serializer = new XmlSerializer(outType);
-                    using (XmlTextReader reader = new XmlTextReader(read))
-                    {
-                        reader.XmlResolver = null;
-                        objectOut = (PressureTestPageSerializableDataClass)serializer.Deserialize(reader);
-                    }
+                    reader.XmlResolver = null;
+                    objectOut = (PressureTestPageSerializableDataClass)serializer.Deserialize(reader);
                 }
-            }
-            catch (Exception ex)
-            {
-                throw;
             }
             // This returns null for an empty name; a load or parse error is thrown to the caller.
             return objectOut;
